@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using JaldeDor.IoT.Core;
+using JaldeDor.IoT.Core.Utils;
+
+namespace JaldeDor.IoT.Model
+{
+    /// <summary>
+    /// Paged reply for device events; the paging fields mirror the request values for the returned
+    /// page.
+    /// </summary>
+    public class QueryDeviceEventListResponse : YcsResponse {
+        
+        private	string _requestId;
+        private	string _code;
+        private	string _message;
+        private	QueryDeviceEventList_Data _data;
+        					//返回请求Id
+        public string requestId{
+            get { return _requestId;}
+            set { _requestId = value;} 
+        }
+        					//状态码200为正确；产生通信异常时为801
+        public string code{
+            get { return _code;}
+            set { _code = value;} 
+        }
+        					//响应信息
+        public string message{
+            get { return _message;}
+            set { _message = value;} 
+        }
+        					//返回结果
+        public QueryDeviceEventList_Data data{
+            get { return _data;}
+            set { _data = value;} 
+        }
+        /// <summary>
+        /// Paging header plus one page of events; list may be null or empty when nothing matches.
+        /// </summary>
+        public class QueryDeviceEventList_Data {
+        	private	Int32? _currentPage;
+        	private	Int32? _pageCount;
+        	private	Int32? _pageSize;
+        	/// <summary>
+        	/// Total counts every match across all pages; for example a total of 45 at a page size
+        	/// of 20 gives 3 pages.
+        	/// </summary>
+        	private	Int32? _total;
+        	private	List<DeviceEvent_Data> _list;
+        		//当前页
+        	public Int32? currentPage{
+        		get { return _currentPage;}
+        		set { _currentPage = value;} 
+        		}
+        		//总页数
+        	public Int32? pageCount{
+        		get { return _pageCount;}
+        		set { _pageCount = value;} 
+        		}
+        		//每页记录数
+        	public Int32? pageSize{
+        		get { return _pageSize;}
+        		set { _pageSize = value;} 
+        		}
+        		//总记录数
+        	public Int32? total{
+        		get { return _total;}
+        		set { _total = value;} 
+        		}
+        		//设备事件记录
+        		//事件上报时间：事件上报时间UTC时间秒值
+        		//事件类型：（普通信息：1、告警信息：2、故障信息：3）
+        		//事件编号：事件唯一标识符
+        		//事件内容：json格式{"key:"value"}
+        	public List<DeviceEvent_Data> list{
+        		get { return _list;}
+        		set { _list = value;} 
+        		}
+        }
+    }
+}

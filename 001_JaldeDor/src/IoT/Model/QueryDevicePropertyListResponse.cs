@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+
+
+
+using JaldeDor.IoT.Core;
+
+namespace JaldeDor.IoT.Model
+{
+    /// <summary>
+    /// Carries the service's requestId, code and message alongside one page of property records.
+    /// </summary>
+    public class QueryDevicePropertyListResponse : YcsResponse
+	{
+		private String _requestId;
+		private String _code;
+		private String _message;
+		private QueryDevicePropertyList_Data _data;
+		public String requestId {
+			get {
+				return _requestId;
+			}
+			set	{
+				_requestId = value;
+			}
+		}
+		public String code {
+			get {
+				return _code;
+			}
+			set	{
+				_code = value;
+			}
+		}
+		public String message {
+			get {
+				return _message;
+			}
+			set	{
+				_message = value;
+			}
+		}
+		public QueryDevicePropertyList_Data data {
+			get {
+				return _data;
+			}
+			set	{
+				_data = value;
+			}
+		}
+
+		/// <summary>
+		/// Paging details for the returned page. Every count is nullable, so a missing field reads
+		/// as null rather than zero.
+		/// </summary>
+		public class QueryDevicePropertyList_Data
+		{
+			private int? _currentPage;
+			private int? _pageCount;
+			private int? _pageSize;
+			private int? _total;
+			private List<Property_Identifier_Data> _list;
+
+			public int? currentPage {
+				get {
+					return _currentPage;
+				}
+				set	{
+					_currentPage = value;
+				}
+			}
+
+			public int? pageCount {
+				get {
+					return _pageCount;
+				}
+				set	{
+					_pageCount = value;
+				}
+			}
+
+			public int? pageSize {
+				get {
+					return _pageSize;
+				}
+				set	{
+					_pageSize = value;
+				}
+			}
+
+			public int? total {
+				get {
+					return _total;
+				}
+				set	{
+					_total = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds only the records of the current page, not the whole range. It may be null when
+			/// the reply has no list.
+			/// </summary>
+			public  List<Property_Identifier_Data> list {
+				get {
+					return _list;
+				}
+				set	{
+					_list = value;
+				}
+			}
+
+			
+		}
+
+    }
+}

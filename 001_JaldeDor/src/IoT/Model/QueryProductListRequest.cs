@@ -1,0 +1,75 @@
+using JaldeDor.IoT.Core;
+using JaldeDor.IoT.Core.Http;
+using JaldeDor.IoT.Core.Transform;
+using JaldeDor.IoT.Transform;
+using JaldeDor.IoT.Core.Utils;
+
+namespace JaldeDor.IoT.Model
+{
+    /// <summary>
+    /// GET request for one page of the products in a project.
+    /// </summary>
+    public class QueryProductListRequest : RpcYcsRequest<QueryProductListResponse>
+    {
+        
+        /// <summary>
+        /// Sends only the parameters that are set; paging values go out as text.
+        /// </summary>
+        public QueryProductListRequest()
+            : base("V1.0","product/QueryProductList")
+        {
+			Method = MethodType.GET;
+        }
+
+        private string _projectId;
+        public string projectId
+        {
+            get
+            {
+                return _projectId;
+            }
+            set
+            {
+                _projectId = value;
+                DictionaryUtil.Add(QueryParameters, "projectId", value);
+            }
+        }
+
+        private int? _pageSize;
+        public int? pageSize
+        {
+            get
+            {
+                return _pageSize;
+            }
+            set
+            {
+                _pageSize = value;
+                // A null pageSize still adds the key with an empty value.
+                DictionaryUtil.Add(QueryParameters, "pageSize", value.ToString());
+            }
+        }
+
+        private int? _currentPage;
+        public int? currentPage
+        {
+            get
+            {
+                return _currentPage;
+            }
+            set
+            {
+                _currentPage = value;
+                DictionaryUtil.Add(QueryParameters, "currentPage", value.ToString());
+            }
+        }
+
+					        /// <summary>
+					        /// Parses the reply into QueryProductListResponse.
+					        /// </summary>
+					        public override QueryProductListResponse GetResponse(UnmarshallerContext unmarshallerContext)
+        {
+            return QueryProductListResponseUnmarshaller.Unmarshall(unmarshallerContext);
+        }
+    }
+}

@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using JaldeDor.IoT.Core;
+
+namespace JaldeDor.IoT.Model
+{
+    /// <summary>
+    /// Response for one page of devices; code and message carry the service's status.
+    /// </summary>
+    public class QueryDeviceListResponse : YcsResponse
+    {
+
+        private string _requestId;
+        private string _code;
+        private string _message;
+        private QueryDeviceList_Data _data;
+
+
+        public string requestId
+        {
+            get
+            {
+                return _requestId;
+            }
+            set
+            {
+                _requestId = value;
+            }
+        }
+        public string code
+        {
+            get
+            {
+                return _code;
+            }
+            set
+            {
+                _code = value;
+            }
+        }
+        public string message
+        {
+            get
+            {
+                return _message;
+            }
+            set
+            {
+                _message = value;
+            }
+        }
+        public QueryDeviceList_Data data
+        {
+            get
+            {
+                return _data;
+            }
+            set
+            {
+                _data = value;
+            }
+        }
+
+        public QueryDeviceListResponse()
+        {
+
+        }
+
+
+        /// <summary>
+        /// Paging details plus the devices on this page. Every count is nullable because the
+        /// service may leave it out.
+        /// </summary>
+        public class QueryDeviceList_Data
+        {
+            private int? _currentPage;
+
+            public int? currentPage
+            {
+                get
+                {
+                    return _currentPage;
+                }
+                set
+                {
+                    _currentPage = value;
+                }
+            }
+
+            /// <summary>
+            /// The number of pages at the given pageSize, next to total, which counts every
+            /// matching device.
+            /// </summary>
+            private int? _pageCount;
+
+            public int? pageCount
+            {
+                get
+                {
+                    return _pageCount;
+                }
+                set
+                {
+                    _pageCount = value;
+                }
+            }
+
+            private int? _pageSize;
+
+            public int? pageSize
+            {
+                get
+                {
+                    return _pageSize;
+                }
+                set
+                {
+                    _pageSize = value;
+                }
+            }
+
+            /// <summary>
+            /// Counts matches on all pages, so it may exceed list.Count.
+            /// </summary>
+            private int? _total;
+
+            public int? total
+            {
+                get
+                {
+                    return _total;
+                }
+                set
+                {
+                    _total = value;
+                }
+            }
+
+            /// <summary>
+            /// Holds only this page's devices; it is null or empty when nothing matches.
+            /// </summary>
+            private List<Device_Data> _list;
+
+            public List<Device_Data> list
+            {
+                get
+                {
+                    return _list;
+                }
+                set
+                {
+                    _list = value;
+                }
+            }
+        }
+
+    }
+}

@@ -1,0 +1,50 @@
+using System.Collections.Concurrent;
+using System.Web;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
+using Forms = System.Windows.Forms;
+using System.Linq.Expressions;
+using System.Resources;
+using QRCoder;
+
+namespace JaldeDor
+{
+    public partial class frmMain : Form
+    {
+        public class DeviceIdName
+        {
+            public string DeviceId;
+            public string DeviceName;
+        }
+
+        /// <summary>
+        /// Pairs a property value with its tick; value stays a string whatever the property's type,
+        /// so callers parse it themselves.
+        /// </summary>
+        public class PropertyData
+        {
+            public PropertyData(long tick, string value)
+            {
+                this.tick = tick;
+                this.value = value; //property's value
+            }
+
+            public long tick;
+            public string value;
+        }
+
+        /// <summary>
+        /// Kind of tree node selected; None means nothing is selected.
+        /// </summary>
+        private enum PanelType
+        {
+            None = 0,
+            Root = 1,
+            Project = 2,
+            Product = 3,
+            Device = 4
+        }
+    }
+}

@@ -1,0 +1,768 @@
+using Microsoft.Win32;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using QRCoder;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.SessionState;
+using System.Xml.Linq;
+using JaldeDor.IoT;
+using JaldeDor.IoT.Core;
+using JaldeDor.IoT.Model;
+namespace JaldeDor
+{
+    public partial class frmMain : Form
+    {
+        private void DrawGraphH(Graphics g, Rectangle rect, float min, float max, long t1, long t2, List<List<PointF>> data)
+        {
+            // These sentinels mean no sample updated the bounds, so a default 0..100 axis is
+            // drawn.
+            if (min == float.MaxValue)
+            {
+                min = 0;
+            }
+            if (max == float.MinValue)
+            {
+                max = 100;
+            }
+            // PGetCurve_SelectIndex is 1-based, with 0 meaning no curve is selected. It is clamped
+            // so that index-1 stays inside data.
+            if (PGetCurve_SelectIndex > data.Count)
+            {
+                PGetCurve_SelectIndex = data.Count;
+            }
+            if (data == null || data.Count == 0)
+            {
+                return;
+            }
+            Pen pen3 = new Pen(Color.FromArgb(135, 201, 241), 3);
+            Font font = new Font("微软雅黑", 12f);
+            Font font2 = new Font("微软雅黑", 12f);
+            StringFormat stringFormat = new StringFormat();
+            stringFormat.LineAlignment = StringAlignment.Center;
+            stringFormat.Alignment = StringAlignment.Near;
+            // The integer division drops the remainder of the width. A 805-pixel plot gives
+            // 80-pixel tick spacing.
+            float width = (float)(rect.Width / 10);
+            float num = (float)rect.X;
+            for (int i = 0; i < 10; i++)
+            {
+                g.DrawLine(pen3, num, rect.Bottom - 1, num, rect.Bottom + 9);
+                num += width;
+            }
+            g.DrawString(GetIotDateTime(t1).ToString("yyyy-MM-dd HH:mm:ss"), font2, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.X, rect.Bottom + 20, 170f, 18f), stringFormat);
+            g.DrawString(GetIotDateTime(t2).ToString("yyyy-MM-dd HH:mm:ss"), font2, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.Width - 100, rect.Bottom + 20, 170f, 18f), stringFormat);
+            stringFormat.Alignment = StringAlignment.Far;
+            string text = "F3";
+            int num2 = 5;
+            // The axis range is widened to whole steps and at most 5 divisions. Example: min 3.7,
+            // max 27 gives min 3 and step (int)(24/5)=4. The counting loop stops at 27 after 6
+            // steps, so num2=6 and max=27.
+            float num3 = (max - min) / num2;
+            if (max - min > 1f)
+            {
+                num2 = (int)(max - min);
+                if (num2 > 5)
+                {
+                    num2 = 5;
+                }
+                text = "F0";
+                min = (int)min;
+                num3 = (int)((max - min) / num2);
+                if (num3 < 1f)
+                {
+                    num3 = 1f;
+                }
+                float num4 = min;
+                num2 = 0;
+                // The step count is recounted so that the top label lands on a whole step at or
+                // above the real max.
+                while (num4 < max)
+                {
+                    num2++;
+                    num4 += num3;
+                }
+                max = num4;
+            }
+            else if ((double)(max - min) > 0.1)
+            {
+                num2 = (int)((max - min) * 10f);
+                if (num2 > 5)
+                {
+                    num2 = 5;
+                }
+                text = "F1";
+                min = (float)((int)(min * 10f) / 10);
+                num3 = (float)((double)(max - min) * 1.0 / num2);
+                if ((double)num3 < 0.1)
+                {
+                    num3 = 0.1f;
+                }
+                float num5 = min;
+                num2 = 0;
+                while (num5 < max)
+                {
+                    num2++;
+                    num5 += num3;
+                }
+                max = num5;
+            }
+            else if ((double)(max - min) > 0.01)
+            {
+                num2 = (int)((max - min) * 100f);
+                if (num2 > 5)
+                {
+                    num2 = 5;
+                }
+                text = "F2";
+                min = (float)((int)(min * 100f) / 100);
+                num3 = (float)((double)(max - min) * 1.0 / num2);
+                if ((double)num3 < 0.01)
+                {
+                    num3 = 0.01f;
+                }
+                float num6 = min;
+                num2 = 0;
+                while (num6 < max)
+                {
+                    num2++;
+                    num6 += num3;
+                }
+                max = num6;
+            }
+            stringFormat.Alignment = StringAlignment.Far;
+            // Pixel height per division. num2 is at least 1 here in every branch, so this never
+            // divides by zero.
+            width = (float)(rect.Height / num2);
+            float position = rect.Bottom;
+            float num7 = max;
+            for (int j = 0; j < num2 + 1; j++)
+            {
+                // Labels run from the rounded max downward by one step per tick, ending at the
+                // bottom line.
+                position = (float)rect.Bottom - width * (float)(num2 - j);
+                g.DrawLine(pen3, rect.X - 9, position, rect.X + 1, position);
+                g.DrawString(num7.ToString(text), font, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.X - 70, position - 9f, 60f, 18f), stringFormat);
+                num7 -= num3;
+            }
+            g.DrawLine(pen3, rect.X, rect.Y, rect.X, rect.Bottom);
+            g.DrawLine(pen3, rect.X, rect.Bottom, rect.Right, rect.Bottom);
+            Region renderingClip = g.Clip;
+            // Curves are clipped one pixel inside the axes so they cannot paint over the axis
+            // lines.
+            g.Clip = new Region(new Rectangle(rect.X + 1, rect.Y + 1, rect.Width - 2, rect.Height - 2));
+            // Color.FromArgb throws unless PGetCurve_Count is between 0 and 255, because it is
+            // used here as the alpha of the fill gradient.
+            LinearGradientBrush brush = new LinearGradientBrush(rect, Color.FromArgb(0, 0, 0, 0), Color.FromArgb(PGetCurve_Count, 163, 252, 70), LinearGradientMode.Vertical);
+            g.FillRectangle(brush, rect);
+            // With max equal to min, the Y mapping below would divide by zero, so only the axes
+            // and background are drawn.
+            if (max == min)
+            {
+                return;
+            }
+            // Horizontal scale in pixels per time unit. Point X values are multiplied by it with
+            // no t1 subtracted, so they must already be offsets from t1.
+            double num8 = rect.Width * 1.0 / (t2 - t1);
+            Color[] array = new Color[PGetCurve_Count];
+            int num9 = 255;
+            int num10 = 255;
+            int num11 = 255;
+            // The palette is filled six colours per pass, so PGetCurve_Count must be a multiple of
+            // 6, or the writes at k+1..k+5 run past the array. Each pass lowers one channel by 80
+            // in turn, and a channel wraps to 245 once it goes below zero (255, 175, 95, 15, -65
+            // becomes 245).
+            for (int k = 0; k < array.Length; k += 6)
+            {
+                if (k / 6 % 3 == 0)
+                {
+                    num9 -= 80;
+                }
+                if (k / 6 % 3 == 1)
+                {
+                    num11 -= 80;
+                }
+                if (k / 6 % 3 == 2)
+                {
+                    num10 -= 80;
+                }
+                if (num9 < 0)
+                {
+                    num9 = 245;
+                }
+                if (num11 < 0)
+                {
+                    num11 = 245;
+                }
+                if (num10 < 0)
+                {
+                    num10 = 245;
+                }
+                array[k] = Color.FromArgb(0, num11, 0);
+                array[k + 1] = Color.FromArgb(0, 0, num10);
+                array[k + 2] = Color.FromArgb(num9, 0, 0);
+                array[k + 3] = Color.FromArgb(num9, num11, 0);
+                array[k + 4] = Color.FromArgb(num9, 0, num10);
+                array[k + 5] = Color.FromArgb(0, num11, num10);
+            }
+            // While the bar is being dragged and the timer is off, the full set of curves is
+            // skipped and only the selected curve below is drawn.
+            if (!PCurveBar_MouseDown_Flag || tmrDrawCurve.Enabled)
+            {
+                for (int l = 0; l < data.Count; l++)
+                {
+                    if (l >= PGetCurve_Count)
+                    {
+                        break;
+                    }
+                    if (data[l] != null && data[l].Count > 1)
+                    {
+                        Pen pen4 = new Pen(array[l]);
+                        PointF[] array2 = new PointF[data[l].Count];
+                        for (int m = 0; m < data[l].Count; m++)
+                        {
+                            // X is rect.X plus the point's offset from t1 times the scale. Y is
+                            // flipped, so that min sits at rect.Bottom and max at rect.Y.
+                            array2[m].X = rect.X + (float)(data[l][m].X * num8);
+                            array2[m].Y = (float)rect.Y + (1f - (data[l][m].Y - min) / (max - min)) * (float)rect.Height;
+                        }
+                        try
+                        {
+                            if (chkPCurveDot.Checked)
+                            {
+                                for (int n = 0; n < data[l].Count; n++)
+                                {
+                                    g.DrawEllipse(pen4, array2[n].X, array2[n].Y, 2f, 2f);
+                                }
+                            }
+                            else
+                            {
+                                g.DrawLines(pen4, array2);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            ShowInfo(MsgType.Error, ex.Message, "DrawGraphH");
+                        }
+                    }
+                }
+            }
+            // The selected curve is drawn again after the others, so it stays on top in its own
+            // colour.
+            if (!tmrDrawCurve.Enabled && PGetCurve_SelectIndex > 0 && data[PGetCurve_SelectIndex - 1].Count > 1)
+            {
+                Pen pen5 = new Pen(array[PGetCurve_SelectIndex - 1]);
+                PointF[] array3 = new PointF[data[PGetCurve_SelectIndex - 1].Count];
+                for (int num12 = 0; num12 < data[PGetCurve_SelectIndex - 1].Count; num12++)
+                {
+                    array3[num12].X = rect.X + (float)(data[PGetCurve_SelectIndex - 1][num12].X * num8);
+                    array3[num12].Y = (float)rect.Y + (1f - (data[PGetCurve_SelectIndex - 1][num12].Y - min) / (max - min)) * (float)rect.Height;
+                }
+                try
+                {
+                    if (chkPCurveDot.Checked)
+                    {
+                        for (int num13 = 0; num13 < data[PGetCurve_SelectIndex - 1].Count; num13++)
+                        {
+                            g.DrawEllipse(pen5, array3[num13].X, array3[num13].Y, 2f, 2f);
+                        }
+                    }
+                    else
+                    {
+                        g.DrawLines(pen5, array3);
+                    }
+                }
+                catch (Exception ex2)
+                {
+                    ShowInfo(MsgType.Error, ex2.Message, "DrawGraphH");
+                }
+            }
+            // The legend sits in a 122-pixel strip right of the plot. The clip is widened there
+            // because the plot clip above would hide it.
+            g.Clip = new Region(new RectangleF(rect.X + rect.Width, rect.Y, 122f, rect.Height + 40));
+            Font font3 = new Font("宋体", 9f);
+            for (int num14 = 0; num14 < data.Count; num14++)
+            {
+                if (num14 >= PGetCurve_Count)
+                {
+                    break;
+                }
+                g.FillRectangle(new SolidBrush(array[num14]), new RectangleF(rect.X + rect.Width + 5, rect.Y + num14 * 15, 10f, 10f));
+                if (num14 == PGetCurve_SelectIndex - 1)
+                {
+                    Size size = TextRenderer.MeasureText(GetDeviceText(PGetCurve_DeviceInfo[num14], showStatus: false), font3);
+                    g.FillRectangle(new SolidBrush(Color.Blue), new RectangleF(rect.X + rect.Width + 18, rect.Y + num14 * 15, size.Width, 12f));
+                    g.DrawString(GetDeviceText(PGetCurve_DeviceInfo[num14], showStatus: false), font3, new SolidBrush(Color.White), rect.X + rect.Width + 18, rect.Y + num14 * 15);
+                }
+                else
+                {
+                    g.DrawString(GetDeviceText(PGetCurve_DeviceInfo[num14], showStatus: false), font3, new SolidBrush(Color.Black), rect.X + rect.Width + 18, rect.Y + num14 * 15);
+                }
+            }
+            // The caller's clip is restored before the crosshair, so the tooltip box can draw
+            // above the plot area.
+            g.Clip = renderingClip;
+            if (Curve_X > 0f)
+            {
+                font2 = new Font("宋体", 9f);
+                g.DrawLine(new Pen(Color.Green), Curve_X, 0f, Curve_X, rect.Height);
+                g.DrawLine(new Pen(Color.LightGray), rect.X, Curve_Y, rect.X + rect.Width, Curve_Y);
+                g.FillRectangle(new SolidBrush(Color.LightGoldenrodYellow), Curve_X - 65f, 10f, 130f, 30f);
+                g.DrawRectangle(new Pen(Color.Gray), Curve_X - 65f, 10f, 130f, 30f);
+                stringFormat.Alignment = StringAlignment.Center;
+                // The cursor X is mapped back to a timestamp. With rect.X 80, width 800 and cursor
+                // at 480, the result is t1 plus half of t2-t1.
+                long v = (long)((float)t1 + (Curve_X - (float)rect.X) * (float)(t2 - t1) / (float)rect.Width);
+                g.DrawString(GetIotDateTime(v).ToString("yyyy-MM-dd HH:mm:ss"), font2, new SolidBrush(Color.Black), new RectangleF(Curve_X - 63f, 12f, 126f, 15f), stringFormat);
+                // The cursor Y is mapped back to a value on the rounded min..max axis, which is
+                // the inverse of the curve Y mapping.
+                float num15 = min + (float)(rect.Height - (Curve_Y - (float)rect.Y)) / (float)rect.Height * (max - min);
+                g.DrawString(num15.ToString("F2"), font2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60f, 25f, 120f, 15f), stringFormat);
+                // The crosshair position is cleared after each draw. It reappears only when
+                // MouseMove sets it again before the next refresh.
+                Curve_X = 0f;
+            }
+        }
+        private void chkPCurveDot_CheckedChanged(object sender, EventArgs e)
+        {
+            picPCurveBar.Refresh();
+        }
+        private void picPCurveBar_MouseMove(object sender, MouseEventArgs e)
+        {
+            // A double-click freezes the crosshair and a single click releases it.
+            if (!IsCurveBarMoveFlag)
+            {
+                if (Curve_Rect.Contains(e.X, e.Y))
+                {
+                    Curve_X = e.X;
+                    Curve_Y = e.Y;
+                    picPCurveBar.Refresh();
+                }
+                else if ((float)e.Y < Curve_Rect.Y + Curve_Rect.Height)
+                {
+                    Curve_X = 0f;
+                    Curve_Y = 0f;
+                    picPCurveBar.Refresh();
+                }
+            }
+        }
+        private void picPCurveBar_MouseClick(object sender, MouseEventArgs e)
+        {
+            IsCurveBarMoveFlag = false;
+        }
+        private void picPCurveBar_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            IsCurveBarMoveFlag = true;
+        }
+        private void btnBroadcast_Click(object sender, EventArgs e)
+        {
+        }
+        private void chkSubscribeBroadcast_CheckedChanged(object sender, EventArgs e)
+        {
+            txtBroadcastCode.ReadOnly = !chkProjectBroadcast.Checked;
+        }
+        private void btnQueryThingModel_Click(object sender, EventArgs e)
+        {
+            // The pink colour marks unpublished edits. Reloading replaces them, so the user is
+            // asked first.
+            if (lblThingModelState.ForeColor == Color.FromArgb(255, 128, 128) && MessageBox.Show("刷新物模型，将覆盖当前已经修改的内容，继续操作吗？", Name, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
+            {
+                return;
+            }
+            if (cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
+            {
+                ThingModel_Data thingModel_Data = lstThingModel[cmbThingModel.SelectedIndex];
+                // A null sender reloads from the cached list without asking the server. Any other
+                // sender fetches it again and replaces the cached entry.
+                if (sender != null)
+                {
+                    QueryThingModelResponse queryThingModelResponse = iot.QueryThingModel(thingModel_Data.thingModelId, "");
+                    ShowIoTError();
+                    if (queryThingModelResponse != null && queryThingModelResponse.code == "200")
+                    {
+                        thingModel_Data = queryThingModelResponse.data;
+                        lstThingModel[cmbThingModel.SelectedIndex] = thingModel_Data;
+                    }
+                }
+                JaldeDor.IoT.Core.ThingModel thingModelJson = thingModel_Data.thingModelJson;
+                txtThingModel.Text = JsonConvert.SerializeObject(thingModelJson);
+                txtThingModelName.Text = thingModel_Data.thingModelName;
+                txtThingModelId.Text = thingModel_Data.thingModelId;
+                // When the description itself has the x.y.z version form, the version box is reset
+                // to 1.0.0 and does not use the stored version.
+                if (Regex.IsMatch(thingModel_Data.thingModelDesc, "^\\d+\\.\\d+\\.\\d+$"))
+                {
+                    txtThingModelVersion.Text = "1.0.0";
+                }
+                else
+                {
+                    txtThingModelVersion.Text = thingModel_Data.thingModelVersion;
+                }
+                txtThingModelDesc.Text = thingModel_Data.thingModelDesc;
+                // createTime and updateTime must be present, because .Value throws on a null.
+                lblCreateTime.Text = "创建时间：" + WeldaVo.GetIotDateTime(thingModel_Data.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                lblUpdateTime.Text = "更新时间：" + WeldaVo.GetIotDateTime(thingModel_Data.updateTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                // Tag "1" marks the two checkbox changes as set by code while they are loaded. It
+                // is reset to "0" straight after.
+                btnQueryThingModel.Tag = "1";
+                chkEvent.Checked = thingModelJson.eventEnabled.Value;
+                chkService.Checked = thingModelJson.serviceEnabled.Value;
+                btnQueryThingModel.Tag = "0";
+                SetThingModel(thingModelJson);
+                lblThingModelState.Text = "物模型状态：正常";
+                lblThingModelState.ForeColor = lblCreateTime.ForeColor;
+                btnPublishThingModel.Enabled = false;
+                // currentThingModel is the object that delete and publish operate on, so it is
+                // only replaced after the form fields are filled.
+                currentThingModel = thingModel_Data;
+            }
+        }
+        private void SetThingModel(JaldeDor.IoT.Core.ThingModel tls)
+        {
+            tvTLS.Nodes.Clear();
+            TreeNode treeNode = tvTLS.Nodes.Add("YFIoTTLS", "物模型", "MainGroup", "MainGroup");
+            TreeNode treeNode2 = treeNode.Nodes.Add("Property", "属性", "Project", "Project");
+            TreeNode treeNode3 = treeNode.Nodes.Add("Event", "事件", "Project", "Project");
+            TreeNode treeNode4 = treeNode.Nodes.Add("Server", "服务", "Project", "Project");
+            if (tls != null)
+            {
+                for (int i = 0; i < tls.properties.Length; i++)
+                {
+                    treeNode2.Nodes.Add(tls.properties[i].identifier, tls.properties[i].name + "(" + tls.properties[i].identifier + ")", "Property", "Property");
+                }
+                treeNode3.Text = "事件(" + (tls.eventEnabled.Value ? "启用" : "禁用") + ")";
+                treeNode3.Nodes.Add("Event_Info_Device", "设备信息(Info)", "Info", "Info");
+                treeNode3.Nodes.Add("Event_Alert_Device", "设备告警(Alert)", "Alarm", "Alarm");
+                treeNode3.Nodes.Add("Event_Error_Device", "设备故障(Error)", "Error", "Error");
+                treeNode4.Text = "服务(" + (tls.serviceEnabled.Value ? "启用" : "禁用") + ")";
+                treeNode4.Nodes.Add("Server_Control_Device", "控制(Control)", "Server", "Server");
+                treeNode4.Nodes.Add("Server_Parameter_Device", "参数(Parameter)", "Server_Parameter", "Server_Parameter");
+            }
+            treeNode.ExpandAll();
+        }
+        private void btnDeleteThingModelItem_Click(object sender, EventArgs e)
+        {
+            if (currentThingModel == null)
+            {
+                if (cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
+                {
+                    currentThingModel = lstThingModel[cmbThingModel.SelectedIndex];
+                }
+            }
+            else if (dicThingModelData.ContainsKey(currentThingModel.thingModelId) && cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
+            {
+                currentThingModel = lstThingModel[cmbThingModel.SelectedIndex];
+            }
+            if (tvTLS.SelectedNode != null && tvTLS.SelectedNode.Level == 2 && MessageBox.Show("确定要删除 " + tvTLS.SelectedNode.Name + " 吗?", Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
+            {
+                // The model JSON is rebuilt without the property whose identifier equals the
+                // identifier text box. The selected tree node is not used for this. Event and
+                // service flags come from the checkboxes.
+                string text = "{\"properties\":[";
+                for (int i = 0; i < currentThingModel.thingModelJson.properties.Length; i++)
+                {
+                    if (!(currentThingModel.thingModelJson.properties[i].identifier == txtPropertyIdentifier.Text))
+                    {
+                        text = text + JsonConvert.SerializeObject(currentThingModel.thingModelJson.properties[i]) + ",";
+                    }
+                }
+                // TrimEnd removes the trailing comma. With no properties left, the result is an
+                // empty array.
+                text = text.TrimEnd(',');
+                text += "]";
+                text = text + ",\"eventEnabled\":" + (chkEvent.Checked ? "true" : "false");
+                text = text + ",\"serviceEnabled\":" + (chkService.Checked ? "true" : "false");
+                text += "}";
+                currentThingModel.thingModelJson = (JaldeDor.IoT.Core.ThingModel)JsonConvert.DeserializeObject(text, typeof(JaldeDor.IoT.Core.ThingModel));
+                SetThingModel(currentThingModel.thingModelJson);
+                lblThingModelState.Text = "物模型状态：已修改";
+                lblThingModelState.ForeColor = Color.FromArgb(255, 128, 128);
+                btnPublishThingModel.Enabled = true;
+            }
+        }
+        private void btnPublishThingModel_Click(object sender, EventArgs e)
+        {
+            if (txtThingModelName.Text.Length == 0)
+            {
+                MessageBox.Show("物模型名称不能为空", Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (!Regex.IsMatch(txtThingModelVersion.Text, "^\\d+\\.\\d+\\.\\d+$"))
+            {
+                MessageBox.Show("物模型版本格式不对(形如：1.0.0)", Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            // An id already in the cached list means update; any other id creates a new model.
+            bool flag = false;
+            for (int i = 0; i < lstThingModel.Count; i++)
+            {
+                if (lstThingModel[i].thingModelId == txtThingModelId.Text)
+                {
+                    flag = true;
+                    break;
+                }
+            }
+            if (MessageBox.Show("确认要" + (flag ? "更新" : "新建") + txtThingModelName.Text + "物模型吗?", Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            {
+                return;
+            }
+            if (flag)
+            {
+                UpdateThingModelResponse updateThingModelResponse = iot.UpdateThingModel(txtThingModelId.Text, JsonConvert.SerializeObject(currentThingModel.thingModelJson), txtThingModelName.Text, txtThingModelVersion.Text, txtThingModelDesc.Text, "");
+                ShowIoTError();
+                if (updateThingModelResponse != null && updateThingModelResponse.code == "200")
+                {
+                    ShowInfo(MsgType.Info, "更新" + txtThingModelName.Text + "物模型成功", "CydeVo");
+                    lblThingModelState.ForeColor = lblCreateTime.ForeColor;
+                    // A non-null sender makes the reload fetch the published model from the
+                    // server.
+                    btnQueryThingModel_Click(new object(), null);
+                }
+            }
+            else
+            {
+                CreateThingModelResponse createThingModelResponse = iot.CreateThingModel(txtThingModelId.Text, JsonConvert.SerializeObject(currentThingModel.thingModelJson), txtThingModelName.Text, txtThingModelVersion.Text, txtThingModelDesc.Text, "");
+                ShowIoTError();
+                if (createThingModelResponse != null && createThingModelResponse.code == "200")
+                {
+                    ShowInfo(MsgType.Info, "创建" + txtThingModelName.Text + "物模型成功", "CydeVo");
+                    lblThingModelState.ForeColor = lblCreateTime.ForeColor;
+                    // The new id is held in the combo Tag only for the refresh call, then cleared.
+                    cmbThingModel.Tag = txtThingModelId.Text;
+                    btnThingModelRefresh_Click(null, null);
+                    cmbThingModel.Tag = "";
+                }
+            }
+        }
+        private void btnProductStartSimulator_Click(object sender, EventArgs e)
+        {
+            List<Device_Data> list = new List<Device_Data>();
+            // Only checked children of the selected product node are taken. tvItem.SelectedNode
+            // must not be null.
+            for (int i = 0; i < tvItem.SelectedNode.Nodes.Count; i++)
+            {
+                TreeNode treeNode = tvItem.SelectedNode.Nodes[i];
+                if (treeNode.Checked)
+                {
+                    list.Add(GetDeviceData(treeNode.Name));
+                }
+            }
+            if (list.Count == 0)
+            {
+                MessageBox.Show("没有找到符合条件的设备(非在线，被选择)，启动模拟器失败！", MsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            JaldeDor.IoT.Core.ThingModel thingModelJson = GetThingModelDataByProductId(tvItem.SelectedNode.Name).thingModelJson;
+            YFDeviceInfo yFDeviceInfo = new YFDeviceInfo();
+            yFDeviceInfo.Devices = list.ToArray();
+            yFDeviceInfo.TLS = thingModelJson;
+            // The simulator needs the platform's MQTT TCP address, so it is not started if this
+            // call fails.
+            GetIotPlatformInfoResponse iotPlatformInfo = iot.GetIotPlatformInfo();
+            ShowIoTError();
+            if (iotPlatformInfo != null && iotPlatformInfo.code == "200")
+            {
+                yFDeviceInfo.WebServer = iotPlatformInfo.data.mqttTcp;
+            }
+            else
+            {
+                MessageBox.Show("获取MQTT服务地址失败！", MsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            string text = JsonConvert.SerializeObject(yFDeviceInfo);
+            string text2 = Application.StartupPath + "\\Simulator\\CydeVo-Terminal-Simulator.exe";
+            // The device list and model go to the simulator through a temp file. Its path is
+            // passed as the argument and also put on the clipboard.
+            string text3 = Path.GetTempFileName();
+            try
+            {
+                StreamWriter streamWriter = new StreamWriter(text3, append: false);
+                streamWriter.Write(text);
+                streamWriter.Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("创建临时文件出错(" + ex.Message + ")，启动模拟器失败！", MsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            Clipboard.SetDataObject(text3);
+            if (File.Exists(text2))
+            {
+                Process.Start(text2, text3);
+            }
+            else
+            {
+                MessageBox.Show("模拟器执行文件(\\Simulator\\CydeVo-Terminal-Simulator.exe)不存在,启动模拟器失败", MsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+        private void tvTLS_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            if (e.Node != null)
+            {
+                // Only leaf items (level 2) can be deleted.
+                btnDeleteThingModelItem.Enabled = (e.Node.Level == 2);
+            }
+        }
+        private void tvTLS_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            JaldeDor.IoT.Core.ThingModel thingModelJson = currentThingModel.thingModelJson;
+            if (thingModelJson == null)
+            {
+                return;
+            }
+            if (e.Node.Name == "YFIoTTLS")
+            {
+                txtThingModel.Text = JsonConvert.SerializeObject(thingModelJson);
+                return;
+            }
+            if (e.Node.Name == "Property")
+            {
+                txtThingModel.Text = JsonConvert.SerializeObject(thingModelJson.properties);
+                return;
+            }
+            if (e.Node.Name == "Event")
+            {
+                txtThingModel.Text = "";
+                return;
+            }
+            if (e.Node.Name == "Server")
+            {
+                txtThingModel.Text = "";
+                return;
+            }
+            if (e.Node.Level == 2 && e.Node.Parent.Name == "Property")
+            {
+                for (int i = 0; i < thingModelJson.properties.Length; i++)
+                {
+                    if (!(thingModelJson.properties[i].identifier == e.Node.Name))
+                    {
+                        continue;
+                    }
+                    txtThingModel.Text = JsonConvert.SerializeObject(thingModelJson.properties[i]);
+                    // dataType is used directly as the type combo index, so the combo order must
+                    // match the type codes.
+                    int value = thingModelJson.properties[i].dataType.Value;
+                    panPropertyBar.Tag = thingModelJson.properties[i];
+                    txtPropertyName.Text = thingModelJson.properties[i].name;
+                    txtPropertyIdentifier.Text = thingModelJson.properties[i].identifier;
+                    txtPropertyIdentifier.Tag = thingModelJson.properties[i].identifier;
+                    cmbPropertyType.SelectedIndex = value;
+                    cmbPropertyUnit.Text = thingModelJson.properties[i].dataUnit;
+                    txtPropertyUnitName.Text = thingModelJson.properties[i].dataUnitName;
+                    rbPropertyReadonly.Checked = (thingModelJson.properties[i].rwFlag == 0);
+                    rbPropertyReadwrite.Checked = !rbPropertyReadonly.Checked;
+                    txtPropertyDescription.Text = thingModelJson.properties[i].desc;
+                    // Type 0 is two-state. enumDesc must hold at least two entries, which fill the
+                    // 0-value and 1-value boxes.
+                    if (value == 0)
+                    {
+                        lblPropertyMin.Text = "0值";
+                        lblPropertyMax.Text = "1值";
+                        txtPropertyMax.Visible = true;
+                        lblPropertyMax.Visible = true;
+                        txtPropertyStep.Visible = false;
+                        lblPropertyStep.Visible = false;
+                        txtPropertyMin.Text = thingModelJson.properties[i].enumDesc[0].valueDesc;
+                        txtPropertyMax.Text = thingModelJson.properties[i].enumDesc[1].valueDesc;
+                    }
+                    else if (value == 3)
+                    {
+                        lblPropertyMin.Text = "数据长度";
+                        txtPropertyMax.Visible = false;
+                        lblPropertyMax.Visible = false;
+                        txtPropertyStep.Visible = false;
+                        lblPropertyStep.Visible = false;
+                        txtPropertyMin.Text = thingModelJson.properties[i].txtLength.ToString();
+                    }
+                    else
+                    {
+                        lblPropertyStep.Text = "变化步长";
+                        lblPropertyMin.Text = "最小值";
+                        lblPropertyMax.Text = "最大值";
+                        lblPropertyMax.Visible = true;
+                        txtPropertyMax.Visible = true;
+                        lblPropertyStep.Visible = true;
+                        txtPropertyStep.Visible = true;
+                        txtPropertyMin.Text = thingModelJson.properties[i].minValue.ToString();
+                        txtPropertyMax.Text = thingModelJson.properties[i].maxValue.ToString();
+                        txtPropertyStep.Text = thingModelJson.properties[i].stepValue.ToString();
+                    }
+                }
+            }
+            else if (e.Node.Level == 2 && e.Node.Parent.Name == "Event")
+            {
+                txtThingModel.Text = "";
+            }
+            else if (e.Node.Level == 2 && e.Node.Parent.Name == "Server")
+            {
+                txtThingModel.Text = "";
+            }
+        }
+        private void btnPExportQuaternary_Click(object sender, EventArgs e)
+        {
+            string quaternary = GetQuaternary(tvItem.SelectedNode);
+            // An empty string means no device was checked.
+            if (quaternary.Length > 0)
+            {
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                saveFileDialog.FileName = tvItem.SelectedNode.Text + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv";
+                saveFileDialog.Filter = "Excel CSV（*.csv)| *.csv";
+                if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    try
+                    {
+                        StreamWriter streamWriter = new StreamWriter(saveFileDialog.FileName);
+                        streamWriter.Write(quaternary);
+                        streamWriter.Close();
+                        MessageBox.Show("导出成功!", Text, MessageBoxButtons.OK, MessageBoxIcon.None);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("导出失败（" + ex.Message + "）!", Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
+                }
+                // The credentials are copied to the clipboard even if the save dialog is
+                // cancelled.
+                Clipboard.SetDataObject(quaternary);
+            }
+            else
+            {
+                MessageBox.Show("四元组信息为空（请确认需要导出的设备已经勾选）!", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+        private void btnPCopyQuaternary_Click(object sender, EventArgs e)
+        {
+            Cursor = Cursors.WaitCursor;
+            string quaternary = GetQuaternary(tvItem.SelectedNode);
+            if (quaternary.Length > 0)
+            {
+                // When GetDeviceTLS returns text, it is appended after the credential rows.
+                string deviceTLS = GetDeviceTLS(tvItem.SelectedNode);
+                if (deviceTLS.Length > 0)
+                {
+                    quaternary += deviceTLS;
+                }
+                Clipboard.SetDataObject(quaternary);
+                Cursor = Cursors.Arrow;
+            }
+            else
+            {
+                Cursor = Cursors.Arrow;
+                MessageBox.Show("四元组信息为空（请确认需要复制的设备已经勾选）!", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+        private string GetDeviceTLS(TreeNode node)
+        {
+            return "";
+        }
+    }
+}

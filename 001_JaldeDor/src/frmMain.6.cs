@@ -1,0 +1,880 @@
+using Microsoft.CSharp;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Drawing;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using JaldeDor.IoT;
+using JaldeDor.IoT.Model;
+using JaldeDor.IoT.Core;
+using System.Net.Security;
+using System.Web.Util;
+using System.Drawing.Printing;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace JaldeDor
+{
+    public partial class frmMain : Form
+    {
+        /// <summary>
+        /// Builds a CSV text of the device quadruples under one product node: a header row, then
+        /// one row per matching child. A child matches if it is a checked "device" or any
+        /// "gateway", because &amp;&amp; binds tighter than ||. If nothing matches, the result is
+        /// an empty string with no header, so callers can test Length to see whether there is
+        /// anything to copy or export.
+        /// </summary>
+        private string GetQuaternary(TreeNode node)
+        {
+            string strEDevice = "";
+            for (int i = 0; i < node.Nodes.Count; i++)
+            {
+                if ((node.Nodes[i].Checked && node.Nodes[i].ImageKey == "device") || node.Nodes[i].ImageKey == "gateway")
+                {
+                    Device_Data device = GetDeviceData(node.Nodes[i].Name);
+                    // Children whose data is not cached by GetDeviceData are skipped silently and
+                    // add no row.
+                    if (device != null)
+                    {
+                        strEDevice += device.projectId + "," + device.productId + "," + device.deviceId + "," + device.deviceKey + "\r\n";
+                    }
+                }
+            }
+            // The header is added only when at least one row was written.
+            if (strEDevice.Length > 0)
+            {
+                return "projectId,productId,deviceId,deviceKey\r\n" + strEDevice;
+            }
+
+            return "";
+        }
+
+        private void btnPCopyDeviceInfo_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnCopyDeviceInfo_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnSendBroadcast_Click(object sender, EventArgs e)
+        {
+            // The code text goes in unquoted as a JSON number, so it must hold numeric text for
+            // the payload to be valid JSON. The content text goes inside quotes as it stands.
+            string PubValue = "{\"code\":" + txtBroadcastCode.Text + ",\"content\":\"" + txtBroadcast.Text + "\"}";
+            // The selected node's Name is used as the product cache key, "projectId&productId".
+            // This handler assumes a product node is selected.
+            Product_Data product = GetProductData(tvItem.SelectedNode.Name);
+            var response = iot.PubBroadcast(product.projectId,
+                chkProjectBroadcast.Checked ? "" : product.productId,
+                PubValue);
+            ShowIoTError();
+            if (response != null)
+            {
+                // The online and device counts are shown only on a "200" reply. Other replies show
+                // nothing beyond what ShowIoTError reports.
+                if (response.code == "200")
+                {
+                    ShowInfo(MsgType.Info, "{onlineCount:" + response.data.onlineCount +
+                        ", deviceCount:" + response.data.deviceCount + "}", "CydeVo");
+                }
+            }
+        }
+
+        private void tvItem_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            TreeNodeSelect(e.Node);
+        }
+
+        /// <summary>
+        /// Builds the product portal link and renders it as a QR code with the app icon overlaid.
+        /// </summary>
+        private void ShowProductCode(TreeNode node)
+        {
+            AccessKey ak0 = ak.lstKeys[this.tsbObjectCloud.SelectedIndex];
+            // Product node names have the form "projectId&productId", so element [1] is the
+            // product id. The parent node's Name is the project id.
+            string URL = "http://wx.iotportal.example/portal/pd?platformId=" + ak0.Identifier +
+                        "&projectId=" + node.Parent.Name +
+                        "&productId=" + node.Name.Split('&')[1] +
+                        "&productName=" + node.Text;
+
+            // The QR version is chosen from the URL first, so a longer URL gets a larger code.
+            int ver = MelraNo.GetQCodeVer(URL);
+            Bitmap bitmap = MelraNo.code(URL, ver, 7,
+            new Bitmap(picICON.Image), 20, 5, true);
+            picQrCodeProduct.Image = bitmap;
+            // The product QR code and its label are hidden in gateway topology mode.
+            picQrCodeProduct.Visible = !chkTopo.Checked;
+            lblQrCodeProduct.Visible = !chkTopo.Checked;
+        }
+
+        /// <summary>
+        /// Fills the panel for the node's kind, chosen by ImageKey: Cloud, Project, product
+        /// (p-gateway or p-device), or device (gateway or device). Child lists load lazily, only
+        /// when a node has no children yet. Every early return resets the cursor first, so a wait
+        /// cursor is not left showing after a failed load.
+        /// </summary>
+        private void TreeNodeSelect(TreeNode node)
+        {
+            tsmCloudExport.Enabled = false;
+            this.Cursor = Cursors.WaitCursor;
+            btnExportSubQuaternary.Visible = false;
+            btnCopySubQuaternary.Visible = false;
+            btnCopyDeviceQuaternary.Visible = true;
+
+            if (node.ImageKey == "Cloud")
+            {
+                ShowPanel(PanelType.Root);
+                btnIPRefresh_Click(null, null);
+            }
+            else if (node.ImageKey == "Project")
+            {
+                ShowPanel(PanelType.Project);
+                QueryProjectResponse response = iot.QueryProject(node.Name);
+                ShowIoTError();
+                Project_Data project;
+                if (response != null)
+                {
+                    if (response.code == "200")
+                    {
+                        project = response.data;
+                        txtProjectName.Text = project.projectName;
+                        txtProjectId.Text = project.projectId;
+                        txtProjectDesc.Text = project.projectDesc;
+                        txtProjectCreateTime.Text = WeldaVo.GetIotDateTime(project.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        txtProjectUpdateTime.Text = WeldaVo.GetIotDateTime(project.updateTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        txtProjectIcon.Text = project.projectIcon;
+                    }
+                }
+                txtCPProjectId.Text = txtProjectId.Text;
+                var response2 = iot.BatchGetDeviceState(node.Name, "");
+                ShowIoTError();
+                if (response2 != null && response2.code == "200")
+                {
+                    txtDisableCount.Text = response2.data.disableCount.ToString();
+                    txtOffLineCount.Text = response2.data.offLineCount.ToString();
+                    txtNotActiveCount.Text = response2.data.notActiveCount.ToString();
+                    txtOnLineCount.Text = response2.data.onLineCount.ToString();
+
+                    ShowDevicesInfo(ctProject, (long)response2.data.onLineCount,
+                        (long)response2.data.notActiveCount,
+                        (long)response2.data.offLineCount,
+                        (long)response2.data.disableCount);
+                }
+                // Products are fetched only the first time. After that, the existing child nodes
+                // are reused, and a reselect does not refresh them.
+                if (node.Nodes.Count == 0)
+                {
+                    var response1 = iot.QueryProductList(node.Name);
+                    ShowIoTError();
+                    if (response1 != null)
+                    {
+                        for (int pr = 0; pr < response1.Count; pr++)
+                        {
+                            Product_Data product = response1[pr];
+                            SetProductData(product.projectId + "&" + product.productId, product);
+                            // productType 0 means a gateway product. Any other value is treated as
+                            // a plain device product.
+                            string productType = product.productType == 0 ? "p-gateway" : "p-device";
+                            TreeNode nod = AddSortNode(node, product.projectId + "&" + product.productId, product.productName, productType);
+                            // Newly added nodes start checked, so a later export or copy includes
+                            // them by default.
+                            nod.Checked = true;
+                        }
+                    }
+                    else
+                    {
+                        ShowInfo(MsgType.Alarm, "获取项目" + node.Text + "的产品列表失败", "CydeVo");
+                        this.Cursor = Cursors.Arrow;
+                        return;
+                    }
+                    node.ExpandAll();
+                    // Lets the tree repaint before the slower calls that follow.
+                    Application.DoEvents();
+                }
+            }
+            else if (node.ImageKey == "p-gateway" || node.ImageKey == "p-device")
+            {
+                ShowProductCode(node);
+                ShowPanel(PanelType.Product);
+
+                if (node.Nodes.Count == 0)
+                {
+                    string[] temp = node.Name.Split('&');
+                    var response1 = iot.QueryDeviceList(temp[0], temp[1]);
+                    ShowIoTError();
+                    if (response1 != null)
+                    {
+                        for (int dv = 0; dv < response1.Count; dv++)
+                        {
+                            Device_Data device = response1[dv];
+                            SetDeviceData(device.iotId, device);
+                            // A device's icon follows its parent product's kind, not a field on
+                            // the device itself.
+                            string productType = node.ImageKey == "p-gateway" ? "gateway" : "device";
+                            TreeNode nod = AddSortNode(node, device.iotId, device.deviceName, productType);
+                            SetNodeStatusColor(nod, Device_Status[(int)device.status]);
+                            nod.Checked = true;
+                        }
+                        // Records when this product's device list was loaded.
+                        node.Tag = DateTime.Now;
+                    }
+                    else
+                    {
+                        ShowInfo(MsgType.Alarm, "获取产品" + node.Text + "的设备列表失败", "CydeVo");
+                        this.Cursor = Cursors.Arrow;
+                        return;
+                    }
+                    node.ExpandAll();
+                    Application.DoEvents();
+                }
+                // Only the visible product tab is filled, so switching tabs does not fetch data
+                // for hidden tabs.
+                if (tcProduct.SelectedTab.Name == "tpPBaseInfo")
+                {
+                    string[] temp = node.Name.Split('&');
+                    var response = iot.QueryProduct(temp[0], temp[1]);
+                    ShowIoTError();
+                    if (response != null && response.code == "200")
+                    {
+                        SetProductData(node.Name, response.data);
+                        Product_Data product = response.data;
+                        txtPProjectId.Text = product.projectId;
+                        txtPProductId.Text = product.productId;
+                        txtPProductName.Text = product.productName;
+                        cmbPProductType.SelectedIndex = (int)product.productType;
+                        // Protocol values above 3 are clamped to 3 before indexing the combo, so
+                        // an out-of-range value shows as the last entry instead of throwing.
+                        if (product.dataProtocol > 3)
+                            product.dataProtocol = 3;
+                        cmbPDataProtocol.SelectedIndex = (int)product.dataProtocol;
+                        cmbPNetType.SelectedIndex = (int)product.netType;
+                        txtPProductDesc.Text = product.productDesc;
+                        txtPProductIcon.Text = product.productIcon;
+                        txtPCreateTime.Text = WeldaVo.GetIotDateTime(product.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        txtPUpdateTime.Text = WeldaVo.GetIotDateTime(product.updateTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        txtPThingModelId.Text = product.thingModelId;
+
+                        string productType = product.productType == 0 ? "p-gateway" : "p-device";
+                        // The cached icon may come from an older list. It is corrected here if the
+                        // product's type has changed on the server.
+                        if (node.ImageKey != productType)
+                        {
+                            node.ImageKey = productType;
+                        }
+                    }
+                    else
+                    {
+                        ShowInfo(MsgType.Alarm, "获取产品" + node.Text + "的详细信息失败", "CydeVo");
+                        this.Cursor = Cursors.Arrow;
+                        return;
+                    }
+
+                    var response2 = iot.BatchGetDeviceState(temp[0], temp[1]);
+                    ShowIoTError();
+                    if (response2 != null && response2.code == "200")
+                    {
+                        txtPDisableCount.Text = response2.data.disableCount.ToString();
+                        txtPOffLineCount.Text = response2.data.offLineCount.ToString();
+                        txtPNotActiveCount.Text = response2.data.notActiveCount.ToString();
+                        txtPOnLineCount.Text = response2.data.onLineCount.ToString();
+                        ShowDevicesInfo(ctProduct, (long)response2.data.onLineCount,
+                            (long)response2.data.notActiveCount,
+                            (long)response2.data.offLineCount,
+                            (long)response2.data.disableCount);
+                    }
+                    SetNodeStatus(node);
+                }
+                else if (tcProduct.SelectedTab.Name == "tpRtDataCP")
+                {
+                    ThingModel_Data data = GetThingModelDataByProductId(node.Name);
+                    if (data != null)
+                    {
+                        // Rebuilds the real-time columns: three fixed columns, then one per
+                        // thing-model property, named "sbmc00", "sbmc01" and so on in property
+                        // order.
+                        ThingModel thingModel = (ThingModel)data.thingModelJson;
+                        lvPRTData.Items.Clear();
+                        lvPRTData.Columns.Clear();
+                        ColumnHeader ch = new ColumnHeader();
+                        ch.Text = "设备名称"; ch.TextAlign = HorizontalAlignment.Left; ch.Width = 120;
+                        ch.Name = "sbmc";
+                        lvPRTData.Columns.Add(ch);
+                        ch = new ColumnHeader(); ch.Text = "状态"; ch.TextAlign = HorizontalAlignment.Center; ch.Width = 80;
+                        ch.Name = "sbmc1";
+                        lvPRTData.Columns.Add(ch);
+                        ch = new ColumnHeader(); ch.Text = "最后上线时间"; ch.TextAlign = HorizontalAlignment.Center; ch.Width = 130;
+                        ch.Name = "sbmc2";
+                        lvPRTData.Columns.Add(ch);
+                        for (int i = 0; i < thingModel.properties.Length; i++)
+                        {
+                            ch = new ColumnHeader(); ch.Text = thingModel.properties[i].name; ch.TextAlign = HorizontalAlignment.Center; ch.Width = 100;
+                            ch.Name = "sbmc" + i.ToString("D2");
+                            lvPRTData.Columns.Add(ch);
+                        }
+                        // Shrinking and then restoring the width by one pixel forces the list view
+                        // to lay out and repaint the new columns.
+                        lvPRTData.Width -= 1;
+                        lvPRTData.Width += 1;
+                    }
+                }
+                else if (tcProduct.SelectedTab.Name == "tpHCurveCP")
+                {
+                    // Old curve data and choices are cleared before the new product's model is
+                    // read. If the product has no model, the curve view stays empty.
+                    PGetCurve_Data.Clear();
+                    picPCurveBar.Refresh();
+                    cmbPCurve.Items.Clear();
+                    ThingModel_Data data = GetThingModelDataByProductId(node.Name);
+                    if (data != null)
+                    {
+                        ThingModel thingModel = (ThingModel)data.thingModelJson;
+
+                        for (int i = 0; i < thingModel.properties.Length; i++)
+                        {
+                            // Only data types 1 and 2 are offered as curves. Each entry reads
+                            // "identifier(name:type)".
+                            if (thingModel.properties[i].dataType == 1 || thingModel.properties[i].dataType == 2)
+                            {
+                                cmbPCurve.Items.Add(thingModel.properties[i].identifier + "(" +
+                                    thingModel.properties[i].name + ":" +
+                                    Properties_Type[(int)thingModel.properties[i].dataType] + ")");
+                            }
+                        }
+                        if (cmbPCurve.Items.Count > 0)
+                        {
+                            cmbPCurve.SelectedIndex = 0;
+                        }
+                    }
+                }
+            }
+            else if (node.ImageKey == "gateway" || node.ImageKey == "device")
+            {
+
+                ShowPanel(PanelType.Device);
+
+                // Device nodes sit under product nodes, so the parent's Name is the product key.
+                var data = GetThingModelDataByProductId(node.Parent.Name);
+                if (tcDevice.SelectedTab.Name == "tpDeviceInfo" || tcDevice.SelectedTab.Name == "tpTopo")
+                {
+                    var response = iot.QueryDevice(node.Name);
+                    ShowIoTError();
+                    if (response != null && response.code == "200")
+                    {
+                        Device_Data device = response.data;
+                        SetDeviceData(device.iotId, device);
+                        txtDProjectId.Text = device.projectId;
+                        txtDProductId.Text = device.productId;
+                        txtDeviceId.Text = device.deviceId;
+                        txtDeviceKey.Text = device.deviceKey;
+                        txtIoTId.Text = device.iotId;
+                        txtDeviceName.Text = device.deviceName;
+                        txtDeviceDesc.Text = device.deviceDesc;
+                        txtDeviceVersion.Text = device.deviceVersion;
+                        // The status value is used directly as an index into both status tables,
+                        // so it must fall within their range.
+                        txtStatus.Text = Device_status[(int)device.status];
+                        if (device.createTime != null)
+                            txtCreateTime.Text = WeldaVo.GetIotDateTime(device.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        if (device.updateTime != null)
+                            txtUpdateTime.Text = WeldaVo.GetIotDateTime(device.updateTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        if (device.firstOnlineTime != null)
+                            txtFirstOnlineTime.Text = WeldaVo.GetIotDateTime(device.firstOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        if (device.lastOnlineTime != null)
+                            txtLastOnlineTime.Text = WeldaVo.GetIotDateTime(device.lastOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        txtParentIotId.Text = device.parentIotId;
+                        SetNodeStatusColor(node, Device_Status[(int)device.status]);
+
+                        // The platform id comes from the access key chosen in the cloud selector,
+                        // so that selector's index must be valid.
+                        AccessKey ak0 = ak.lstKeys[this.tsbObjectCloud.SelectedIndex];
+                        string URL = "http://wx.iotportal.example/portal/dv?platformId=" + ak0.Identifier +
+                        "&projectId=" + txtDProjectId.Text +
+                        "&productId=" + txtDProductId.Text +
+                        "&deviceId=" + txtDeviceId.Text;
+                        int ver = MelraNo.GetQCodeVer(URL);
+                        Bitmap bitmap = MelraNo.code(URL, ver, 7,
+                        new Bitmap(picICON.Image), 20, 5, true);
+                        picQRCoder.Image = bitmap;
+
+                    }
+                }
+                else if (tcDevice.SelectedTab.Name == "tpRtData")
+                {
+                    btnRtUpdate_Click(null, null);
+                }
+                else if (tcDevice.SelectedTab.Name == "tpEvent")
+                {
+                    // Switching to the event tab stops auto-refresh, so events from the previous
+                    // device are not mixed in.
+                    chkEventRefresh.Checked = false;
+                    lvEvent.Items.Clear();
+                }
+                else if (tcDevice.SelectedTab.Name == "tpServer")
+                {
+                    txtServerInfo.Text = "";
+                    txtServerState.Text = "";
+                }
+                else if (tcDevice.SelectedTab.Name == "tpServerLog")
+                {
+                    lvServer.Items.Clear();
+                }
+                else if (tcDevice.SelectedTab.Name == "tpDeviceLogs")
+                {
+                    lvLogs.Items.Clear();
+                }
+                else if (tcDevice.SelectedTab.Name == "tpHData" ||
+                    tcDevice.SelectedTab.Name == "tpHCurve")
+                {
+                    if (tcDevice.SelectedTab.Name == "tpHCurve" && Curve_Data != null)
+                    {
+                        Curve_Data.Clear();
+                        picCurveBar.Refresh();
+                    }
+                    lvProperty.Items.Clear();
+                    cmbProperty.Items.Clear();
+                    cmbCurve.Items.Clear();
+                    // This assumes the device's product has a thing model. The property combo is
+                    // set to index 0, so the model must have at least one property.
+                    ThingModel thingModel = GetThingModelDataByIotId(node.Name).thingModelJson;
+                    for (int i = 0; i < thingModel.properties.Length; i++)
+                    {
+                        cmbProperty.Items.Add(thingModel.properties[i].identifier + "(" + thingModel.properties[i].name + ")");
+                        if (thingModel.properties[i].dataType == 1 || thingModel.properties[i].dataType == 2)
+                        {
+                            cmbCurve.Items.Add(thingModel.properties[i].identifier + "(" +
+                                thingModel.properties[i].name + ":" +
+                                Properties_Type[(int)thingModel.properties[i].dataType] + ")");
+                        }
+                    }
+                    cmbProperty.SelectedIndex = 0;
+                    if (cmbCurve.Items.Count > 0)
+                    {
+                        cmbCurve.SelectedIndex = 0;
+                    }
+                }
+            }
+            this.Cursor = Cursors.Arrow;
+        }
+
+        /// <summary>
+        /// With Flag true, all navigation is locked and the tree is cleared until the next
+        /// successful scan or sync. With Flag false, the controls are unlocked only once after such
+        /// a change. Later calls do nothing.
+        /// </summary>
+        private void checkObjectCloudChange(bool Flag = false)
+        {
+            if (Flag)
+            {
+                tsbObjectCloud.BackColor = Color.Yellow;
+                tvItem.Enabled = false;
+                tcDevice.Enabled = false;
+                tcProject.Enabled = false;
+                tcRoot.Enabled = false;
+                tcProduct.Enabled = false;
+                tvItem.Nodes.Clear();
+                ObjectCloudChanged = true;
+                this.Text = MsgTitle;
+            } else
+            {
+                if (ObjectCloudChanged)
+                {
+                    ObjectCloudChanged = false;
+
+                    tvItem.Enabled = true;
+                    tcDevice.Enabled = true;
+                    tcProject.Enabled = true;
+                    tcRoot.Enabled = true;
+                    tcProduct.Enabled = true;
+                    tsbObjectCloud.BackColor = Color.White;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Inserts before the first child whose text sorts after subText, keeping the children in
+        /// String.Compare order. Equal text goes after the existing entries. For example, with
+        /// children "A" and "C", adding "B" inserts at index 1, and adding "D" appends. subName is
+        /// the node key, and keyName is used for both the image and the selected image.
+        /// </summary>
+        private TreeNode AddSortNode(TreeNode parentNode, string subName, string subText, string keyName)
+        {
+            TreeNode ret = null;
+            for (int i = 0; i < parentNode.Nodes.Count; i++)
+            {
+                if (String.Compare(subText, parentNode.Nodes[i].Text) < 0)
+                {
+                    ret = parentNode.Nodes.Insert(i, subName, subText, keyName, keyName);
+                    break;
+                }
+            }
+
+            if (ret == null)
+            {
+                ret = parentNode.Nodes.Add(subName, subText, keyName, keyName);
+            }
+
+            return ret;
+        }
+
+        private void tsbScanCloud_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                tsmCloudImport.Enabled = true;
+                picQrCode.Visible = false;
+                this.Cursor = Cursors.WaitCursor;
+                var response = iot.QueryProjectList();
+                ShowIoTError();
+                TreeNode nod = null;
+                if (response != null)
+                {
+                    // In topology mode the project list is built in tvTopo, and the main tree is
+                    // left as it is.
+                    if (chkTopo.Checked)
+                    {
+                        tvTopo.Nodes.Clear();
+                        nod = tvTopo.Nodes.Add("projectlist",
+                            "网关拓扑表", "Cloud", "Cloud");
+                    }
+                    else
+                    {
+                        tvItem.Nodes.Clear();
+                        nod = tvItem.Nodes.Add("projectlist",
+                            "项目列表", "Cloud", "Cloud");
+                    }
+                    nod.Checked = true;
+                    for (int i = 0; i < response.Count; i++)
+                    {
+                        Project_Data project = response[i];
+                        SetProjectData(project.projectId, project);
+                        var nod1 = AddSortNode(nod, project.projectId,
+                            project.projectName, "Project");
+                        nod1.Checked = true;
+                    }
+                    nod.Expand();
+                    ShowInfo(MsgType.Info, "扫描云平台信息成功", InfoSourcce);
+                }
+                else
+                {
+                    ShowInfo(MsgType.Error, "扫描云平台信息失败", InfoSourcce);
+                    tvItem.Nodes.Clear();
+                    this.Cursor = Cursors.Arrow;
+                    return;
+                }
+                nod.EnsureVisible();
+
+                this.Cursor = Cursors.Arrow;
+                // The tree is loaded, so controls locked by a cloud change are released.
+                checkObjectCloudChange();
+                btnIPRefresh_Click(null, null);
+                // Thing models are refreshed only for the main tree, not in topology mode.
+                if (!chkTopo.Checked)
+                {
+                    btnThingModelRefresh_Click(null, null);
+                }
+            }
+            catch (Exception err)
+            {
+                ShowInfo(MsgType.Error, err.Message, InfoSourcce);
+            }
+
+        }
+
+        private void txtFind_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            // Gray text marks the placeholder hint. It is cleared on the first key press or click,
+            // and black text means the user typed it.
+            if (txtFind.ForeColor == Color.Gray)
+            {
+                txtFind.Text = "";
+                txtFind.ForeColor = Color.Black;
+            }
+        }
+
+        private void txtFind_MouseClick(object sender, MouseEventArgs e)
+        {
+            txtFind_PreviewKeyDown(null, null);
+        }
+
+        private void tvItem_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            // Setting Checked raises AfterCheck again on each child, so the change spreads down
+            // the whole subtree.
+            for (int i = 0; i < e.Node.Nodes.Count; i++)
+                e.Node.Nodes[i].Checked = e.Node.Checked;
+        }
+
+        private void txtInput_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (txtInput_Initializing)
+                return;
+
+        }
+
+        private void btnFind_Click(object sender, EventArgs e)
+        {
+            if (chkTopo.Checked)
+            {
+                MessageBox.Show("请在非网关拓扑模式下操作!", this.Name,
+                MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            // Placeholder or empty search text triggers a cloud rescan instead of a search.
+            if (txtFind.Text.Length > 0 && txtFind.ForeColor == Color.Black)
+            {
+                if (tvItem.Nodes.Count > 0)
+                {
+                    // Depth-first search of up to four levels below the root, by substring and
+                    // case-sensitive. It stops at the first match found.
+                    foreach (TreeNode node in tvItem.Nodes[0].Nodes)
+                    {
+                        if (node.Text.IndexOf(txtFind.Text) >= 0)
+                        {
+                            tvItem.SelectedNode = node;
+                            TreeNodeSelect(node);
+                            return;
+                        }
+                        if (node.Nodes.Count > 0)
+                        {
+                            foreach (TreeNode node1 in node.Nodes)
+                            {
+                                if (node1.Text.IndexOf(txtFind.Text) >= 0)
+                                {
+                                    tvItem.SelectedNode = node1;
+                                    TreeNodeSelect(node1);
+                                    return;
+                                }
+                                foreach (TreeNode node2 in node1.Nodes)
+                                {
+                                    if (node2.Text.IndexOf(txtFind.Text) >= 0)
+                                    {
+                                        tvItem.SelectedNode = node1;
+                                        TreeNodeSelect(node2);
+                                        return;
+                                    }
+                                    foreach (TreeNode node3 in node2.Nodes)
+                                    {
+                                        if (node3.Text.IndexOf(txtFind.Text) >= 0)
+                                        {
+                                            tvItem.SelectedNode = node1;
+                                            TreeNodeSelect(node3);
+                                            return;
+                                        }
+
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            else tsbScanCloud_Click(null, null);
+        }
+
+        /// <summary>
+        /// Loads every project, product and device in one pass. Any failed list call clears the
+        /// whole tree, so a partial tree is never left behind. Each exit path must call EndUpdate
+        /// to match the BeginUpdate below.
+        /// </summary>
+        private void tsbSync_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                tvItem.Nodes.Clear();
+                Application.DoEvents();
+                tvItem.BeginUpdate();
+                btnIPRefresh_Click(null, null);
+                ShowInfo(MsgType.Info, "正在枚举云平台所有项目 ...", InfoSourcce);
+                var response = iot.QueryProjectList();
+                ShowIoTError();
+                if (response != null)
+                {
+                    var node = tvItem.Nodes.Add("projectlist", "项目列表", "Cloud", "Cloud");
+                    node.Checked = true;
+                    ///初始化进度条
+                    tsProgress.Minimum = 0;
+                    // The maximum is Count+1, so the value i+1 stays in range even when Count is
+                    // 0.
+                    tsProgress.Maximum = response.Count + 1;
+                    tsProgress.Visible = true;
+                    for (int i = 0; i < response.Count; i++)
+                    {
+                        tsProgress.Value = i + 1;
+                        Project_Data project = response[i];
+                        SetProjectData(project.projectId, project);
+                        TreeNode nod1 = AddSortNode(node,
+                            project.projectId, project.projectName, "Project");
+                        nod1.Checked = true;
+                        ShowInfo(MsgType.Info, "正在枚举 " + project.projectName +
+                            " 项目下的产品 ...", InfoSourcce);
+                        var response1 = iot.QueryProductList(project.projectId);
+                        ShowIoTError();
+                        if (response1 != null)
+                        {
+                            for (int pr = 0; pr < response1.Count; pr++)
+                            {
+                                Product_Data product = response1[pr];
+                                SetProductData(product.projectId + "&" +
+                                product.productId, product);
+
+                                // Unlike the lazy path in TreeNodeSelect, this path also queries
+                                // each product's devices right away.
+                                TreeNode nod2 = AddSortNode(nod1,
+                                    product.projectId + "&" + product.productId,
+                                    product.productName,
+                                    product.productType == 0 ? "p-gateway" : "p-device");
+                                nod2.Checked = true;
+                                ShowInfo(MsgType.Info, "正在枚举 " +
+                                    project.projectName + "." + product.productName +
+                                    " 产品下的设备 ...", InfoSourcce);
+                                var response2 = iot.QueryDeviceList(product.projectId, product.productId);
+                                ShowIoTError();
+                                if (response2 != null)
+                                {
+                                    for (int dv = 0; dv < response2.Count; dv++)
+                                    {
+                                        Device_Data device = response2[dv];
+                                        SetDeviceData(device.iotId, device);
+                                        TreeNode nod3 = AddSortNode(
+                                            nod2,
+                                            device.iotId,
+                                            device.deviceName,
+                                            product.productType == 0 ? "gateway" : "device");
+
+                                        SetNodeStatusColor(nod3, Device_Status[(int)device.status]);
+                                        nod3.Checked = true;
+
+                                    }
+                                }
+                                else
+                                {
+                                    ShowInfo(MsgType.Alarm, "获取产品 " + product.productName + " 的设备列表失败", "CydeVo");
+                                    tsProgress.Visible = false;
+                                    tvItem.Nodes.Clear();
+                                    tvItem.EndUpdate();
+                                    this.Cursor = Cursors.Arrow;
+                                    return;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            ShowInfo(MsgType.Alarm, "获取项目 " + project.projectName + " 的产品列表失败", "CydeVo");
+                            tsProgress.Visible = false;
+                            tvItem.Nodes.Clear();
+                            tvItem.EndUpdate();
+                            this.Cursor = Cursors.Arrow;
+                            return;
+                        }
+                    }
+                    node.Expand();
+                    ShowInfo(MsgType.Info, "扫描云平台所有信息成功", InfoSourcce);
+
+                }
+                else
+                {
+                    ShowInfo(MsgType.Error, "扫描云平台所有信息失败", InfoSourcce);
+                    tsProgress.Visible = false;
+                    tvItem.Nodes.Clear();
+                    tvItem.EndUpdate();
+                    this.Cursor = Cursors.Arrow;
+                    return;
+                }
+                tsProgress.Visible = false;
+                tvItem.EndUpdate();
+                tvItem.ExpandAll();
+                Application.DoEvents();
+
+                // Thing models are refreshed after the tree is complete, because they are looked
+                // up by the product and device keys added above.
+                btnThingModelRefresh_Click(null, null);
+                this.Cursor = Cursors.Arrow;
+                checkObjectCloudChange();
+            }
+            catch (Exception err)
+            {
+                ShowInfo(MsgType.Error, err.Message, InfoSourcce);
+            }
+        }
+
+        /// <summary>
+        /// A plain click on a device or gateway sets the anchor for a range selection. A click on
+        /// anything else, or on empty space, clears the selection and the anchor.
+        /// </summary>
+        private void tvItem_MouseClick(object sender, MouseEventArgs e)
+        {
+            TreeNode node = tvItem.GetNodeAt(e.X, e.Y);
+
+            if (node != null)
+            {
+                if (node.ImageKey != "device" && node.ImageKey != "gateway")
+                {
+                    NodeClear(false);
+                    FristNode = null;
+                }
+                else if ((ModifierKeys & Keys.Shift) != 0)
+                {
+                    // Shift-click selects a range only between siblings under the same product.
+                    // Otherwise the clicked node becomes the new anchor.
+                    if (FristNode != null && node.Parent == FristNode.Parent)
+                    {
+                        NodeClear(true);
+
+                        int n1 = FristNode.Index;
+                        int n2 = node.Index;
+                        // The indexes are swapped so the loop runs from the lower to the higher
+                        // one. Both ends are included, so anchor 2 and click 5 select 2, 3, 4 and
+                        // 5.
+                        if (n1 > n2)
+                        {
+                            n1 = node.Index;
+                            n2 = FristNode.Index;
+                        }
+
+                        for (int i = n1; i <= n2; i++)
+                        {
+                            node.Parent.Nodes[i].Checked = true;
+                            node.Parent.Nodes[i].BackColor =
+                                SystemColors.Highlight;
+                            node.Parent.Nodes[i].ForeColor =
+                                SystemColors.HighlightText;
+                            lstNode.Add(node.Parent.Nodes[i]);
+                        }
+                    }
+                    else
+                    {
+                        NodeClear(false);
+                        FristNode = node;
+                    }
+                }
+                else
+                {
+                    NodeClear(false);
+                    FristNode = node;
+                }
+            }
+            else
+            {
+                NodeClear(false);
+                FristNode = null;
+            }
+        }
+
+        private void btnQueryThingModelList_Click(object sender, EventArgs e)
+        {
+            if (cmbThingModelId.Text.Length == 0)
+            {
+                return;
+            }
+            // The product id is the text before the first '-', trimmed of spaces. It is passed
+            // through Tag for the refresh and reset to empty afterwards, so later refreshes are
+            // not narrowed to this product.
+            string ProductId = cmbThingModelId.Text.Split('-')[0].Trim(' ');
+            cmbThingModelId.Tag = ProductId;
+            btnThingModelRefresh_Click(null, null);
+            cmbThingModelId.Tag = "";
+        }
+    }
+}
