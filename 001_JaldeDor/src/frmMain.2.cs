@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.Web;
 using JaldeDor.IoT;
 using JaldeDor.IoT.Core;
-using JaldeDor.IoT.Ctl;
 using JaldeDor.IoT.Model;
 using JaldeDor.Properties;
 

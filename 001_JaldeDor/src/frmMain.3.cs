@@ -790,7 +790,7 @@ namespace JaldeDor
                 ShowInfo(MsgType.Info, "正在查询设备 " + dd.deviceName + "日志数据 当前页 = " + currentPage.ToString(), "CydeVo");
                 // currentPage is advanced in the call itself, so after this line it already names
                 // the next page. The failure message below subtracts one for that reason.
-                r = iot.QueryDeviceLogsList(dd.iotId, t1, t2, currentPage++, pageSize: 100, searchType: 0, infoType: infoType, commType: commType);
+                r = iot.QueryDeviceLogsList(dd.iotId, t1, t2, currentPage++, pageSize: 100, asc: 0, infoType: infoType, commType: commType);
                 ShowIoTError();
                 if (r != null && r.code == "200")
                 {
@@ -810,7 +810,7 @@ namespace JaldeDor
                 }
             } while (++round < 10);
             // This point is reached only after ten successful pages, so r is not null here.
-            ShowInfo(MsgType.Exclamation, "数据量太大，仅显示10页1000条数据(总" + r.data.pageCount.ToString() + "页)", "CydeVo");
+            ShowInfo(MsgType.Alarm, "数据量太大，仅显示10页1000条数据(总" + r.data.pageCount.ToString() + "页)", "CydeVo");
 
             return dds;
         }

@@ -11,7 +11,6 @@ using System.Security.Cryptography;
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;
 using Newtonsoft.Json;
-using JaldeDor.IoT.Resourses.Properties;
 using System.Linq;
 
 namespace JaldeDor

@@ -1,5 +1,3 @@
-using M2Mqtt;
-using M2Mqtt.Messages;
 using Newtonsoft.Json;
 using QRCoder;
 using System;
@@ -8,11 +6,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using JaldeDor.Core;
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;
-using JaldeDor.Net;
-using static JaldeDor.IoT.Sdk.IoTClient;
 
 namespace JaldeDor
 {
@@ -125,7 +120,7 @@ namespace JaldeDor
         }
         private void lvServer_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            Point pt = lvServer.PointToClient(Cursor.Position);
+            Point pt = lvServer.PointToClient(System.Windows.Forms.Cursor.Position);
             // Both hits use the same client point, so the sub-item and its row come from one test
             // of the current cursor position.
             ListViewItem.ListViewSubItem si = lvServer.HitTest(pt).SubItem;

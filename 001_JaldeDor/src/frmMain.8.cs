@@ -12,10 +12,6 @@ using JaldeDor.IoT.Model;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using JaldeDor.IoT.Core;
-using JaldeDor.IoT.DataType;
-using JaldeDor.IoT.Service;
-using JaldeDor.IoT.YCGW;
-using JaldeDor.IoT.Util;
 using uPLibrary.Networking.M2Mqtt;
 using uPLibrary.Networking.M2Mqtt.Messages;
 using System.Security.Cryptography;
@@ -26,7 +22,6 @@ using System.Drawing.Printing;
 using QRCoder;
 using static System.Net.WebRequestMethods;
 using System.Security.Policy;
-using Microsoft.Win32;
 
 namespace JaldeDor
 {
@@ -514,7 +509,7 @@ namespace JaldeDor
             return "Info";
         }
 
-        private string GetImageKey(int type)
+        private static string GetImageKey(int type)
         {
             if (type == 0) return "Info";
             if (type == 1) return "Alarm";
@@ -611,7 +606,7 @@ namespace JaldeDor
             lstNode.Clear();
         }
 
-        private string GetDeviceText(JaldeDor.IoT.Model.Device_Data dd, bool clipping = false)
+        private string GetDeviceText(JaldeDor.IoT.Model.Device_Data dd, bool showStatus = false)
         {
             string str = dd.deviceName;
             System.Drawing.Font font = new System.Drawing.Font("宋体", 9);
@@ -642,7 +637,7 @@ namespace JaldeDor
             return str;
         }
 
-        private long GetIoTTick(DateTime dt)
+        private static long GetIoTTick(DateTime dt)
         {
             // Shift local time back 8 hours, then count milliseconds since 1970-01-01. 10000 ticks
             // make one millisecond, so 1970-01-01 08:00 maps to 0.
@@ -651,7 +646,7 @@ namespace JaldeDor
             return (dt.Ticks - new DateTime(1970, 1, 1).Ticks) / 10000;
         }
 
-        private DateTime GetIotDateTime(long tick)
+        private static DateTime GetIotDateTime(long tick)
         {
             // This is the inverse of GetIoTTick. Milliseconds times 10000 gives ticks, counted
             // from 1970-01-01, plus 8 hours. A tick of 0 gives 1970-01-01 08:00.

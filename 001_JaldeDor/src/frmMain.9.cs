@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Web.Script.Serialization;
 using System.Windows.Forms.DataVisualization.Charting;
-using JaldeDor.Tools;
-using JaldeDor.Json;
 using JaldeDor.IoT;
 using JaldeDor.IoT.Model;
 

@@ -1,6 +1,5 @@
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Core.Http;
-using JaldeDor.IoT.Core.Transform;
 using JaldeDor.IoT.Transform;
 using JaldeDor.IoT.Core.Utils;
 

@@ -20,13 +20,11 @@ namespace JaldeDor.IoT.Transform {
 			getGwSubDeviceStateResponse_data.offLineCount = _ctx.IntegerValue("property/GetGwSubDeviceState.data.offLineCount");
 			getGwSubDeviceStateResponse_data.onLineCount = _ctx.IntegerValue("property/GetGwSubDeviceState.data.onLineCount");
 			getGwSubDeviceStateResponse_data.notActiveCount = _ctx.IntegerValue("property/GetGwSubDeviceState.data.notActiveCount");
-			// The paging figures are read under the "QueryProductList." prefix, not this reply's
-			// "property/GetGwSubDeviceState." prefix, so they come from a different key path than
-			// the counts above.
-			getGwSubDeviceStateResponse_data.currentPage = _ctx.IntegerValue("QueryProductList.data.currentPage");
-			getGwSubDeviceStateResponse_data.pageCount = _ctx.IntegerValue("QueryProductList.data.pageCount");
-			getGwSubDeviceStateResponse_data.pageSize = _ctx.IntegerValue("QueryProductList.data.pageSize");
-			getGwSubDeviceStateResponse_data.total = _ctx.IntegerValue("QueryProductList.data.total");
+			// The paging figures sit under the same "property/GetGwSubDeviceState.data." prefix as the counts.
+			getGwSubDeviceStateResponse_data.currentPage = _ctx.IntegerValue("property/GetGwSubDeviceState.data.currentPage");
+			getGwSubDeviceStateResponse_data.pageCount = _ctx.IntegerValue("property/GetGwSubDeviceState.data.pageCount");
+			getGwSubDeviceStateResponse_data.pageSize = _ctx.IntegerValue("property/GetGwSubDeviceState.data.pageSize");
+			getGwSubDeviceStateResponse_data.total = _ctx.IntegerValue("property/GetGwSubDeviceState.data.total");
 			
 			List<DeviceStatus_Data> getGwSubDeviceStateResponse_data_lists = new List<DeviceStatus_Data>();
 			// One status entry per element of data; with zero elements the list stays empty but is

@@ -1,0 +1,62 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace JaldeDor.Tests
+{
+    /// <summary>
+    /// Runs a program's form as Application.Run runs it, on its own UI thread (under Xvfb), and
+    /// reaches its private members the way the designer wires them. Forms stay open: closing one
+    /// calls Application.Exit, which Mono cannot do off the main thread.
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>Creates the form on a new UI thread, runs it and returns once it has loaded.</summary>
+        public static T Start<T>(Func<T> create) where T : Form
+        {
+            T form = null;
+            var ready = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                form = create();
+                form.Load += (s, e) => ready.Set();
+                Application.Run(form);
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+            return form;
+        }
+
+        public static T Run<T>(Control owner, Func<T> action) => (T)owner.Invoke(action);
+
+        public static void Run(Control owner, Action action) => owner.Invoke(action);
+
+        /// <summary>Calls a private method of the form on its UI thread.</summary>
+        public static object Call(Control form, string method, params object[] args) =>
+            Run(form, () => form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args));
+
+        /// <summary>Clicks a handler: calls form.handler(form, EventArgs.Empty) on its UI thread.</summary>
+        public static void Click(Control form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+        public static T Get<T>(object obj, string field) => (T)Field(obj.GetType(), field).GetValue(obj);
+
+        public static void Set(object obj, string field, object value) => Field(obj.GetType(), field).SetValue(obj, value);
+
+        private static FieldInfo Field(Type type, string name) =>
+            type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) ?? Field(type.BaseType, name);
+
+        /// <summary>Waits up to timeoutMs for condition, checked on the form's UI thread.</summary>
+        public static bool WaitUntil(Control form, Func<bool> condition, int timeoutMs = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                if (Run(form, condition)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+    }
+}
