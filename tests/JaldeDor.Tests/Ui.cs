@@ -21,12 +21,52 @@ namespace JaldeDor.Tests
             {
                 form = create();
                 form.Load += (s, e) => ready.Set();
+                var answerer = new System.Windows.Forms.Timer { Interval = 200 };
+                answerer.Tick += (s, e) => AnswerMessageBoxes();
+                answerer.Start();
                 Application.Run(form);
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
             return form;
+        }
+
+        /// <summary>The answer given to the next message boxes (the user's click).</summary>
+        public static DialogResult Answer = DialogResult.Yes;
+
+        /// <summary>The texts of the message boxes answered so far.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentQueue<string> Messages = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+        /// <summary>The file name typed into the next open or save dialog, then its OK button clicked.</summary>
+        public static string FileName;
+
+        private static void AnswerMessageBoxes()
+        {
+            foreach (Form box in Application.OpenForms)
+            {
+                if (FileName != null && box.AcceptButton is Button ok && FindFileNameBox(box) is ComboBox name)
+                {
+                    name.Text = FileName;
+                    FileName = null;
+                    ok.PerformClick();
+                    return;
+                }
+                if (box.GetType().Name != "MessageBoxForm" || box.DialogResult != DialogResult.None) continue;
+                Messages.Enqueue(Get<string>(box, "msgbox_text"));
+                box.DialogResult = Answer;
+                return;
+            }
+        }
+
+        private static ComboBox FindFileNameBox(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is ComboBox box && box.DropDownStyle == ComboBoxStyle.DropDown && box.GetType() == typeof(ComboBox)) return box;
+                if (FindFileNameBox(c) is ComboBox inner) return inner;
+            }
+            return null;
         }
 
         public static T Run<T>(Control owner, Func<T> action) => (T)owner.Invoke(action);
