@@ -537,8 +537,8 @@ namespace IotPlatform
                             {
                                 reply = pending[id];
                                 pending.Remove(id);
-                                // 0 command, otherwise parameter (the two kinds the tool's service list shows).
-                                Add(services, new JObject { ["iotId"] = dev["iotId"], ["serviceType"] = serviceType == "0" ? 0 : 1, ["createdAt"] = now,
+                                // The service type as sent: 0 command, 1 parameter, 2 change.
+                                Add(services, new JObject { ["iotId"] = dev["iotId"], ["serviceType"] = int.Parse(serviceType), ["createdAt"] = now,
                                     ["inParameter"] = ino.ToString(Formatting.None), ["outParameter"] = reply ?? "" });
                             }
                             if (reply == null) throw new Refused("1001", "设备无应答");

@@ -6,31 +6,38 @@ using System.Windows.Forms;
 namespace JaldeDor.Tests
 {
     /// <summary>
-    /// Runs a program's form as Application.Run runs it, on its own UI thread (under Xvfb), and
-    /// reaches its private members the way the designer wires them. Forms stay open: closing one
-    /// calls Application.Exit, which Mono cannot do off the main thread.
+    /// Runs the programs' forms on one UI thread with a message loop, as Application.Run does (under
+    /// Xvfb), and reaches their private members the way the designer wires them. One thread for all
+    /// forms, since Mono's X11 driver is not safe with several UI threads; forms stay open, since
+    /// closing one calls Application.Exit, which Mono cannot do off the main thread.
     /// </summary>
     public static class Ui
     {
-        /// <summary>Creates the form on a new UI thread, runs it and returns once it has loaded.</summary>
-        public static T Start<T>(Func<T> create) where T : Form
+        private static readonly Control loop = StartLoop();
+
+        private static Control StartLoop()
         {
-            T form = null;
+            Control control = null;
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
-                form = create();
-                form.Load += (s, e) => ready.Set();
+                control = new Control();
+                _ = control.Handle;
                 var answerer = new System.Windows.Forms.Timer { Interval = 200 };
                 answerer.Tick += (s, e) => AnswerMessageBoxes();
                 answerer.Start();
-                Application.Run(form);
+                ready.Set();
+                Application.Run();
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
-            return form;
+            return control;
         }
+
+        /// <summary>Creates and shows the form on the UI thread; returns once it has loaded.</summary>
+        public static T Start<T>(Func<T> create) where T : Form =>
+            Run(loop, () => { T form = create(); form.Show(); return form; });
 
         /// <summary>The answer given to the next message boxes (the user's click).</summary>
         public static DialogResult Answer = DialogResult.Yes;
