@@ -418,9 +418,9 @@ namespace JaldeDor
             Curve_Data = new List<PointF>();
             for (int i = 0; i < pds.Count; i++)
             {
-                // X temporarily holds the absolute tick in a float. Every value must parse as a
-                // number, or float.Parse throws here.
-                Curve_Data.Add(new PointF(pds[i].tick, float.Parse(pds[i].value)));//将历史记录属性转换成属性值单精度浮点型(Single);
+                // X holds the offset from Curve_T1, which DrawGraph scales by width / (t2 - t1).
+                // Every value must parse as a number, or float.Parse throws here.
+                Curve_Data.Add(new PointF(pds[i].tick - Curve_T1, float.Parse(pds[i].value)));//将历史记录属性转换成属性值单精度浮点型(Single);
             }
             this.Cursor = Cursors.Arrow;
             //以下是数值的换算过程
@@ -438,9 +438,6 @@ namespace JaldeDor
                     {
                         Curve_Min = Curve_Data[i].Y;
                     }
-                    // X becomes the offset from Curve_T1, which DrawGraph scales by width / (t2 -
-                    // t1).
-                    Curve_Data[i] = new PointF(Curve_Data[i].X - Curve_T1, Curve_Data[i].Y);//时间转换为相对起始时间的偏移
                 }
             }
             picCurveBar.Refresh();//更新控件的指定区域，强制它重新绘制显示

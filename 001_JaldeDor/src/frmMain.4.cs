@@ -694,7 +694,9 @@ namespace JaldeDor
             {
                 // Each value must parse as a float. A non-numeric value throws FormatException and
                 // ends this tick.
-                mList.Add(new PointF((float)mProperty[i].tick, float.Parse(mProperty[i].value)));
+                // X is the offset from the query start tick, so every curve starts at 0 on a shared
+                // time axis.
+                mList.Add(new PointF(mProperty[i].tick - PGetCurve_StartTime, float.Parse(mProperty[i].value)));
             }
             // When no points come back, max and min keep their seed values and leave the overall
             // range unchanged.
@@ -705,9 +707,6 @@ namespace JaldeDor
                 {
                     if (mList[i].Y > max) max = mList[i].Y;
                     if (mList[i].Y < min) min = mList[i].Y;
-                    // X is shifted by the query start tick, so every curve starts at 0 on a shared
-                    // time axis.
-                    mList[i] = new PointF(mList[i].X - PGetCurve_StartTime, mList[i].Y);
                 }
             }
             PGetCurve_Data.Add(mList);

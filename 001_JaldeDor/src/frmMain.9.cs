@@ -260,7 +260,7 @@ namespace JaldeDor
 						}
 
 						//获取名字描述
-						int pos = txtOtaFile.Text.LastIndexOf('\\');
+						int pos = txtOtaFile.Text.LastIndexOfAny(new[] { '\\', '/' });
 						string lastname = txtOtaFile.Text.Substring(pos + 1, txtOtaFile.Text.Length - pos - 1);
 						string[] pn = lastname.Substring(0, lastname.Length - 4).Split('_');//去掉.bin
 						string info = "YFIOs项目名:" + pn[0] + " 预升级版本:" + pn[1];
