@@ -137,10 +137,10 @@ namespace JaldeDor
             tlsPropertyModels.Add("Lux", @"{""identifier"":""Lux"",""name"":""光照强度"",""desc"":""光照强度"",""dataType"":1,""dataUnit"":""lux"",""dataUnitName"":""照度"",""rwFlag"":0}");
             tlsPropertyModels.Add("V", @"{""identifier"":""V"",""name"":""电压"",""desc"":""电压"",""dataType"":2,""dataUnit"":""V"",""dataUnitName"":""伏特"",""rwFlag"":0}");
             tlsPropertyModels.Add("I", @"{""identifier"":""I"",""name"":""电流"",""desc"":""电流"",""dataType"":2,""dataUnit"":""A"",""dataUnitName"":""安培"",""rwFlag"":0}");
-            tlsPropertyModels.Add("Q1", @"{""identifier"":""Q1"",""name"":""继电器1"",""desc"":""继电器1"",""dataType"":0,""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":1}");
-            tlsPropertyModels.Add("Q2", @"{""identifier"":""Q2"",""name"":""继电器2"",""desc"":""继电器2"",""dataType"":0,""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":1}");
-            tlsPropertyModels.Add("I1", @"{""identifier"":""I1"",""name"":""开关量输入1"",""desc"":""开关量输入1"",""dataType"":0,""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":0}");
-            tlsPropertyModels.Add("I2", @"{""identifier"":""I2"",""name"":""开关量输入2"",""desc"":""开关量输入2"",""dataType"":0,""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":0}");
+            tlsPropertyModels.Add("Q1", @"{""identifier"":""Q1"",""name"":""继电器1"",""desc"":""继电器1"",""dataType"":0,""enumDesc"":[{""value"":0,""valueDesc"":""断开""},{""value"":1,""valueDesc"":""闭合""}],""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":1}");
+            tlsPropertyModels.Add("Q2", @"{""identifier"":""Q2"",""name"":""继电器2"",""desc"":""继电器2"",""dataType"":0,""enumDesc"":[{""value"":0,""valueDesc"":""断开""},{""value"":1,""valueDesc"":""闭合""}],""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":1}");
+            tlsPropertyModels.Add("I1", @"{""identifier"":""I1"",""name"":""开关量输入1"",""desc"":""开关量输入1"",""dataType"":0,""enumDesc"":[{""value"":0,""valueDesc"":""断开""},{""value"":1,""valueDesc"":""闭合""}],""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":0}");
+            tlsPropertyModels.Add("I2", @"{""identifier"":""I2"",""name"":""开关量输入2"",""desc"":""开关量输入2"",""dataType"":0,""enumDesc"":[{""value"":0,""valueDesc"":""断开""},{""value"":1,""valueDesc"":""闭合""}],""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":0}");
             tlsPropertyModels.Add("WindSpeed", @"{""identifier"":""WindSpeed"",""name"":""风速"",""desc"":""风速"",""dataType"":2,""dataUnit"":""m/s"",""dataUnitName"":""米/秒"",""rwFlag"":0}");
             tlsPropertyModels.Add("WindDirection", @"{""identifier"":""WindDirection"",""name"":""风向"",""desc"":""风向"",""dataType"":2,""dataUnit"":""°"",""dataUnitName"":""度"",""rwFlag"":0}");
             tlsPropertyModels.Add("Coordinate", @"{""identifier"":""Coordinate"",""name"":""坐标"",""desc"":""坐标"",""dataType"":3,""dataUnit"":""°"",""dataUnitName"":""度"",""rwFlag"":0}");

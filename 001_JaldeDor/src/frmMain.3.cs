@@ -180,7 +180,7 @@ namespace JaldeDor
                 // eventType indexes this three-entry table directly, so it must be 0, 1 or 2.
                 lvi.SubItems.Add(typeNames[d.eventType.Value]);//显示设备eventType类型
                 lvi.SubItems.Add(d.code.ToString());//显示设备code代码
-                lvi.SubItems.Add(d.content);//显示content事件信息
+                lvi.SubItems.Add(d.content).Name = "OutputData";//显示content事件信息
             }
 
             this.Cursor = Cursors.Arrow;//正常箭头状态
@@ -247,7 +247,7 @@ namespace JaldeDor
                         ListViewItem lvi = lvEvent.Items.Add(JaldeDor.frmMain.GetIotDateTime(d.time.Value).ToString("yyyy-MM-dd HH:mm:ss"), JaldeDor.frmMain.GetImageKey(d.eventType.Value));
                         lvi.SubItems.Add(typeNames[d.eventType.Value]);
                         lvi.SubItems.Add(d.code.ToString());
-                        lvi.SubItems.Add(d.content);
+                        lvi.SubItems.Add(d.content).Name = "OutputData";
                     }
                 }
             }
@@ -671,9 +671,9 @@ namespace JaldeDor
                 //画出时间
                 g.DrawString(JaldeDor.frmMain.GetIotDateTime(tick).ToString("yyyy-MM-dd HH:mm:ss"), f2,
                     new SolidBrush(Color.Black), new RectangleF(Curve_X - 63, 12, 126, 15), sf1);
-                // A property whose combo text contains "int" after the first character shows the
-                // value without decimals.
-                if (cmbCurve.Text.IndexOf("int") > 0)
+                // An Int property (combo text "identifier(name:Int)") shows the value without
+                // decimals.
+                if (cmbCurve.Text.IndexOf(":Int)") > 0)
                 {
                     g.DrawString(v2.ToString("F0"), f2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60, 25, 120, 15), sf1);//在时间显示下面显示属性值
                 }

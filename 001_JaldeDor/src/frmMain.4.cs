@@ -431,9 +431,10 @@ namespace JaldeDor
                 MessageBox.Show("设备名称不合法(3-30 字母数字汉字_)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+            int iStartNO = 0;
             try
             {
-                int.Parse(cmbDeviceNameNO.Text);
+                iStartNO = int.Parse(cmbDeviceNameNO.Text);
             }
             catch (Exception err)
             {
@@ -441,11 +442,16 @@ namespace JaldeDor
                 return;
             }
             if (MessageBox.Show("确认要删除" + (cmbDeviceCount.SelectedIndex + 1) + "个设备吗?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
-            // Deletion uses the Id list and project/product saved by the last batch create. The
-            // fields checked above are validated but not used to rebuild that list.
+            // The Id list and project/product are built from the fields and the selected product
+            // node, as for a batch create.
             if (btnBatchDelDevice.Text == "批量删除")
             {
-
+                deviceIdNameList.Clear();
+                for (int i = 0; i <= cmbDeviceCount.SelectedIndex; i++)
+                    deviceIdNameList.Add(new DeviceIdName { DeviceId = cmbDeviceCount.SelectedIndex == 0 ? txtDevicePrId.Text : txtDevicePrId.Text + (iStartNO + i).ToString("D" + (cmbDeviceDigit.SelectedIndex + 1)) });
+                string[] thisItemName = tvItem.SelectedNode.Name.Split(new char[1] { '&' });
+                DeviceIdNameList_ProjectId = thisItemName[0];
+                DeviceIdNameList_ProductId = thisItemName[1];
                 DeviceIdNameList_Index = 0;
                 btnBatchDelDevice.Text = "停止删除";
                 tmrDelDevice.Enabled = true;
@@ -458,15 +464,15 @@ namespace JaldeDor
         }
         private void tmrDelDevice_Tick(object sender, EventArgs e)
         {
-            // Device nodes matched here are keyed as "projectId&productId&deviceId".
-            string sKeyName = DeviceIdNameList_ProjectId + "&" + DeviceIdNameList_ProductId + "&" + deviceIdNameList[DeviceIdNameList_Index].DeviceId;
+            // Device nodes are named by iotId, so the node is matched by its device's deviceId.
+            string sKeyName = deviceIdNameList[DeviceIdNameList_Index].DeviceId;
             DeleteDeviceResponse iResult = iot.DeleteDevice(DeviceIdNameList_ProjectId, DeviceIdNameList_ProductId, deviceIdNameList[DeviceIdNameList_Index].DeviceId);
             ShowIoTError();
             if (iResult != null && "200".Equals(iResult.code))
             {
                 for (int i = 0; i < tvItem.SelectedNode.Nodes.Count; i++)
                 {
-                    if (tvItem.SelectedNode.Nodes[i].Name == sKeyName)
+                    if (GetDeviceData(tvItem.SelectedNode.Nodes[i].Name)?.deviceId == sKeyName)
                     {
                         tvItem.SelectedNode.Nodes.RemoveByKey(tvItem.SelectedNode.Nodes[i].Name);
                     }

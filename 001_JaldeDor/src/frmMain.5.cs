@@ -100,7 +100,7 @@ namespace JaldeDor
                     num2 = 5;
                 }
                 text = "F1";
-                min = (float)((int)(min * 10f) / 10);
+                min = (float)((int)(min * 10f) / 10.0);
                 num3 = (float)((double)(max - min) * 1.0 / num2);
                 if ((double)num3 < 0.1)
                 {
@@ -123,7 +123,7 @@ namespace JaldeDor
                     num2 = 5;
                 }
                 text = "F2";
-                min = (float)((int)(min * 100f) / 100);
+                min = (float)((int)(min * 100f) / 100.0);
                 num3 = (float)((double)(max - min) * 1.0 / num2);
                 if ((double)num3 < 0.01)
                 {
@@ -660,9 +660,9 @@ namespace JaldeDor
                     rbPropertyReadonly.Checked = (thingModelJson.properties[i].rwFlag == 0);
                     rbPropertyReadwrite.Checked = !rbPropertyReadonly.Checked;
                     txtPropertyDescription.Text = thingModelJson.properties[i].desc;
-                    // Type 0 is two-state. enumDesc must hold at least two entries, which fill the
-                    // 0-value and 1-value boxes.
-                    if (value == 0)
+                    // Types 0 (Bool) and 4 (Enum) are two-state. enumDesc must hold at least two
+                    // entries, which fill the 0-value and 1-value boxes.
+                    if (value == 0 || value == 4)
                     {
                         lblPropertyMin.Text = "0值";
                         lblPropertyMax.Text = "1值";

@@ -31,8 +31,8 @@ namespace JaldeDor
                 if ((node.Nodes[i].Checked && node.Nodes[i].ImageKey == "device") || node.Nodes[i].ImageKey == "gateway")
                 {
                     Device_Data device = GetDeviceData(node.Nodes[i].Name);
-                    // Children whose data is not cached by GetDeviceData are skipped silently and
-                    // add no row.
+                    // Children whose data GetDeviceData cannot fetch are skipped silently and add
+                    // no row.
                     if (device != null)
                     {
                         strEDevice += device.projectId + "," + device.productId + "," + device.deviceId + "," + device.deviceKey + "\r\n";
@@ -649,7 +649,7 @@ namespace JaldeDor
                                 {
                                     if (node2.Text.IndexOf(txtFind.Text) >= 0)
                                     {
-                                        tvItem.SelectedNode = node1;
+                                        tvItem.SelectedNode = node2;
                                         TreeNodeSelect(node2);
                                         return;
                                     }
@@ -657,7 +657,7 @@ namespace JaldeDor
                                     {
                                         if (node3.Text.IndexOf(txtFind.Text) >= 0)
                                         {
-                                            tvItem.SelectedNode = node1;
+                                            tvItem.SelectedNode = node3;
                                             TreeNodeSelect(node3);
                                             return;
                                         }

@@ -101,20 +101,20 @@ namespace JaldeDor
             Device_Data dd = GetDeviceData("");
             if (dd == null) { Cursor = Cursors.Arrow; return; }
             
-            // Type choice 0 asks for flag 3; choices 1 and 2 become flags 0 and 1, which match the
-            // two labels in serverType below.
+            // Type choice 0 asks for flag 3; choices 1 and 2 become flags 0 and 1, the first two
+            // labels in serverType below.
             List<DeviceService_Data> lst = GetServerData(dd, dts, dte,cmbServerType.SelectedIndex == 0 ?3: cmbServerType.SelectedIndex - 1 );
-            string[] serverType = new string[2] { "命令", "参数" };
+            string[] serverType = new string[3] { "命令", "参数", "变更" };
             lvServer.Items.Clear();
             for (int i = 0; i < lst.Count; i++)
             {
                 DeviceService_Data pd = lst[i];
                 ListViewItem li = lvServer.Items.Add(GetIotDateTime(pd.time.Value).ToString("yyyy-MM-dd HH:mm:ss"), pd.serviceType == 0 ? "Server" : "Server_Parameter");
-                // serviceType indexes a two-entry array, so only 0 and 1 are valid here; the value
-                // must also be present, because .Value is read directly.
+                // serviceType (0, 1 or 2, as btnSendServer_Click sends it) indexes serverType; the
+                // value must also be present, because .Value is read directly.
                 li.SubItems.Add(serverType[pd.serviceType.Value]);
-                li.SubItems.Add(pd.inParameter);
-                li.SubItems.Add(pd.outParameter);
+                li.SubItems.Add(pd.inParameter).Name = "InputData";
+                li.SubItems.Add(pd.outParameter).Name = "OutputData";
             }
             Cursor = Cursors.Arrow;
         }

@@ -711,8 +711,6 @@ namespace JaldeDor
         /// <returns></returns>
         private JaldeDor.IoT.Model.Project_Data GetProjectData(string projectId)
         {
-            // This returns null even on a cache miss that fetched successfully. The data is cached
-            // and only returned on the next call. The same applies to the other Get*Data methods.
             if (projectId == null || projectId.Length == 0) return null;
             if (dicProjectData.ContainsKey(projectId))
             {
@@ -723,6 +721,7 @@ namespace JaldeDor
             if (response != null && response.code == "200")
             {
                 dicProjectData.Add(projectId, response.data);
+                return response.data;
             }
             return null;
         }
@@ -770,6 +769,7 @@ namespace JaldeDor
             if (response != null && response.code == "200")
             {
                 dicProductData.Add(projectIdAndProductId, response.data);
+                return response.data;
             }
             return null;
         }
@@ -833,6 +833,7 @@ namespace JaldeDor
                 // The result is cached under the iotId from the response, not the id that was
                 // requested.
                 this.dicDeviceData.Add(response.data.iotId, response.data);
+                return response.data;
             }
             return null;
         }
@@ -908,6 +909,7 @@ namespace JaldeDor
             if (response != null && response.code == "200")
             {
                 this.dicThingModelData.Add(thingModelId, response.data);
+                return response.data;
             }
             return null;
         }
