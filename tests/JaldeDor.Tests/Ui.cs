@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,8 +16,16 @@ namespace JaldeDor.Tests
     {
         private static readonly Control loop = StartLoop();
 
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern void _exit(int status);
+
         private static Control StartLoop()
         {
+            // Once the run is over, the test host ends at once: Mono's finalizers of the forms'
+            // GDI+ objects can crash after the X display is gone, which would count as a crash.
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => _exit(0);
+            // Mono's file dialogs open on the desktop folder and stop with a message box without it.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             Control control = null;
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
@@ -50,21 +59,23 @@ namespace JaldeDor.Tests
 
         private static void AnswerMessageBoxes()
         {
-            foreach (Form box in Application.OpenForms)
+            var forms = Application.OpenForms.Cast<Form>().ToList();
+            foreach (Form box in forms.Where(f => f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None))
             {
-                if (FileName != null && box.AcceptButton is Button ok && FindFileNameBox(box) is ComboBox name)
-                {
-                    name.Text = FileName;
-                    FileName = null;
-                    ok.PerformClick();
-                    return;
-                }
-                if (box.GetType().Name != "MessageBoxForm" || box.DialogResult != DialogResult.None) continue;
                 Messages.Enqueue(Get<string>(box, "msgbox_text"));
                 box.DialogResult = Answer;
                 return;
             }
+            foreach (Form dialog in forms.Where(f => FileName != null && f.AcceptButton is Button))
+            {
+                if (!(FindFileNameBox(dialog) is ComboBox name)) continue;
+                name.Text = FileName;
+                FileName = null;
+                ((Button)dialog.AcceptButton).PerformClick();
+                return;
+            }
         }
+
 
         private static ComboBox FindFileNameBox(Control parent)
         {
