@@ -82,7 +82,7 @@ namespace JaldeDor
             }
 
             string strDeivce = JsonConvert.SerializeObject(yFDeviceInfo);
-            string sSimulatorPath = Application.StartupPath + @"\Simulator\CydeVo-Terminal-Simulator.exe";
+            string sSimulatorPath = Path.Combine(Application.StartupPath, "Simulator", "CydeVo-Terminal-Simulator.exe");
             string sTempPath = Path.GetTempFileName();
             try
             {
@@ -248,7 +248,7 @@ namespace JaldeDor
                     {
                         ShowInfo(MsgType.Info, "删除设备" + tvItem.SelectedNode.Nodes[0].Text + "成功", "CydeVo");
                         dicDeviceData.Remove(tvItem.SelectedNode.Nodes[0].Name);
-                        tvItem.SelectedNode.Parent.Nodes.Remove(tvItem.SelectedNode.Nodes[0]);
+                        tvItem.SelectedNode.Nodes.Remove(tvItem.SelectedNode.Nodes[0]);
                     }
                     else
                     {
@@ -273,7 +273,11 @@ namespace JaldeDor
                 ShowInfo(MsgType.Info, "删除 " + txtPProductName.Text + " 产品成功", "CydeVo");
                 if (tvItem.SelectedNode != null)
                 {
-                    tvItem.SelectedNode.Parent.Nodes.Remove(tvItem.SelectedNode);
+                    // The project is selected before its product node goes, so the tree and the
+                    // panel keep a selection (Mono leaves none when the selected node is removed).
+                    TreeNode productNode = tvItem.SelectedNode;
+                    tvItem.SelectedNode = productNode.Parent;
+                    productNode.Parent.Nodes.Remove(productNode);
                     TreeNodeSelect(tvItem.SelectedNode);
                 }
             }

@@ -578,7 +578,7 @@ namespace JaldeDor
                 return;
             }
             string text = JsonConvert.SerializeObject(yFDeviceInfo);
-            string text2 = Application.StartupPath + "\\Simulator\\CydeVo-Terminal-Simulator.exe";
+            string text2 = Path.Combine(Application.StartupPath, "Simulator", "CydeVo-Terminal-Simulator.exe");
             // The device list and model go to the simulator through a temp file. Its path is
             // passed as the argument and also put on the clipboard.
             string text3 = Path.GetTempFileName();
