@@ -406,7 +406,10 @@ namespace JaldeDor
                                 }
                             }
                             finally { _rwLock.ExitWriteLock(); }
-                            RefreshData(device);
+                            if (device.deviceId == sc.Devices[this.lvDevice_item_Index].deviceId)
+                            {
+                                RefreshData(device);
+                            }
                         }
                     }
                     // The payload uses the value copied into tempDic before the step above, so the
@@ -728,6 +731,7 @@ namespace JaldeDor
                 Device_Data device = sc.Devices[i];
                 DisMqttConnect((uPLibrary.Networking.M2Mqtt.MqttClient)device.tag);
                 lvDevice.Items[i].ImageKey = "Nolink";
+                device.MqttState = false;
             }
             tsmLink.Enabled = true; tsbLink.Enabled = tsmLink.Enabled;
             tsmNolink.Enabled = !tsmLink.Enabled; tsbNolink.Enabled = !tsmLink.Enabled;
@@ -1393,8 +1397,9 @@ namespace JaldeDor
             for (int i = 0; i < sc.Devices.Length; i++)
             {
                 // The closed client is matched to its device by ClientId, which is unique per
-                // device because it is built from the three ids.
-                if (client.ClientId == ((uPLibrary.Networking.M2Mqtt.MqttClient)sc.Devices[i].tag).ClientId)
+                // device because it is built from the three ids. Devices without a client are
+                // passed over.
+                if (sc.Devices[i].tag is uPLibrary.Networking.M2Mqtt.MqttClient deviceClient && client.ClientId == deviceClient.ClientId)
                 {
                     sc.Devices[i].MqttState = false;
                     lvDevice.BeginInvoke(new Action(delegate

@@ -125,6 +125,24 @@ namespace JaldeDor.Tests
             Ui.Click(rig.Form, "tsmAllNolink_Click");
             Assert.False(rig.Client(0).IsConnected || rig.Client(1).IsConnected);
             Assert.Equal(new[] { "Nolink", "Nolink" }, Ui.Run(rig.Form, () => rig.Devices.Items.Cast<ListViewItem>().Select(i => i.ImageKey).ToArray()));
+            // Each device counts as disconnected, as after 断开: no event is logged as sent.
+            Ui.Run(rig.Form, () => Ui.Get<TextBox>(rig.Form, "txtEventInfo").Text = "全部断开后");
+            Ui.Click(rig.Form, "btnSendInfo_Click");
+            Assert.False(Logged(rig.Form, "全部断开后", 1500));
+        }
+
+        [Fact]
+        public void AClosedConnectionPassesOverDevicesThatNeverConnected()
+        {
+            var rig = Start(2);
+            Ui.Run(rig.Form, () => { rig.Devices.SelectedIndices.Clear(); rig.Devices.SelectedIndices.Add(1); });
+            rig.Link();
+            var old = rig.Client(1);
+            new MqttClient("127.0.0.1", 1883, false, null, null, MqttSslProtocols.None).Connect(old.ClientId, "u", "p", true, 60);
+            Assert.True(Logged(rig.Form, old.ClientId + " ConnectionClosed!!!"));
+            Assert.True(Ui.WaitUntil(rig.Form, () => rig.Devices.Items[1].ImageKey == "NoLink"));
+            Ui.Run(rig.Form, () => Ui.Get<CheckBox>(rig.Form, "chkAutoReconnection").Checked = true);
+            Assert.True(Ui.WaitUntil(rig.Form, () => rig.Client(1) != old && rig.Client(1).IsConnected && rig.Devices.Items[1].ImageKey == "Link", 20000));
         }
 
         [Fact]
@@ -173,6 +191,27 @@ namespace JaldeDor.Tests
             System.Threading.Thread.Sleep(500);
             rig.Drain();
             Assert.Throws<TimeoutException>(() => rig.Next("/property/post", 1500));
+        }
+
+        [Fact]
+        public void AutomaticModeShowsOnlyTheSelectedDevicesValues()
+        {
+            var rig = Start(2);
+            Ui.Click(rig.Form, "tsmAllLink_Click");
+            rig.Publish(rig.P + "/PRD/DEV2/property/set", @"{""id"":9,""ver"":""1.0.0"",""params"":{""Q1"":1}}");
+            Assert.Contains("DEV2", rig.Next("/property/post").Topic);
+            Ui.Run(rig.Form, () =>
+            {
+                Ui.Get<ToolStripComboBox>(rig.Form, "tsbScanTime").SelectedIndex = 0;
+                var chk = Ui.Get<CheckBox>(rig.Form, "chkValueName");
+                chk.Text = "T";
+                chk.Checked = true;
+            });
+            Ui.Click(rig.Form, "tsmAutoUpdate_Click");
+            for (int i = 0; i < 4; i++) rig.Next("DEV2/property/post", 8000);
+            Ui.Click(rig.Form, "tsmManualUpdate_Click");
+            Assert.Equal("0", Ui.Run(rig.Form, () => rig.Properties.Items[1].SubItems[2].Text));
+            Assert.NotEqual("0", Ui.Run(rig.Form, () => rig.Properties.Items[0].SubItems[2].Text));
         }
 
         [Fact]
