@@ -1540,7 +1540,6 @@ namespace JaldeDor
             resources.ApplyResources(this.picQrCode, "picQrCode");
             this.picQrCode.Name = "picQrCode";
             this.picQrCode.TabStop = false;
-            this.picQrCode.Click += new System.EventHandler(this.picQrCode_Click);
             this.picQrCode.DoubleClick += new System.EventHandler(this.picQrCode_DoubleClick);
             // 
             // btnCopyDeviceInfo

@@ -461,15 +461,14 @@ namespace JaldeDor
             {
                 currentThingModel = lstThingModel[cmbThingModel.SelectedIndex];
             }
-            if (tvTLS.SelectedNode != null && tvTLS.SelectedNode.Level == 2 && MessageBox.Show("确定要删除 " + tvTLS.SelectedNode.Name + " 吗?", Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
+            if (tvTLS.SelectedNode != null && tvTLS.SelectedNode.Level == 2 && tvTLS.SelectedNode.Parent.Name == "Property" && MessageBox.Show("确定要删除 " + tvTLS.SelectedNode.Name + " 吗?", Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
             {
-                // The model JSON is rebuilt without the property whose identifier equals the
-                // identifier text box. The selected tree node is not used for this. Event and
-                // service flags come from the checkboxes.
+                // The model JSON is rebuilt without the selected property (its node is named by
+                // its identifier). Event and service flags come from the checkboxes.
                 string text = "{\"properties\":[";
                 for (int i = 0; i < currentThingModel.thingModelJson.properties.Length; i++)
                 {
-                    if (!(currentThingModel.thingModelJson.properties[i].identifier == txtPropertyIdentifier.Text))
+                    if (!(currentThingModel.thingModelJson.properties[i].identifier == tvTLS.SelectedNode.Name))
                     {
                         text = text + JsonConvert.SerializeObject(currentThingModel.thingModelJson.properties[i]) + ",";
                     }

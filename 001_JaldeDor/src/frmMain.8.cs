@@ -135,9 +135,10 @@ namespace JaldeDor
             {
                 return;
             }
-            // If nothing is selected, the current model is kept. This is how a new or imported
-            // model is edited without being replaced by a list entry.
-            if (this.cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
+            // As in the other edit handlers, the list entry is taken only when there is no current
+            // model or it is a cached one, so a new or imported model keeps its own properties.
+            if ((this.currentThingModel == null || this.dicThingModelData.ContainsKey(this.currentThingModel.thingModelId)) &&
+                this.cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
             {
                 this.currentThingModel = this.lstThingModel[this.cmbThingModel.SelectedIndex];
             }
@@ -280,6 +281,11 @@ namespace JaldeDor
                 // The file replaces only thingModelJson. The id and name of the current model are
                 // kept.
                 this.currentThingModel.thingModelJson = (Newtonsoft.Json.JsonConvert.DeserializeObject(json, typeof(ThingModel)) as ThingModel);
+                // The checkboxes follow the file, set as the model selection sets them.
+                this.btnQueryThingModel.Tag = "1";
+                this.chkEvent.Checked = this.currentThingModel.thingModelJson.eventEnabled.Value;
+                this.chkService.Checked = this.currentThingModel.thingModelJson.serviceEnabled.Value;
+                this.btnQueryThingModel.Tag = "0";
                 this.SetThingModel(this.currentThingModel.thingModelJson);
             }
         }

@@ -446,7 +446,12 @@ namespace JaldeDor
 				byte cmd = left < ota_blockSize ? (byte)0xf3 : (byte)0xf2;
 				byte[] resp = null;
 
+				WellaFen sending = mqtt;
 				bool bok = mqtt.Send(cmd, block, out resp);
+				// Send waits with DoEvents, so 停止升级 (or a new start) may have ended this session
+				// meanwhile: then there is nothing left for this tick to finish.
+				if (mqtt != sending)
+					return;
 
 				if (bok)
 				{

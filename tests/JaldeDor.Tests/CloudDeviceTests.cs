@@ -438,6 +438,34 @@ namespace JaldeDor.Tests
             finally { ota.Kill(); }
         }
 
+        // Job 29: 停止升级 handled while a block waits for the device's answer
+        [Fact]
+        public void OtaStoppedWhileABlockIsInFlightEndsTheUpgradeAndCanStartAgain()
+        {
+            var dev = Open(online: false);
+            Process OtaDevice() => Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IotPlatform.exe")}\" ota 127.0.0.1:1883 {dev.D} YFTest 1.0.1") { UseShellExecute = false, RedirectStandardOutput = true });
+            var ota = OtaDevice();
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => platform.Client().QueryDevice(dev.IotId).data.status == 1, 10000));
+                Tab(dev, "tbOTA");
+                Tab(dev, "tpDeviceInfo");
+                OpenOta(dev, "YFTest_V1.2.0.bin", Encoding.ASCII.GetBytes("YFIOs").Concat(new byte[200000]).ToArray());
+                Ui.Run(dev.Form, () => C<ComboBox>(dev, "cmbBlockSize").SelectedIndex = 0);
+                Ui.Click(dev.Form, "btnOtaStart_Click");
+                ota.Kill();
+                Thread.Sleep(1000);
+                Ui.Click(dev.Form, "btnOtaStart_Click");
+                Thread.Sleep(11000);
+                var info = C<ListBox>(dev, "lstOtaInfo");
+                Assert.EndsWith("升级被终止!!!", Ui.Run(dev.Form, () => info.Items.Cast<string>().Last()));
+                ota = OtaDevice();
+                Assert.True(SpinWait.SpinUntil(() => { Ui.Click(dev.Form, "btnOtaStart_Click"); return Text(dev, "btnOtaStart") == "停止升级"; }, 20000));
+                Ui.Click(dev.Form, "btnOtaStart_Click");
+            }
+            finally { ota.Kill(); }
+        }
+
         private static string Md5(byte[] data)
         {
             using (var md5 = System.Security.Cryptography.MD5.Create()) return string.Concat(md5.ComputeHash(data).Select(b => b.ToString("x2")));

@@ -213,8 +213,15 @@ namespace JaldeDor.Tests
             Assert.True(Ui.Run(form, () => pic.Visible && pic.Image != null));
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
             Ui.FileName = file;
-            Ui.Click(form, "picQrCode_DoubleClick");
+            // A real double-click on the code, as the user gives it.
+            Point at = Ui.Run(form, () => { form.Activate(); return pic.PointToScreen(new Point(pic.Width / 2, pic.Height / 2)); });
+            System.Diagnostics.Process.Start("xdotool", $"mousemove {at.X} {at.Y} click --repeat 2 --delay 80 1").WaitForExit();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(file) && new FileInfo(file).Length > 4, 10000), "no save dialog");
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(file).Take(4));
+            Assert.False(Ui.Run(form, () => pic.Visible));
+            Ui.Click(form, "tsbPbQRCode_Click");
+            Assert.True(Ui.Run(form, () => pic.Visible));
+            Ui.Click(form, "tsbPbQRCode_Click");
             Assert.False(Ui.Run(form, () => pic.Visible));
         }
 

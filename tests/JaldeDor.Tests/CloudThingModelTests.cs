@@ -150,6 +150,25 @@ namespace JaldeDor.Tests
         }
 
         [Fact]
+        public void ANewModelKeepsItsPropertiesBesideAListedOneAndOnlyASelectedPropertyIsDeleted()
+        {
+            var form = Start(CreateModel("列表中的模型"));
+            Ui.Click(form, "btnNewThingModel_Click");
+            AddBuiltIn(form, "T", "H", "P");
+            Ui.Run(form, () => Control<CheckBox>(form, "chkEvent").Checked = false);
+            Assert.Equal(new[] { "T", "H", "P" }, Children(form, "Property"));
+            Assert.Equal("事件(禁用)", GroupText(form, "Event"));
+
+            SelectItem(form, "Property", "H");
+            SelectItem(form, "Event", "Event_Info_Device");
+            Ui.Answer = DialogResult.Yes;
+            Drain();
+            Ui.Click(form, "btnDeleteThingModelItem_Click");
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(new[] { "T", "H", "P" }, Children(form, "Property"));
+        }
+
+        [Fact]
         public void CustomPropertyIsAddedRefusedTwiceAndEdited()
         {
             var form = Open();
@@ -255,6 +274,9 @@ namespace JaldeDor.Tests
             Ui.Click(form, "btnImport_Click");
             Assert.Equal(new[] { "T", "Sw" }, Children(form, "Property"));
             Assert.Equal("服务(禁用)", GroupText(form, "Server"));
+            // The next edit keeps the file's flags.
+            AddBuiltIn(form, "H");
+            Assert.Equal(new[] { "事件(启用)", "服务(禁用)" }, new[] { GroupText(form, "Event"), GroupText(form, "Server") });
         }
 
         // ---- job 34: menus ----
