@@ -1,6 +1,7 @@
 // Stand-in for the IoT platform that the cloud tool (001) is a client of: the platform's state
-// (projects, products, devices, thing models, device data) in memory, the actions of
-// /work/shared/platform-api.md, and the platform's MQTT side (device topics on the broker).
+// (projects, products, devices, thing models, device data) in memory, the actions that the
+// requests of 001_JaldeDor/src/IoT call, answered with the keys their unmarshallers read, and the
+// platform's MQTT side (device topics on the broker).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,6 +1,7 @@
-// Stand-in for the IoT platform that the cloud tool (001) is a client of: the HTTP side of
-// /work/shared/platform-api.md (signature check, envelope, errors), and an "ota" mode that
-// stands in for a device answering the tool's OTA upgrade over MQTT.
+// Stand-in for the IoT platform that the cloud tool (001) is a client of: the HTTP side that the
+// requests of 001_JaldeDor/src/IoT (DefaultYcsClient) send to (signature check, the envelope
+// that their unmarshallers read, errors), and an "ota" mode that stands in for a device
+// answering the tool's OTA upgrade over MQTT.
 using System;
 using System.IO;
 using System.Linq;
