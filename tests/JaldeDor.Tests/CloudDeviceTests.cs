@@ -409,8 +409,7 @@ namespace JaldeDor.Tests
         {
             var dev = Open(online: false);
             var standIn = new StringBuilder();
-            var ota = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IotPlatform.exe")}\" ota 127.0.0.1:1883 {dev.D} YFTest 1.0.1")
-            { UseShellExecute = false, RedirectStandardOutput = true });
+            var ota = OtaDevice(dev);
             ota.OutputDataReceived += (s, e) => { lock (standIn) standIn.AppendLine(e.Data); };
             ota.BeginOutputReadLine();
             try
@@ -443,8 +442,7 @@ namespace JaldeDor.Tests
         public void OtaStoppedWhileABlockIsInFlightEndsTheUpgradeAndCanStartAgain()
         {
             var dev = Open(online: false);
-            Process OtaDevice() => Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IotPlatform.exe")}\" ota 127.0.0.1:1883 {dev.D} YFTest 1.0.1") { UseShellExecute = false, RedirectStandardOutput = true });
-            var ota = OtaDevice();
+            var ota = OtaDevice(dev);
             try
             {
                 Assert.True(SpinWait.SpinUntil(() => platform.Client().QueryDevice(dev.IotId).data.status == 1, 10000));
@@ -459,12 +457,17 @@ namespace JaldeDor.Tests
                 Thread.Sleep(11000);
                 var info = C<ListBox>(dev, "lstOtaInfo");
                 Assert.EndsWith("升级被终止!!!", Ui.Run(dev.Form, () => info.Items.Cast<string>().Last()));
-                ota = OtaDevice();
+                ota = OtaDevice(dev);
                 Assert.True(SpinWait.SpinUntil(() => { Ui.Click(dev.Form, "btnOtaStart_Click"); return Text(dev, "btnOtaStart") == "停止升级"; }, 20000));
                 Ui.Click(dev.Form, "btnOtaStart_Click");
             }
             finally { ota.Kill(); }
         }
+
+        /// <summary>The OTA device stand-in of stubs/IotPlatform for the device, answering as firmware YFTest 1.0.1.</summary>
+        private static Process OtaDevice(Dev dev) =>
+            Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IotPlatform.exe")}\" ota 127.0.0.1:1883 {dev.D} YFTest 1.0.1")
+            { UseShellExecute = false, RedirectStandardOutput = true });
 
         private static string Md5(byte[] data)
         {

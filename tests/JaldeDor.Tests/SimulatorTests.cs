@@ -175,12 +175,8 @@ namespace JaldeDor.Tests
         {
             var rig = Start();
             rig.Link();
-            Ui.Run(rig.Form, () =>
+            rig.ChooseT(() =>
             {
-                Ui.Get<ToolStripComboBox>(rig.Form, "tsbScanTime").SelectedIndex = 0;
-                var chk = Ui.Get<CheckBox>(rig.Form, "chkValueName");
-                chk.Text = "T";
-                chk.Checked = true;
                 Ui.Get<TextBox>(rig.Form, "txtMaxValue").Text = "1";
                 Ui.Get<TextBox>(rig.Form, "txtStep").Text = "0.5";
             });
@@ -200,13 +196,7 @@ namespace JaldeDor.Tests
             Ui.Click(rig.Form, "tsmAllLink_Click");
             rig.Publish(rig.P + "/PRD/DEV2/property/set", @"{""id"":9,""ver"":""1.0.0"",""params"":{""Q1"":1}}");
             Assert.Contains("DEV2", rig.Next("/property/post").Topic);
-            Ui.Run(rig.Form, () =>
-            {
-                Ui.Get<ToolStripComboBox>(rig.Form, "tsbScanTime").SelectedIndex = 0;
-                var chk = Ui.Get<CheckBox>(rig.Form, "chkValueName");
-                chk.Text = "T";
-                chk.Checked = true;
-            });
+            rig.ChooseT();
             Ui.Click(rig.Form, "tsmAutoUpdate_Click");
             for (int i = 0; i < 4; i++) rig.Next("DEV2/property/post", 8000);
             Ui.Click(rig.Form, "tsmManualUpdate_Click");
@@ -219,12 +209,8 @@ namespace JaldeDor.Tests
         {
             var rig = Start();
             rig.Link();
-            Ui.Run(rig.Form, () =>
+            rig.ChooseT(() =>
             {
-                Ui.Get<ToolStripComboBox>(rig.Form, "tsbScanTime").SelectedIndex = 0;
-                var chk = Ui.Get<CheckBox>(rig.Form, "chkValueName");
-                chk.Text = "T";
-                chk.Checked = true;
                 Ui.Get<CheckBox>(rig.Form, "chkRND").Checked = true;
                 Ui.Get<TextBox>(rig.Form, "txtMinValue").Text = "10";
                 Ui.Get<TextBox>(rig.Form, "txtMaxValue").Text = "20";
@@ -370,6 +356,16 @@ namespace JaldeDor.Tests
                 if (m.Text == null) throw new TimeoutException("nothing on " + suffix);
                 return (m.Topic, JObject.Parse(m.Text));
             }
+
+            /// <summary>Chooses property T for automatic upload at the shortest scan interval, then applies further settings.</summary>
+            public void ChooseT(Action more = null) => Ui.Run(Form, () =>
+            {
+                Ui.Get<ToolStripComboBox>(Form, "tsbScanTime").SelectedIndex = 0;
+                var chk = Ui.Get<CheckBox>(Form, "chkValueName");
+                chk.Text = "T";
+                chk.Checked = true;
+                more?.Invoke();
+            });
 
             /// <summary>Types text into the value editor of property T and presses Enter.</summary>
             public void Enter(string text) => Ui.Run(Form, () =>
