@@ -198,8 +198,10 @@ namespace IotPlatform
                     int status = (int)d["status"];
                     long seen;
                     bool alive = lastSeen.TryGetValue((string)d["iotId"], out seen) && now - seen <= SilentMs;
+                    JObject gw; // a sub-device does not come back online while its gateway is not online
+                    bool gatewayDown = devices.TryGetValue((string)d["parentIotId"], out gw) && (int)gw["status"] != Online;
                     if (status == Online && !alive) { d["status"] = Offline; fixes[1]++; }
-                    else if (status == Offline && alive) { d["status"] = Online; fixes[0]++; }
+                    else if (status == Offline && alive && !gatewayDown) { d["status"] = Online; fixes[0]++; }
                 }
                 foreach (JObject d in cascade ? devices.Values : Enumerable.Empty<JObject>())
                 {
