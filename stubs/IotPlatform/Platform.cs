@@ -193,20 +193,20 @@ namespace IotPlatform
             {
                 var fixes = new int[3];
                 long now = Now();
+                JObject gw;
+                Func<JObject, bool> gatewayDown = d => devices.TryGetValue((string)d["parentIotId"], out gw) && (int)gw["status"] != Online;
                 foreach (JObject d in devices.Values)
                 {
                     int status = (int)d["status"];
                     long seen;
                     bool alive = lastSeen.TryGetValue((string)d["iotId"], out seen) && now - seen <= SilentMs;
-                    JObject gw; // a sub-device does not come back online while its gateway is not online
-                    bool gatewayDown = devices.TryGetValue((string)d["parentIotId"], out gw) && (int)gw["status"] != Online;
                     if (status == Online && !alive) { d["status"] = Offline; fixes[1]++; }
-                    else if (status == Offline && alive && !gatewayDown) { d["status"] = Online; fixes[0]++; }
+                    // a sub-device does not come back online while its gateway is not online
+                    else if (status == Offline && alive && !gatewayDown(d)) { d["status"] = Online; fixes[0]++; }
                 }
                 foreach (JObject d in cascade ? devices.Values : Enumerable.Empty<JObject>())
                 {
-                    JObject gw;
-                    if ((int)d["status"] == Online && devices.TryGetValue((string)d["parentIotId"], out gw) && (int)gw["status"] != Online)
+                    if ((int)d["status"] == Online && gatewayDown(d))
                     { d["status"] = Offline; fixes[2]++; }
                 }
                 return fixes;
