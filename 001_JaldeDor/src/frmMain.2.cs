@@ -275,8 +275,9 @@ namespace JaldeDor
             Settings.Default.iotPlatformIndex = tsbObjectCloud.SelectedIndex;
             Settings.Default.Save();
             picQrCode.Visible = false;
-            // An index past the key list leaves the previous iot client in place.
-            if (tsbObjectCloud.SelectedIndex < ak.lstKeys.Count)
+            // An index outside the key list (-1 while the list is cleared) leaves the previous iot
+            // client in place.
+            if (tsbObjectCloud.SelectedIndex >= 0 && tsbObjectCloud.SelectedIndex < ak.lstKeys.Count)
             {
                 AccessKey accessKey = ak.lstKeys[tsbObjectCloud.SelectedIndex];
                 iot = new WeldaVo(accessKey.WebServer,accessKey.AccessKeyId, accessKey.AccessKeySecret);
@@ -423,6 +424,19 @@ namespace JaldeDor
         {
             Cursor = Cursors.WaitCursor;
             YFProductInfo yfProductInfo = new YFProductInfo();
+            // The selected product and its checked devices are exported.
+            Product_Data product = GetProductData(tvItem.SelectedNode.Name);
+            yfProductInfo.CloudName = ak.lstKeys[tsbObjectCloud.SelectedIndex].CloudName;
+            yfProductInfo.CloudIdentifier = ak.lstKeys[tsbObjectCloud.SelectedIndex].Identifier;
+            yfProductInfo.ProductName = product.productName;
+            yfProductInfo.Description = product.productDesc;
+            yfProductInfo.NodeType = (int)product.productType;
+            yfProductInfo.ThingModel = product.thingModelId;
+            foreach (TreeNode node in tvItem.SelectedNode.Nodes)
+            {
+                Device_Data device = node.Checked ? GetDeviceData(node.Name) : null;
+                if (device != null) yfProductInfo.Devices.Add(new YFProductInfo.Device(device.deviceId, device.deviceName));
+            }
 
             // Export needs at least one device. The check runs before asking for confirmation or a
             // file name.

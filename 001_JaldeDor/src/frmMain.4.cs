@@ -562,7 +562,9 @@ namespace JaldeDor
                                 if (devicestatus[j].iotId == treeNode.Nodes[i].Name)
                                 {
                                     lviDevice.SubItems[1].Text = sStatu[(int)devicestatus[j].status];
-                                    lviDevice.SubItems[2].Text = (GetIotDateTime(devicestatus[j].lastOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss"));
+                                    // A device that was never online has no last online time.
+                                    if (devicestatus[j].lastOnlineTime != null)
+                                        lviDevice.SubItems[2].Text = (GetIotDateTime(devicestatus[j].lastOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss"));
                                     break;
                                 }
                             }

@@ -197,6 +197,7 @@ namespace JaldeDor
             {
                 ShowProductCode(node);
                 ShowPanel(PanelType.Product);
+                tsmCloudExport.Enabled = true;
 
                 if (node.Nodes.Count == 0)
                 {
@@ -378,10 +379,9 @@ namespace JaldeDor
                             txtCreateTime.Text = WeldaVo.GetIotDateTime(device.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
                         if (device.updateTime != null)
                             txtUpdateTime.Text = WeldaVo.GetIotDateTime(device.updateTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
-                        if (device.firstOnlineTime != null)
-                            txtFirstOnlineTime.Text = WeldaVo.GetIotDateTime(device.firstOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
-                        if (device.lastOnlineTime != null)
-                            txtLastOnlineTime.Text = WeldaVo.GetIotDateTime(device.lastOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        // A device that was never online has no online times.
+                        txtFirstOnlineTime.Text = device.firstOnlineTime != null ? WeldaVo.GetIotDateTime(device.firstOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss") : "";
+                        txtLastOnlineTime.Text = device.lastOnlineTime != null ? WeldaVo.GetIotDateTime(device.lastOnlineTime.Value).ToString("yyyy-MM-dd HH:mm:ss") : "";
                         txtParentIotId.Text = device.parentIotId;
                         SetNodeStatusColor(node, Device_Status[(int)device.status]);
 

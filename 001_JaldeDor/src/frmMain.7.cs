@@ -626,7 +626,7 @@ namespace JaldeDor
                     // min and max boxes.
                     if (dt == 0 || dt == 4)  // bool 或 enum
                     {
-                        dd = "\"enumDesc\":[{\"value\":0,\"valueDesc\":\"" + txtPropertyMin.Text + "\"},{\"value\":1,\"valueDesc\":\"" + txtPropertyMax.Text + "\"}],\"minValue\":0,\"maxValue\":0,\"stepValue\":0,\"txtLength\":31,";
+                        dd = "\"enumDesc\":[{\"value\":0,\"valueDesc\":" + JsonConvert.ToString(txtPropertyMin.Text) + "},{\"value\":1,\"valueDesc\":" + JsonConvert.ToString(txtPropertyMax.Text) + "}],\"minValue\":0,\"maxValue\":0,\"stepValue\":0,\"txtLength\":31,";
                     }
                     else if (dt == 3) // string
                     {
@@ -636,13 +636,13 @@ namespace JaldeDor
                     }
                     else // int32 或 float
                     {
-                        // For numeric types min, max and step are inserted as bare JSON text, so
-                        // each must be a valid number for DeserializeObject to succeed.
+                        // For numeric types min, max and step are inserted as bare JSON text;
+                        // anything but a number is refused when the JSON is read below.
                         dd = "\"enumDesc\":[],\"minValue\":" + txtPropertyMin.Text + ",\"maxValue\":" + txtPropertyMax.Text + ",\"stepValue\":" + txtPropertyStep.Text + ",\"txtLength\":31,";
                     }
                     // The edited property replaces the old one at the same index, so property
                     // order is kept.
-                    string ss = "{\"identifier\":\"" + txtPropertyIdentifier.Text + "\",\"name\":\"" + txtPropertyName.Text + "\",\"desc\":\"" + txtPropertyDescription.Text + "\",\"dataType\":" + dt.ToString() + ",\"dataUnit\":\"" + cmbPropertyUnit.Text + "\",\"dataUnitName\":\"" + txtPropertyUnitName.Text + "\"," + dd + "\"rwFlag\":" + (rbPropertyReadonly.Checked ? "0" : "1") + "},"; ;
+                    string ss = "{\"identifier\":" + JsonConvert.ToString(txtPropertyIdentifier.Text) + ",\"name\":" + JsonConvert.ToString(txtPropertyName.Text) + ",\"desc\":" + JsonConvert.ToString(txtPropertyDescription.Text) + ",\"dataType\":" + dt.ToString() + ",\"dataUnit\":" + JsonConvert.ToString(cmbPropertyUnit.Text) + ",\"dataUnitName\":" + JsonConvert.ToString(txtPropertyUnitName.Text) + "," + dd + "\"rwFlag\":" + (rbPropertyReadonly.Checked ? "0" : "1") + "},"; ;
                     // The editor box shows only the changed property's JSON, including its
                     // trailing comma.
                     txtThingModel.Text = ss;
@@ -658,7 +658,16 @@ namespace JaldeDor
             jsonTLS += ",\"eventEnabled\":" + (chkEvent.Checked ? "true" : "false");
             jsonTLS += ",\"serviceEnabled\":" + (chkService.Checked ? "true" : "false");
             jsonTLS += "}";
-            currentThingModel.thingModelJson = JsonConvert.DeserializeObject<ThingModel>(jsonTLS);
+            try
+            {
+                currentThingModel.thingModelJson = JsonConvert.DeserializeObject<ThingModel>(jsonTLS);
+            }
+            catch (JsonException)
+            {
+                // A min, max, step or length box that holds no number leaves the JSON invalid.
+                MessageBox.Show("属性数值不合法，请输入数字!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             SetThingModel(currentThingModel.thingModelJson);
             lblThingModelState.Text = "物模型状态：已修改";
             lblThingModelState.ForeColor = Color.FromArgb(255, 128, 128);
@@ -693,7 +702,7 @@ namespace JaldeDor
             int dt = cmbPropertyType.SelectedIndex;
             if (dt == 0 || dt == 4)  // bool 或 enum
             {
-                dd = "\"enumDesc\":[{\"value\":0,\"valueDesc\":\"" + txtPropertyMin.Text + "\"},{\"value\":1,\"valueDesc\":\"" + txtPropertyMax.Text + "\"}],\"minValue\":0,\"maxValue\":0,\"stepValue\":0,\"txtLength\":31,";
+                dd = "\"enumDesc\":[{\"value\":0,\"valueDesc\":" + JsonConvert.ToString(txtPropertyMin.Text) + "},{\"value\":1,\"valueDesc\":" + JsonConvert.ToString(txtPropertyMax.Text) + "}],\"minValue\":0,\"maxValue\":0,\"stepValue\":0,\"txtLength\":31,";
             }
             else if (dt == 3) // string
             {
@@ -704,7 +713,7 @@ namespace JaldeDor
                 dd = "\"enumDesc\":[],\"minValue\":" + txtPropertyMin.Text + ",\"maxValue\":" + txtPropertyMax.Text + ",\"stepValue\":" + txtPropertyStep.Text + ",\"txtLength\":31,";
             }
             // The new property is appended after all existing ones.
-            string ss = "{\"identifier\":\"" + txtPropertyIdentifier.Text + "\",\"name\":\"" + txtPropertyName.Text + "\",\"desc\":\"" + txtPropertyDescription.Text + "\",\"dataType\":" + dt.ToString() + ",\"dataUnit\":\"" + cmbPropertyUnit.Text + "\",\"dataUnitName\":\"" + txtPropertyUnitName.Text + "\"," + dd + "\"rwFlag\":" + (rbPropertyReadonly.Checked ? "0" : "1") + "},";
+            string ss = "{\"identifier\":" + JsonConvert.ToString(txtPropertyIdentifier.Text) + ",\"name\":" + JsonConvert.ToString(txtPropertyName.Text) + ",\"desc\":" + JsonConvert.ToString(txtPropertyDescription.Text) + ",\"dataType\":" + dt.ToString() + ",\"dataUnit\":" + JsonConvert.ToString(cmbPropertyUnit.Text) + ",\"dataUnitName\":" + JsonConvert.ToString(txtPropertyUnitName.Text) + "," + dd + "\"rwFlag\":" + (rbPropertyReadonly.Checked ? "0" : "1") + "},";
             txtThingModel.Text = ss;
             jsonTLS += ss;
             jsonTLS = jsonTLS.TrimEnd(',');
@@ -712,7 +721,16 @@ namespace JaldeDor
             jsonTLS += ",\"eventEnabled\":" + (chkEvent.Checked ? "true" : "false");
             jsonTLS += ",\"serviceEnabled\":" + (chkService.Checked ? "true" : "false");
             jsonTLS += "}";
-            currentThingModel.thingModelJson = JsonConvert.DeserializeObject<ThingModel>(jsonTLS);
+            try
+            {
+                currentThingModel.thingModelJson = JsonConvert.DeserializeObject<ThingModel>(jsonTLS);
+            }
+            catch (JsonException)
+            {
+                // A min, max, step or length box that holds no number leaves the JSON invalid.
+                MessageBox.Show("属性数值不合法，请输入数字!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             SetThingModel(currentThingModel.thingModelJson);
             lblThingModelState.Text = "物模型状态：已修改";
             lblThingModelState.ForeColor = Color.FromArgb(255, 128, 128);

@@ -119,7 +119,7 @@ namespace IotPlatform
                 long now = Now();
                 lastSeen[iotId] = now;
                 dev["status"] = Online;
-                if ((long)dev["firstOnlineTime"] == 0) dev["firstOnlineTime"] = now;
+                if ((long?)dev["firstOnlineTime"] == null) dev["firstOnlineTime"] = now;
                 dev["lastOnlineTime"] = now;
 
                 JObject msg = null;
@@ -402,14 +402,14 @@ namespace IotPlatform
                             string iotId = Guid.NewGuid().ToString("N");
                             var o = Stamp(new JObject { ["iotId"] = iotId, ["projectId"] = projectId, ["productId"] = productId, ["deviceId"] = id,
                                 ["deviceName"] = S(p, "deviceName"), ["deviceDesc"] = S(p, "deviceDesc"), ["deviceVersion"] = S(p, "deviceVersion"),
-                                ["deviceKey"] = NewId("", 32), ["status"] = NotActive, ["parentIotId"] = parent, ["firstOnlineTime"] = 0L, ["lastOnlineTime"] = 0L });
+                                ["deviceKey"] = NewId("", 32), ["status"] = NotActive, ["parentIotId"] = parent, ["firstOnlineTime"] = JValue.CreateNull(), ["lastOnlineTime"] = JValue.CreateNull() });
                             devices[iotId] = o;
                             return o.DeepClone();
                         }
                     case "device/UpdateDevice":
                         {
                             var o = FindDevice(p);
-                            Copy(o, p, "deviceName", "deviceDesc", "deviceVersion");
+                            Copy(o, p, "deviceName", "deviceKey", "deviceDesc", "deviceVersion");
                             o["updatedAt"] = Now();
                             return o.DeepClone();
                         }
@@ -433,7 +433,7 @@ namespace IotPlatform
                     case "device/EnableDevice":
                         {
                             var o = FindDevice(p);
-                            if ((int)o["status"] == Disabled) o["status"] = (long)o["firstOnlineTime"] > 0 ? Offline : NotActive;
+                            if ((int)o["status"] == Disabled) o["status"] = (long?)o["firstOnlineTime"] != null ? Offline : NotActive;
                             o["updatedAt"] = Now();
                             return null;
                         }

@@ -168,6 +168,8 @@ namespace JaldeDor.Tests
             var data = iot.QueryDevice(dev.IotId).data;
             Assert.Equal(new[] { "新名称设备", "新描述" }, new[] { data.deviceName, data.deviceDesc });
             Assert.Equal("新名称设备", Ui.Run(dev.Form, () => C<TreeView>(dev, "tvItem").SelectedNode.Text));
+            Assert.Equal("200", iot.UpdateDevice(dev.P, dev.Prd, dev.Id, "新名称设备", "new-device-key", "新描述", "1.0.0").code);
+            Assert.Equal("new-device-key", iot.QueryDevice(dev.IotId).data.deviceKey);
 
             Ui.Answer = DialogResult.Yes;
             Ui.Click(dev.Form, "btnDisableThing_Click");

@@ -286,5 +286,22 @@ namespace JaldeDor.Tests
             var sim = Ui.Start(() => new sim::JaldeDor.frmMain(new[] { file }));
             Assert.True(Ui.WaitUntil(sim, () => Ui.Get<ListView>(sim, "lvDevice").Items.Count == 1 && Ui.Get<ListView>(sim, "lvRtData").Items.Count > 0 && Ui.Get<ListView>(sim, "lvRtData").Items[0].SubItems[1].Text == "T"));
         }
+
+        // ---- 18 export ----
+
+        [Fact]
+        public void ExportWritesTheProductWithItsCheckedDevices()
+        {
+            var form = OpenProduct(2);
+            Assert.True(Ui.Run(form, () => Ui.Get<ToolStripMenuItem>(form, "tsmCloudExport").Enabled));
+            Ui.Run(form, () => Selected(form).Nodes[1].Checked = false);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            Ui.Answer = DialogResult.Yes;
+            Ui.FileName = file;
+            Ui.Click(form, "tsmCloudExport_Click");
+            var info = cloud::JaldeDor.YFProductInfo.XMLDeserialize(file);
+            Assert.Equal(new[] { "dev001" }, info.Devices.Select(d => d.Name));
+            Assert.Equal(tm, info.ThingModel);
+        }
     }
 }

@@ -78,7 +78,7 @@ namespace JaldeDor.Tests
             Ui.Click(form, "btnCustomProperty_Click");
             Ui.Run(form, () =>
             {
-                Control<TextBox>(form, "txtPropertyName").Text = "转速";
+                Control<TextBox>(form, "txtPropertyName").Text = "转\"速";
                 Control<TextBox>(form, "txtPropertyIdentifier").Text = id;
                 Control<ComboBox>(form, "cmbPropertyType").SelectedIndex = 1;
                 Control<TextBox>(form, "txtPropertyMin").Text = "0";
@@ -179,12 +179,19 @@ namespace JaldeDor.Tests
             Ui.Click(form, "btnPropertyNew_Click");
             Assert.True(Ui.Messages.TryDequeue(out string refused));
             Assert.Equal("标识符已存在，请修改!", refused);
+            // A number box that holds no number is refused, for a new property as for an edit.
+            Ui.Run(form, () => { Control<TextBox>(form, "txtPropertyIdentifier").Text = "Rpm2"; Control<TextBox>(form, "txtPropertyStep").Text = "十"; });
+            Ui.Click(form, "btnPropertyNew_Click");
+            Ui.Run(form, () => Control<TextBox>(form, "txtPropertyIdentifier").Text = "Rpm");
+            Ui.Click(form, "btnPropertyUpload_Click");
+            Assert.Equal(new[] { "属性数值不合法，请输入数字!", "属性数值不合法，请输入数字!" }, Ui.Messages.ToArray());
+            Assert.Equal(new[] { "Rpm" }, Children(form, "Property"));
 
             SelectItem(form, "Property", "Rpm");
             Ui.Run(form, () => Control<TextBox>(form, "txtPropertyMax").Text = "6000");
             Ui.Click(form, "btnPropertyUpload_Click");
             SelectItem(form, "Property", "Rpm");
-            Assert.Equal(new[] { "转速", "0", "6000", "10" }, new[] { Text(form, "txtPropertyName"), Text(form, "txtPropertyMin"), Text(form, "txtPropertyMax"), Text(form, "txtPropertyStep") });
+            Assert.Equal(new[] { "转\"速", "0", "6000", "10" }, new[] { Text(form, "txtPropertyName"), Text(form, "txtPropertyMin"), Text(form, "txtPropertyMax"), Text(form, "txtPropertyStep") });
             Assert.Equal(new[] { "Rpm" }, Children(form, "Property"));
         }
 

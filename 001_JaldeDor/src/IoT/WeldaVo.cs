@@ -755,10 +755,9 @@ namespace JaldeDor.IoT
             request.productId = productId;
             request.deviceId = deviceId;
             request.deviceName = deviceName;
+            request.deviceKey = deviceKey;
             request.deviceDesc = deviceDesc;
             request.deviceVersion = deviceVersion;
-            // deviceKey is accepted but never copied onto the request, so it has no effect on the
-            // update.
             if (iotId.Length > 0)
             {
                 request.iotId = iotId;

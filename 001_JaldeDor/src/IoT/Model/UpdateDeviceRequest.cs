@@ -21,6 +21,7 @@ namespace JaldeDor.IoT.Model
 		private String _productId;
 		private String _deviceId;
 		private String _deviceName;
+		private String _deviceKey;
 		private String _deviceDesc;
 		private String _deviceVersion;
 		/// <summary>
@@ -63,6 +64,15 @@ namespace JaldeDor.IoT.Model
 			set	{
 				_deviceName	= value;
 				DictionaryUtil.Add (BodyParameters, "deviceName", value);
+			}
+		}
+		public String deviceKey {
+			get {
+				return _deviceKey;
+			}
+			set	{
+				_deviceKey	= value;
+				DictionaryUtil.Add (BodyParameters, "deviceKey", value);
 			}
 		}
 		public String deviceDesc {
