@@ -51,7 +51,7 @@ namespace JaldeDor {
         bool XMLSerializer(string strXmlFile) {
             Type[] types = { typeof(AccessKey) };
             try {
-                Stream fs = new FileStream(strXmlFile, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
+                using Stream fs = new FileStream(strXmlFile, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
                 XmlSerializer xmlSer = new XmlSerializer(typeof(AccessKeys), types);
                 xmlSer.Serialize(fs, this);
                 fs.Close();
@@ -64,7 +64,7 @@ namespace JaldeDor {
         static AccessKeys XMLDeserialize(string strXmlFile) {
             Type[] types = { typeof(AccessKey) };
             try {
-                Stream fs = new FileStream(strXmlFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
+                using Stream fs = new FileStream(strXmlFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None);
                 XmlSerializer xmlSer = new XmlSerializer(typeof(AccessKeys), types);
                 AccessKeys Keys = (AccessKeys)xmlSer.Deserialize(fs);
                 fs.Close();

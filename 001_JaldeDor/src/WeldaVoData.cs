@@ -19,7 +19,7 @@ namespace JaldeDor{
         public bool Serializer(string file) {
             try {
                 string strText = JsonConvert.SerializeObject(this);
-                StreamWriter sw = new System.IO.StreamWriter(file);
+                using StreamWriter sw = new System.IO.StreamWriter(file);
                 sw.Write(strText);
                 sw.Close();
                 return true;
@@ -30,7 +30,7 @@ namespace JaldeDor{
         public static WeldaVoData Deserialize(string file) {
 
             try {
-                System.IO.StreamReader sr = new System.IO.StreamReader(file);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(file);
                 string strText = sr.ReadToEnd();
                 sr.Close();
                 return (WeldaVoData)JsonConvert.DeserializeObject(strText, typeof(WeldaVoData));
@@ -48,7 +48,7 @@ namespace JaldeDor{
     }
     class SerializeDataTable {
         public static DataTable LoadDataTable(string path) {
-            Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+            using Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
             XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
 
             DataTable personalities = new DataTable();
@@ -62,7 +62,7 @@ namespace JaldeDor{
 
         /// 序列化 DataTable
         public static void SaveDataTable(DataTable dt, string path) {
-            Stream stream = new FileStream(path, FileMode.Create);
+            using Stream stream = new FileStream(path, FileMode.Create);
 
             if (string.IsNullOrEmpty(dt.TableName)) { dt.TableName = "Table"; }
             dt.WriteXml(stream, XmlWriteMode.WriteSchema);

@@ -66,7 +66,7 @@ namespace JaldeDor
             {
                 // FileMode.Create truncates an existing file, so a failed write can leave it
                 // partly written.
-                Stream stream = new FileStream( xmlFile,FileMode.Create,FileAccess.Write,FileShare.None );
+                using Stream stream = new FileStream( xmlFile,FileMode.Create,FileAccess.Write,FileShare.None );
                 XmlSerializer serializer = new XmlSerializer(typeof(YFProductInfo), xmlClass);
                 serializer.Serialize(stream, this);
                 stream.Close();
@@ -89,7 +89,7 @@ namespace JaldeDor
             {
                 // The file is opened with no sharing, so a read fails while another handle holds
                 // it, and that failure comes back as null like any bad XML.
-                Stream stream = new FileStream( strXmlFile,FileMode.Open,FileAccess.Read,FileShare.None );
+                using Stream stream = new FileStream( strXmlFile,FileMode.Open,FileAccess.Read,FileShare.None );
                 XmlSerializer serializer = new XmlSerializer(typeof(YFProductInfo),xmlClass);
                 YFProductInfo item = (YFProductInfo)serializer.Deserialize(stream);
                 stream.Close();

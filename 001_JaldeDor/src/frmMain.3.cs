@@ -157,15 +157,14 @@ namespace JaldeDor
                 StartTime = JaldeDor.frmMain.GetIoTTick(new DateTime(dtpEventEnd.Value.Year, dtpEventEnd.Value.Month, dtpEventEnd.Value.Day, 23, 59, 59));
             }
 
-            // The cursor is set before the device check, so a null device returns with the wait
-            // cursor still showing.
+            // The cursor is set before the device check, so a null device puts the arrow back.
             this.Cursor = Cursors.WaitCursor;//转圈忙状态
 
             DateTime StartTime1 = JaldeDor.frmMain.GetIotDateTime(EndTime);
             DateTime EndTime1 = JaldeDor.frmMain.GetIotDateTime(StartTime);
 
             JaldeDor.IoT.Model.Device_Data dd = GetDeviceData("");
-            if (dd == null) return;
+            if (dd == null) { this.Cursor = Cursors.Arrow; return; }
 
             //查询获取全部事件信息、调用QueryDeviceEventList方法获取事件信息表，将获取的事件信息表至列表框
             List<JaldeDor.IoT.Model.DeviceEvent_Data> lds = GetEventData(dd, StartTime1, EndTime1, cmbEventType.SelectedIndex == 0 ? 3 : cmbEventType.SelectedIndex - 1);
@@ -231,11 +230,12 @@ namespace JaldeDor
                 if (r.code == "200")
                 {
                     lds = r.data.list;
-                    // The window moves forward only when something arrived. An empty poll keeps
-                    // the old start, so the next tick covers the gap again.
+                    // The window moves forward, past the end of this query, only when something
+                    // arrived. An empty poll keeps the old start, so the next tick covers the gap
+                    // again.
                     if (lds.Count > 0)
                     {
-                        Event_StartTime = JaldeDor.frmMain.GetIoTTick(DateTime.Now);
+                        Event_StartTime = EndTime + 1;
                     }
                     // 设置类型名
                     string[] typeNames = new string[] { "信息", "告警", "错误" };
@@ -358,7 +358,7 @@ namespace JaldeDor
             List<PropertyData> pds = new List<PropertyData>();
             this.Cursor = Cursors.WaitCursor;//转圈忙状态
             JaldeDor.IoT.Model.Device_Data dd = GetDeviceData("");
-            if (dd == null) return;
+            if (dd == null) { this.Cursor = Cursors.Arrow; return; }
             pds = GetPropertyData(dd, StartTime, EndTime, sName);
             lvProperty.Items.Clear();//清空历史记录所在列表
 
@@ -413,7 +413,7 @@ namespace JaldeDor
             //定义自定义类PropertyData组成的泛型集合列表
             List<PropertyData> pds = new List<PropertyData>();
             JaldeDor.IoT.Model.Device_Data dd = GetDeviceData("");
-            if (dd == null) return;
+            if (dd == null) { this.Cursor = Cursors.Arrow; return; }
             pds = GetPropertyData(dd, StartTime, EndTime, sName);
             Curve_Data = new List<PointF>();
             for (int i = 0; i < pds.Count; i++)
@@ -498,7 +498,7 @@ namespace JaldeDor
                     NV = 5;
                 }
                 fmtString = "F0";
-                min = (int)(min);
+                min = (float)Math.Floor(min);
                 dvv = (int)((max - min) / NV);
                 if (dvv < 1)
                 {
@@ -525,7 +525,7 @@ namespace JaldeDor
                 fmtString = "F1";
                 // min is truncated toward zero to one decimal, so a negative min moves up rather
                 // than down.
-                min = (float)((int)(min * 10) / 10.0);
+                min = (float)(Math.Floor(min * 10) / 10.0);
                 dvv = (float)((max - min) / NV);
                 if (dvv < 0.1)
                 {
@@ -548,7 +548,7 @@ namespace JaldeDor
                     NV = 5;
                 }
                 fmtString = "F2";
-                min = (float)((int)(min * 100) / 100.0);
+                min = (float)(Math.Floor(min * 100) / 100.0);
                 dvv = (float)((max - min) / NV);
                 if (dvv < 0.01)
                 {
@@ -681,9 +681,9 @@ namespace JaldeDor
                 {
                     g.DrawString(v2.ToString("F3"), f2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60, 25, 120, 15), sf1);//在时间显示下面显示属性值
                 }
-                // The readout is cleared after each paint, so it appears only for the refresh
-                // requested by a mouse move.
-                Curve_X = 0;//重置横坐标参数为0
+                // Unless it is frozen, the readout is cleared after each paint, so it appears only
+                // for the refresh requested by a mouse move.
+                if (!IsCurveBarMoveFlag) Curve_X = 0;//重置横坐标参数为0
             }
         }
         private void picCurveBar_MouseMove(object sender, MouseEventArgs e)//在波形图上鼠标移动至相应位置时的功能实现
@@ -709,6 +709,9 @@ namespace JaldeDor
         private void picCurveBar_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             IsCurveBarMoveFlag = true;
+            // The last paint cleared the position, so the frozen readout is drawn at the click.
+            if (Curve_Rect.Contains(e.X, e.Y)) { Curve_X = e.X; Curve_Y = e.Y; }
+            picCurveBar.Refresh();
         }
 
         private void picCurveBar_MouseClick(object sender, MouseEventArgs e)
@@ -748,7 +751,7 @@ namespace JaldeDor
             this.Cursor = Cursors.WaitCursor;//转圈忙状态
 
             JaldeDor.IoT.Model.Device_Data dd = GetDeviceData("");
-            if (dd == null) return;
+            if (dd == null) { this.Cursor = Cursors.Arrow; return; }
             // Combo index 0 sends -1 and later entries shift down by one, as GetLogsData expects.
             dds = GetLogsData(dd, StartTime, EndTime, cmbDeviceInfoType.SelectedIndex == 0 ? -1 : cmbDeviceInfoType.SelectedIndex - 1, cmbDeviceCommType.SelectedIndex == 0 ? -1 : cmbDeviceCommType.SelectedIndex - 1);
             lvLogs.Items.Clear();

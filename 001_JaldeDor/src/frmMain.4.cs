@@ -86,7 +86,7 @@ namespace JaldeDor
             string sTempPath = Path.GetTempFileName();
             try
             {
-                StreamWriter stream = new StreamWriter(sTempPath, false);
+                using StreamWriter stream = new StreamWriter(sTempPath, false);
                 stream.Write(strDeivce);
                 stream.Close();
             }
@@ -494,7 +494,7 @@ namespace JaldeDor
         {
             TreeNode treeNode = tvItem.SelectedNode;
 
-            ThingModel_Data thingModel = GetThingModelDataByProductId(treeNode.Name);
+            ThingModel_Data thingModel = treeNode == null ? null : GetThingModelDataByProductId(treeNode.Name);
             if (thingModel == null)
             {
                 MessageBox.Show("物模型不存在！", MsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);

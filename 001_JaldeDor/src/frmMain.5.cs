@@ -75,7 +75,7 @@ namespace JaldeDor
                     num2 = 5;
                 }
                 text = "F0";
-                min = (int)min;
+                min = (float)Math.Floor(min);
                 num3 = (int)((max - min) / num2);
                 if (num3 < 1f)
                 {
@@ -100,7 +100,7 @@ namespace JaldeDor
                     num2 = 5;
                 }
                 text = "F1";
-                min = (float)((int)(min * 10f) / 10.0);
+                min = (float)(Math.Floor(min * 10f) / 10.0);
                 num3 = (float)((double)(max - min) * 1.0 / num2);
                 if ((double)num3 < 0.1)
                 {
@@ -123,7 +123,7 @@ namespace JaldeDor
                     num2 = 5;
                 }
                 text = "F2";
-                min = (float)((int)(min * 100f) / 100.0);
+                min = (float)(Math.Floor(min * 100f) / 100.0);
                 num3 = (float)((double)(max - min) * 1.0 / num2);
                 if ((double)num3 < 0.01)
                 {
@@ -326,9 +326,9 @@ namespace JaldeDor
                 // the inverse of the curve Y mapping.
                 float num15 = min + (float)(rect.Height - (Curve_Y - (float)rect.Y)) / (float)rect.Height * (max - min);
                 g.DrawString(num15.ToString("F2"), font2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60f, 25f, 120f, 15f), stringFormat);
-                // The crosshair position is cleared after each draw. It reappears only when
-                // MouseMove sets it again before the next refresh.
-                Curve_X = 0f;
+                // Unless it is frozen, the crosshair position is cleared after each draw. It
+                // reappears only when MouseMove sets it again before the next refresh.
+                if (!IsCurveBarMoveFlag) Curve_X = 0f;
             }
         }
         private void chkPCurveDot_CheckedChanged(object sender, EventArgs e)
@@ -361,6 +361,9 @@ namespace JaldeDor
         private void picPCurveBar_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             IsCurveBarMoveFlag = true;
+            // The last draw cleared the position, so the frozen crosshair is drawn at the click.
+            if (Curve_Rect.Contains(e.X, e.Y)) { Curve_X = e.X; Curve_Y = e.Y; }
+            picPCurveBar.Refresh();
         }
         private void btnBroadcast_Click(object sender, EventArgs e)
         {
@@ -583,7 +586,7 @@ namespace JaldeDor
             string text3 = Path.GetTempFileName();
             try
             {
-                StreamWriter streamWriter = new StreamWriter(text3, append: false);
+                using StreamWriter streamWriter = new StreamWriter(text3, append: false);
                 streamWriter.Write(text);
                 streamWriter.Close();
             }
@@ -718,7 +721,7 @@ namespace JaldeDor
                 {
                     try
                     {
-                        StreamWriter streamWriter = new StreamWriter(saveFileDialog.FileName);
+                        using StreamWriter streamWriter = new StreamWriter(saveFileDialog.FileName);
                         streamWriter.Write(quaternary);
                         streamWriter.Close();
                         MessageBox.Show("导出成功!", Text, MessageBoxButtons.OK, MessageBoxIcon.None);

@@ -100,9 +100,13 @@ namespace JaldeDor
 
             // The QR version is chosen from the URL first, so a longer URL gets a larger code.
             int ver = MelraNo.GetQCodeVer(URL);
+            // The icon copy and the code shown before are released once the new code is shown.
+            using Bitmap icon = new Bitmap(picICON.Image);
             Bitmap bitmap = MelraNo.code(URL, ver, 7,
-            new Bitmap(picICON.Image), 20, 5, true);
+            icon, 20, 5, true);
+            Image old = picQrCodeProduct.Image;
             picQrCodeProduct.Image = bitmap;
+            old?.Dispose();
             // The product QR code and its label are hidden in gateway topology mode.
             picQrCodeProduct.Visible = !chkTopo.Checked;
             lblQrCodeProduct.Visible = !chkTopo.Checked;
@@ -393,9 +397,12 @@ namespace JaldeDor
                         "&productId=" + txtDProductId.Text +
                         "&deviceId=" + txtDeviceId.Text;
                         int ver = MelraNo.GetQCodeVer(URL);
+                        using Bitmap icon = new Bitmap(picICON.Image);
                         Bitmap bitmap = MelraNo.code(URL, ver, 7,
-                        new Bitmap(picICON.Image), 20, 5, true);
+                        icon, 20, 5, true);
+                        Image old = picQRCoder.Image;
                         picQRCoder.Image = bitmap;
+                        old?.Dispose();
 
                     }
                 }
@@ -577,6 +584,7 @@ namespace JaldeDor
             catch (Exception err)
             {
                 ShowInfo(MsgType.Error, err.Message, InfoSourcce);
+                this.Cursor = Cursors.Arrow;
             }
 
         }
@@ -796,6 +804,9 @@ namespace JaldeDor
             catch (Exception err)
             {
                 ShowInfo(MsgType.Error, err.Message, InfoSourcce);
+                tsProgress.Visible = false;
+                tvItem.EndUpdate();
+                this.Cursor = Cursors.Arrow;
             }
         }
 

@@ -324,8 +324,11 @@ namespace JaldeDor
                   int cc = PGetCurve_Count;
                   // Payloads of 981 bytes or more force the value 40 in place of PGetCurve_Count.
                   if (cl >= 981) cc = 40;
-                  Bitmap bmp = JaldeDor.MelraNo.code(qrCode, cc, 7, new Bitmap(picICON.Image), 20, 5, true);
+                  using Bitmap icon = new Bitmap(picICON.Image);
+                  Bitmap bmp = JaldeDor.MelraNo.code(qrCode, cc, 7, icon, 20, 5, true);
+                  Image old = picQrCode.Image;
                   picQrCode.Image = bmp;
+                  old?.Dispose();
             }
         }
         private void picQRCoder_DoubleClick(object sender, EventArgs e)

@@ -279,12 +279,20 @@ namespace JaldeDor
                 string json = sr.ReadToEnd();
                 sr.Close();
                 // The file replaces only thingModelJson. The id and name of the current model are
-                // kept.
-                this.currentThingModel.thingModelJson = (Newtonsoft.Json.JsonConvert.DeserializeObject(json, typeof(ThingModel)) as ThingModel);
+                // kept. A file that is no thing model (not JSON, or without properties) is refused.
+                ThingModel thingModel = null;
+                try { thingModel = Newtonsoft.Json.JsonConvert.DeserializeObject(json, typeof(ThingModel)) as ThingModel; }
+                catch (Newtonsoft.Json.JsonException) { }
+                if (thingModel?.properties == null)
+                {
+                    MessageBox.Show("文件格式有误，导入失败!", "物模型导入", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                this.currentThingModel.thingModelJson = thingModel;
                 // The checkboxes follow the file, set as the model selection sets them.
                 this.btnQueryThingModel.Tag = "1";
-                this.chkEvent.Checked = this.currentThingModel.thingModelJson.eventEnabled.Value;
-                this.chkService.Checked = this.currentThingModel.thingModelJson.serviceEnabled.Value;
+                this.chkEvent.Checked = this.currentThingModel.thingModelJson.eventEnabled == true;
+                this.chkService.Checked = this.currentThingModel.thingModelJson.serviceEnabled == true;
                 this.btnQueryThingModel.Tag = "0";
                 this.SetThingModel(this.currentThingModel.thingModelJson);
             }
@@ -304,7 +312,7 @@ namespace JaldeDor
                 {
                     try
                     {
-                        StreamWriter sw = new StreamWriter(folder.FileName, false);
+                        using StreamWriter sw = new StreamWriter(folder.FileName, false);
                         sw.Write(Newtonsoft.Json.JsonConvert.SerializeObject(thingModel.thingModelJson));
                         sw.Close();
                     }
@@ -615,7 +623,7 @@ namespace JaldeDor
         private string GetDeviceText(JaldeDor.IoT.Model.Device_Data dd, bool showStatus = false)
         {
             string str = dd.deviceName;
-            System.Drawing.Font font = new System.Drawing.Font("宋体", 9);
+            using System.Drawing.Font font = new System.Drawing.Font("宋体", 9);
             Size size = System.Windows.Forms.TextRenderer.MeasureText(str, font);
             if (size.Width > 110)
             {

@@ -103,6 +103,7 @@ namespace JaldeDor
 						{
 							// A failed product list returns before the tree is expanded.
 							ShowInfo(MsgType.Alarm, "获取项目" + tn.Text + "的产品列表失败", "YFIOs");
+							this.Cursor = Cursors.Arrow;
 							return;
 						}
 
@@ -129,8 +130,11 @@ namespace JaldeDor
 							"&projectId=" + txtDProjectId.Text + "&productId=" + txtDProductId.Text +
 							"&deviceId=" + txtDeviceId.Text + "&deviceName=" + tn.Text;
 						int ver = MelraNo.GetQCodeVer(qrcode);
-						Bitmap bitmap = MelraNo.code(qrcode, ver, 7, new Bitmap(picICON.Image), 20, 5, true);
+						using Bitmap icon = new Bitmap(picICON.Image);
+						Bitmap bitmap = MelraNo.code(qrcode, ver, 7, icon, 20, 5, true);
+						Image old = picQrCodeGw.Image;
 						picQrCodeGw.Image = bitmap;
+						old?.Dispose();
 
 						GetGwSubDeviceStateResponse ggsds = iot.GetGwSubDeviceState(tn.Name);
 						ShowIoTError();
@@ -229,7 +233,7 @@ namespace JaldeDor
 
 				try
 				{
-					FileStream fs = new FileStream(txtOtaFile.Text, FileMode.Open);
+					FileStream fs = new FileStream(txtOtaFile.Text, FileMode.Open, FileAccess.Read);
 					// The header check reads indexes 0 to 5, so the file must be longer than 6
 					// bytes.
 					if (fs.Length > 6)
@@ -267,6 +271,12 @@ namespace JaldeDor
 						ota_name = pn[0];
 						if (rbDiffFile.Checked)
 						{
+							// A patch needs the patch name, whose third part is the device's version.
+							if (pn.Length < 3)
+							{
+								MessageBox.Show("升级文件名不符合规范，格式:YFIOs项目名_Vx.x.x_Vy.y.y_patch.bin", "WeldaVoTools", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								return;
+							}
 							info += " 当前设备版本:" + pn[2];
 							// ota_ver keeps its leading "V", which is why the device's version
 							// gets "V" prefixed before the two are compared.

@@ -1298,9 +1298,7 @@ namespace JaldeDor.IoT
                     if (res != null && res.code == "200")
                     {
                         GetGwSubDeviceStateResponse.GetGwSubDeviceState_Data data = res.data;
-                        // Progress is reported under the "GetGatewayToSubDeviceList" name, not
-                        // this method's own name.
-                        this.OnProgramEvnet("GetGatewayToSubDeviceList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvnet("GetGwSubDeviceState", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
@@ -1401,7 +1399,7 @@ namespace JaldeDor.IoT
                     if (response != null && response.code == "200")
                     {
                         QueryThingModelListResponse.QueryThingModelList_Data data = response.data;
-                        this.OnProgramEvnet("GetGatewayToSubDeviceList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvnet("QueryThingModelList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
