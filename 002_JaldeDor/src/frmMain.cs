@@ -129,20 +129,20 @@ namespace JaldeDor
                 if (batchCount > 0) lstInfo.EnsureVisible(lstInfo.Items.Count - 1);
                 lstInfo.EndUpdate();
                 // States queued by the reconnect timer are applied here on the UI thread. For each
-                // device index only the last state queued since the previous tick is shown.
+                // device index only the last state queued since the previous tick is shown; each
+                // is taken out as it is shown, so a state queued meanwhile waits for the next tick.
                 if (_deviceStateCache.Count > 0)
                 {
                     lvDevice.BeginUpdate();
                     foreach (var kvp in _deviceStateCache)
                     {
                         int index = kvp.Key;
-                        bool isConnected = kvp.Value;
+                        if (!_deviceStateCache.TryRemove(index, out bool isConnected)) continue;
                         // The bound check covers indexes queued before the device list was
                         // reloaded with fewer devices.
                         if (index < lvDevice.Items.Count)
                             lvDevice.Items[index].ImageKey = isConnected ? "Link" : "NoLink";
                     }
-                    _deviceStateCache.Clear();
                     lvDevice.EndUpdate();
                 }
                 // Button states from background threads are applied here; the flag marks that a
@@ -248,8 +248,10 @@ namespace JaldeDor
                     if (RunFlag)
                     {
                         // The chosen interval is waited once per full pass over all devices, in
-                        // addition to the 10 ms between devices.
-                        System.Threading.Thread.Sleep(ScanTimes[_scanTimeIndex]);
+                        // addition to the 10 ms between devices. It is waited in 100 ms slices, so
+                        // a newly chosen interval takes effect at once.
+                        for (int t = 0; RunFlag && t < ScanTimes[_scanTimeIndex]; t += 100)
+                            System.Threading.Thread.Sleep(100);
                     }
                 }
                 catch (Exception ex)
@@ -348,7 +350,7 @@ namespace JaldeDor
                 // Data type 3 is "Text" (index into DataTypes) and is sent as a quoted JSON
                 // string. Every other type is written bare as a JSON number or literal.
                 if (GetDataType(key) == 3)
-                    sb.AppendFormat("\"{0}\":\"{1}\",", key, value);
+                    sb.AppendFormat("\"{0}\":{1},", key, Newtonsoft.Json.JsonConvert.ToString(value));
                 else
                 {
                     // 随机数上传（仅自动模式下）
@@ -366,10 +368,11 @@ namespace JaldeDor
                         {
                             isChecked = this.chkValueName.Checked;
                             checkKey = this.chkValueName.Text;
-                            // 从输入框读取（需确保输入框是有效的float类型）
-                            float.TryParse(txtMinValue.Text, out minValue);
-                            float.TryParse(txtMaxValue.Text, out maxValue);
-                            float.TryParse(txtStep.Text, out stepValue);
+                            // 从输入框读取（需确保输入框是有效的float类型）; a box that does not
+                            // parse keeps its default.
+                            if (float.TryParse(txtMinValue.Text, out float f)) minValue = f;
+                            if (float.TryParse(txtMaxValue.Text, out f)) maxValue = f;
+                            if (float.TryParse(txtStep.Text, out f)) stepValue = f;
                             checkRND = chkRND.Checked;
                         }));
                         if (isChecked && key == checkKey)
@@ -922,7 +925,7 @@ namespace JaldeDor
                 if (btnUpload.Enabled && chkChangeUpload.Checked)
                 {
                     if (lvRtData_item.SubItems[3].Text == "Text")
-                        DataPost(device, "\"" + lvRtData_item.SubItems[1].Text + "\":\"" + lvRtData_item.SubItems[2].Text + "\"");
+                        DataPost(device, "\"" + lvRtData_item.SubItems[1].Text + "\":" + Newtonsoft.Json.JsonConvert.ToString(lvRtData_item.SubItems[2].Text));
                     else
                         DataPost(device, "\"" + lvRtData_item.SubItems[1].Text + "\":" + lvRtData_item.SubItems[2].Text);
                 }
@@ -1292,9 +1295,10 @@ namespace JaldeDor
                             {
                                 if (device != null)
                                 {
-                                    // The write bypasses _rwLock, unlike the UI paths that change
-                                    // dicValue.
-                                    device.dicValue[paras[0]] = paras[1];
+                                    // The write takes _rwLock, as the UI paths that change dicValue do.
+                                    _rwLock.EnterWriteLock();
+                                    try { device.dicValue[paras[0]] = paras[1]; }
+                                    finally { _rwLock.ExitWriteLock(); }
                                     if (device.deviceId == sc.Devices[this.lvDevice_item.Index].deviceId)
                                     {
                                         RefreshData(device);
@@ -1320,8 +1324,13 @@ namespace JaldeDor
                         }
                         else
                         {
-                            if (device != null && device.dicValue.TryGetValue(ioInfo, out string ioValue))
-                                ioState = ioValue;
+                            _rwLock.EnterReadLock();
+                            try
+                            {
+                                if (device != null && device.dicValue.TryGetValue(ioInfo, out string ioValue))
+                                    ioState = ioValue;
+                            }
+                            finally { _rwLock.ExitReadLock(); }
                             ShowInfo(MsgType.Alarm, "[R]" + ioInfo + " = " + ioState, MqttName);
                         }
                         // The reply echoes the request id so the caller can pair it with the
@@ -1358,7 +1367,9 @@ namespace JaldeDor
                             string value = lstPara[i + 1].Trim(new char[] { '{', '}', '\"', ' ' });
                             if (device != null)
                             {
-                                device.dicValue[key] = value;
+                                _rwLock.EnterWriteLock();
+                                try { device.dicValue[key] = value; }
+                                finally { _rwLock.ExitWriteLock(); }
                                 // The table is refreshed only when the changed device is the one
                                 // currently selected.
                                 if (device.deviceId == sc.Devices[this.lvDevice_item_Index].deviceId)
