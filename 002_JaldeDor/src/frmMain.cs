@@ -368,8 +368,8 @@ namespace JaldeDor
                         {
                             isChecked = this.chkValueName.Checked;
                             checkKey = this.chkValueName.Text;
-                            // 从输入框读取（需确保输入框是有效的float类型）; a box that does not
-                            // parse keeps its default.
+                            // 从输入框读取（需确保输入框是有效的float类型）
+                            // A box that does not parse keeps its default.
                             if (float.TryParse(txtMinValue.Text, out float f)) minValue = f;
                             if (float.TryParse(txtMaxValue.Text, out f)) maxValue = f;
                             if (float.TryParse(txtStep.Text, out f)) stepValue = f;
