@@ -119,8 +119,8 @@ namespace JaldeDor {
                 this.ShowInfo(MsgType.Error, e.Message.ToString(), this.MqttName);
             }
         }
-        void ShowInfo(MsgType type, string info, string sourcce) {
-            this.fm.ShowInfo(type, info, sourcce);
+        void ShowInfo(MsgType type, string info, string source) {
+            this.fm.ShowInfo(type, info, source);
         }
     }
 }

@@ -2875,7 +2875,7 @@ namespace JaldeDor
             resources.ApplyResources(this.btnCreateProduct, "btnCreateProduct");
             this.btnCreateProduct.Name = "btnCreateProduct";
             this.btnCreateProduct.UseVisualStyleBackColor = true;
-            this.btnCreateProduct.Click += new System.EventHandler(this.bntCreateProduct_Click);
+            this.btnCreateProduct.Click += new System.EventHandler(this.btnCreateProduct_Click);
             // 
             // txtProductDesc
             // 

@@ -36,7 +36,7 @@ namespace JaldeDor
                 // message, and every other code, or a null response, gets the generic failure.
                 if (r.code == "200")
                 {
-                    ShowInfo(MsgType.Info, "发送" + explain + "成功", InfoSourcce);
+                    ShowInfo(MsgType.Info, "发送" + explain + "成功", InfoSource);
                     // The raw reply is shown first and is replaced below only when it parses into
                     // at least two key/value pairs.
                     txtServerInfo.Text = r.data.outParameter;
@@ -82,16 +82,16 @@ namespace JaldeDor
                 }
                 else if (r.code == "1001")
                 {
-                    ShowInfo(MsgType.Error, "发送" + explain + "失败(设备不可达)", InfoSourcce);
+                    ShowInfo(MsgType.Error, "发送" + explain + "失败(设备不可达)", InfoSource);
                 }
                 else
                 {
-                    ShowInfo(MsgType.Error, "发送" + explain + "失败", InfoSourcce);
+                    ShowInfo(MsgType.Error, "发送" + explain + "失败", InfoSource);
                 }
             }
             else
             {
-                ShowInfo(MsgType.Error, "发送" + explain + "失败", InfoSourcce);
+                ShowInfo(MsgType.Error, "发送" + explain + "失败", InfoSource);
             }
         }
 

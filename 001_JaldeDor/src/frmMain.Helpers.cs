@@ -343,8 +343,8 @@ namespace JaldeDor
         /// </summary>
         /// <param name="type"></param>
         /// <param name="info"></param>
-        /// <param name="sourcce"></param>
-        public void ShowInfo(MsgType type, string info, string sourcce)
+        /// <param name="source"></param>
+        public void ShowInfo(MsgType type, string info, string source)
         {
             // BeginInvoke makes this callable from any thread. Messages are queued, and the newest
             // is inserted at the top.
@@ -353,7 +353,7 @@ namespace JaldeDor
                 // The image key is the MsgType name followed by "1".
                 ListViewItem item = this.lstInfo.Items.Insert(0, System.DateTime.Now.ToString(), type.ToString() + "1");
                 item.SubItems.Add(info);
-                item.SubItems.Add(sourcce);
+                item.SubItems.Add(source);
                 lstInfo.EnsureVisible(0);
                 this.lstInfo.Refresh();
                 Application.DoEvents();

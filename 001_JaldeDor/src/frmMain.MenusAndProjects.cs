@@ -20,7 +20,7 @@ namespace JaldeDor
     {
         #region 全局变量
         #region Class
-        private string InfoSourcce = "主程序";
+        private string InfoSource = "主程序";
         private string MsgTitle = "CydeVo・示例物联 - 云端管理工具";
         private Rectangle Curve_Rect = Rectangle.Empty;
         /// <summary>
@@ -32,7 +32,7 @@ namespace JaldeDor
         /// This is the display form of Device_Status; both arrays must keep the same order and
         /// length.
         /// </summary>
-        private string[] Device_status = { "0 - 未激活", "1 - 在线", "2 - 离线", "3 - 禁用" };
+        private string[] Device_StatusText = { "0 - 未激活", "1 - 在线", "2 - 离线", "3 - 禁用" };
         /// <summary>
         /// A property's dataType value is used directly as an index here, so it must stay within 0
         /// to 4, where 0 is Bool and 4 is Enum.
@@ -182,7 +182,7 @@ namespace JaldeDor
                 else
                 { tsbObjectCloud.SelectedIndex = 0; }
 
-                ShowInfo(MsgType.Info, "请单击扫描云平台信息按钮，获取最新信息", InfoSourcce);
+                ShowInfo(MsgType.Info, "请单击扫描云平台信息按钮，获取最新信息", InfoSource);
             }
             else
             {
@@ -197,12 +197,12 @@ namespace JaldeDor
             // Clearing Parent hides the topology tab without destroying it.
             tpTopo.Parent = null;
 
-            iot.ProgramEvnet += Iot_ProgramEvnet;
-            // The ProgramEvnet handler is attached after iot has been created by the platform
+            iot.ProgramEvent += Iot_ProgramEvent;
+            // The ProgramEvent handler is attached after iot has been created by the platform
             // selection above.
             cmbBlockSize.SelectedIndex = 4;
         }
-        private void Iot_ProgramEvnet(string FunctionName, WeldaVo.DataPage e)
+        private void Iot_ProgramEvent(string FunctionName, WeldaVo.DataPage e)
         {
             // Progress is shown only for multi-page requests, so single-page replies stay silent.
             if (e.pageCount > 1)

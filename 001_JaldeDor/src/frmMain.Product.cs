@@ -376,7 +376,7 @@ namespace JaldeDor
 
         private void tmrCreateDevice_Tick(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool created = false;
             // Each tick makes up to 3 attempts for the current entry. If all three fail, the index
             // still advances below and that entry is skipped.
             for (int i = 0; i < 3; i++)
@@ -400,19 +400,19 @@ namespace JaldeDor
                     SetDeviceData(iResult.data.iotId, deviceInfo);
                     tnNode.Checked = true;
                     ShowInfo(MsgType.Info, "创建设备 " + deviceIdNameList[DeviceIdNameList_Index].DeviceName + "(" + deviceIdNameList[DeviceIdNameList_Index].DeviceId + ") ...成功", "主程序");
-                    flag = true;
+                    created = true;
                     break;
                 }
 
                 ShowInfo(MsgType.Alarm, "创建设备失败(第" + (i + 1) + "次重试)", "主程序");
             }
-            // Creation stops after the last entry. flag only reflects the final entry, so "结束"
+            // Creation stops after the last entry. created only reflects the final entry, so "结束"
             // versus "终止" depends on that one device.
             if (++DeviceIdNameList_Index >= deviceIdNameList.Count)
             {
                 btnBatchCreateDevice.Text = "批量创建";
                 tmrCreateDevice.Enabled = false;
-                if (flag) ShowInfo(MsgType.Info, "设备创建结束", "主程序");
+                if (created) ShowInfo(MsgType.Info, "设备创建结束", "主程序");
                 else ShowInfo(MsgType.Alarm, "设备创建终止", "主程序");
             }
         }

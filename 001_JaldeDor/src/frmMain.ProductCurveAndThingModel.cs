@@ -43,7 +43,7 @@ namespace JaldeDor
             {
                 return;
             }
-            Pen pen3 = new Pen(Color.FromArgb(135, 201, 241), 3);
+            Pen axisPen = new Pen(Color.FromArgb(135, 201, 241), 3);
             Font font = new Font("微软雅黑", 12f);
             Font font2 = new Font("微软雅黑", 12f);
             StringFormat stringFormat = new StringFormat();
@@ -51,110 +51,110 @@ namespace JaldeDor
             stringFormat.Alignment = StringAlignment.Near;
             // The integer division drops the remainder of the width. A 805-pixel plot gives
             // 80-pixel tick spacing.
-            float width = (float)(rect.Width / 10);
-            float num = (float)rect.X;
+            float spacing = rect.Width / 10;
+            float x = rect.X;
             for (int i = 0; i < 10; i++)
             {
-                g.DrawLine(pen3, num, rect.Bottom - 1, num, rect.Bottom + 9);
-                num += width;
+                g.DrawLine(axisPen, x, rect.Bottom - 1, x, rect.Bottom + 9);
+                x += spacing;
             }
             g.DrawString(GetIotDateTime(t1).ToString("yyyy-MM-dd HH:mm:ss"), font2, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.X, rect.Bottom + 20, 170f, 18f), stringFormat);
             g.DrawString(GetIotDateTime(t2).ToString("yyyy-MM-dd HH:mm:ss"), font2, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.Width - 100, rect.Bottom + 20, 170f, 18f), stringFormat);
             stringFormat.Alignment = StringAlignment.Far;
-            string text = "F3";
-            int num2 = 5;
+            string format = "F3";
+            int steps = 5;
             // The axis range is widened to whole steps and at most 5 divisions. Example: min 3.7,
             // max 27 gives min 3 and step (int)(24/5)=4. The counting loop stops at 27 after 6
-            // steps, so num2=6 and max=27.
-            float num3 = (max - min) / num2;
+            // steps, so steps=6 and max=27.
+            float step = (max - min) / steps;
             if (max - min > 1f)
             {
-                num2 = (int)(max - min);
-                if (num2 > 5)
+                steps = (int)(max - min);
+                if (steps > 5)
                 {
-                    num2 = 5;
+                    steps = 5;
                 }
-                text = "F0";
+                format = "F0";
                 min = (float)Math.Floor(min);
-                num3 = (int)((max - min) / num2);
-                if (num3 < 1f)
+                step = (int)((max - min) / steps);
+                if (step < 1f)
                 {
-                    num3 = 1f;
+                    step = 1f;
                 }
-                float num4 = min;
-                num2 = 0;
+                float top = min;
+                steps = 0;
                 // The step count is recounted so that the top label lands on a whole step at or
                 // above the real max.
-                while (num4 < max)
+                while (top < max)
                 {
-                    num2++;
-                    num4 += num3;
+                    steps++;
+                    top += step;
                 }
-                max = num4;
+                max = top;
             }
-            else if ((double)(max - min) > 0.1)
+            else if (max - min > 0.1)
             {
-                num2 = (int)((max - min) * 10f);
-                if (num2 > 5)
+                steps = (int)((max - min) * 10f);
+                if (steps > 5)
                 {
-                    num2 = 5;
+                    steps = 5;
                 }
-                text = "F1";
+                format = "F1";
                 min = (float)(Math.Floor(min * 10f) / 10.0);
-                num3 = (float)((double)(max - min) * 1.0 / num2);
-                if ((double)num3 < 0.1)
+                step = (float)((max - min) * 1.0 / steps);
+                if (step < 0.1)
                 {
-                    num3 = 0.1f;
+                    step = 0.1f;
                 }
-                float num5 = min;
-                num2 = 0;
-                while (num5 < max)
+                float top = min;
+                steps = 0;
+                while (top < max)
                 {
-                    num2++;
-                    num5 += num3;
+                    steps++;
+                    top += step;
                 }
-                max = num5;
+                max = top;
             }
-            else if ((double)(max - min) > 0.01)
+            else if (max - min > 0.01)
             {
-                num2 = (int)((max - min) * 100f);
-                if (num2 > 5)
+                steps = (int)((max - min) * 100f);
+                if (steps > 5)
                 {
-                    num2 = 5;
+                    steps = 5;
                 }
-                text = "F2";
+                format = "F2";
                 min = (float)(Math.Floor(min * 100f) / 100.0);
-                num3 = (float)((double)(max - min) * 1.0 / num2);
-                if ((double)num3 < 0.01)
+                step = (float)((max - min) * 1.0 / steps);
+                if (step < 0.01)
                 {
-                    num3 = 0.01f;
+                    step = 0.01f;
                 }
-                float num6 = min;
-                num2 = 0;
-                while (num6 < max)
+                float top = min;
+                steps = 0;
+                while (top < max)
                 {
-                    num2++;
-                    num6 += num3;
+                    steps++;
+                    top += step;
                 }
-                max = num6;
+                max = top;
             }
             stringFormat.Alignment = StringAlignment.Far;
-            // Pixel height per division. num2 is at least 1 here in every branch, so this never
+            // Pixel height per division. steps is at least 1 here in every branch, so this never
             // divides by zero.
-            width = (float)(rect.Height / num2);
+            spacing = rect.Height / steps;
             float position = rect.Bottom;
-            float num7 = max;
-            for (int j = 0; j < num2 + 1; j++)
+            float label = max;
+            for (int j = 0; j < steps + 1; j++)
             {
                 // Labels run from the rounded max downward by one step per tick, ending at the
                 // bottom line.
-                position = (float)rect.Bottom - width * (float)(num2 - j);
-                g.DrawLine(pen3, rect.X - 9, position, rect.X + 1, position);
-                g.DrawString(num7.ToString(text), font, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.X - 70, position - 9f, 60f, 18f), stringFormat);
-                num7 -= num3;
+                position = rect.Bottom - spacing * (steps - j);
+                g.DrawLine(axisPen, rect.X - 9, position, rect.X + 1, position);
+                g.DrawString(label.ToString(format), font, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.X - 70, position - 9f, 60f, 18f), stringFormat);
+                label -= step;
             }
-            g.DrawLine(pen3, rect.X, rect.Y, rect.X, rect.Bottom);
-            g.DrawLine(pen3, rect.X, rect.Bottom, rect.Right, rect.Bottom);
+            g.DrawLine(axisPen, rect.X, rect.Y, rect.X, rect.Bottom);
+            g.DrawLine(axisPen, rect.X, rect.Bottom, rect.Right, rect.Bottom);
             Region renderingClip = g.Clip;
             // Curves are clipped one pixel inside the axes so they cannot paint over the axis
             // lines.
@@ -171,47 +171,47 @@ namespace JaldeDor
             }
             // Horizontal scale in pixels per time unit. Point X values are multiplied by it with
             // no t1 subtracted, so they must already be offsets from t1.
-            double num8 = rect.Width * 1.0 / (t2 - t1);
-            Color[] array = new Color[PGetCurve_Count];
-            int num9 = 255;
-            int num10 = 255;
-            int num11 = 255;
+            double scaleX = rect.Width * 1.0 / (t2 - t1);
+            Color[] colors = new Color[PGetCurve_Count];
+            int red = 255;
+            int blue = 255;
+            int green = 255;
             // The palette is filled six colours per pass, so PGetCurve_Count must be a multiple of
             // 6, or the writes at k+1..k+5 run past the array. Each pass lowers one channel by 80
             // in turn, and a channel wraps to 245 once it goes below zero (255, 175, 95, 15, -65
             // becomes 245).
-            for (int k = 0; k < array.Length; k += 6)
+            for (int k = 0; k < colors.Length; k += 6)
             {
                 if (k / 6 % 3 == 0)
                 {
-                    num9 -= 80;
+                    red -= 80;
                 }
                 if (k / 6 % 3 == 1)
                 {
-                    num11 -= 80;
+                    green -= 80;
                 }
                 if (k / 6 % 3 == 2)
                 {
-                    num10 -= 80;
+                    blue -= 80;
                 }
-                if (num9 < 0)
+                if (red < 0)
                 {
-                    num9 = 245;
+                    red = 245;
                 }
-                if (num11 < 0)
+                if (green < 0)
                 {
-                    num11 = 245;
+                    green = 245;
                 }
-                if (num10 < 0)
+                if (blue < 0)
                 {
-                    num10 = 245;
+                    blue = 245;
                 }
-                array[k] = Color.FromArgb(0, num11, 0);
-                array[k + 1] = Color.FromArgb(0, 0, num10);
-                array[k + 2] = Color.FromArgb(num9, 0, 0);
-                array[k + 3] = Color.FromArgb(num9, num11, 0);
-                array[k + 4] = Color.FromArgb(num9, 0, num10);
-                array[k + 5] = Color.FromArgb(0, num11, num10);
+                colors[k] = Color.FromArgb(0, green, 0);
+                colors[k + 1] = Color.FromArgb(0, 0, blue);
+                colors[k + 2] = Color.FromArgb(red, 0, 0);
+                colors[k + 3] = Color.FromArgb(red, green, 0);
+                colors[k + 4] = Color.FromArgb(red, 0, blue);
+                colors[k + 5] = Color.FromArgb(0, green, blue);
             }
             // While the bar is being dragged and the timer is off, the full set of curves is
             // skipped and only the selected curve below is drawn.
@@ -225,14 +225,14 @@ namespace JaldeDor
                     }
                     if (data[l] != null && data[l].Count > 1)
                     {
-                        Pen pen4 = new Pen(array[l]);
-                        PointF[] array2 = new PointF[data[l].Count];
+                        Pen curvePen = new Pen(colors[l]);
+                        PointF[] points = new PointF[data[l].Count];
                         for (int m = 0; m < data[l].Count; m++)
                         {
                             // X is rect.X plus the point's offset from t1 times the scale. Y is
                             // flipped, so that min sits at rect.Bottom and max at rect.Y.
-                            array2[m].X = rect.X + (float)(data[l][m].X * num8);
-                            array2[m].Y = (float)rect.Y + (1f - (data[l][m].Y - min) / (max - min)) * (float)rect.Height;
+                            points[m].X = rect.X + (float)(data[l][m].X * scaleX);
+                            points[m].Y = rect.Y + (1f - (data[l][m].Y - min) / (max - min)) * rect.Height;
                         }
                         try
                         {
@@ -240,12 +240,12 @@ namespace JaldeDor
                             {
                                 for (int n = 0; n < data[l].Count; n++)
                                 {
-                                    g.DrawEllipse(pen4, array2[n].X, array2[n].Y, 2f, 2f);
+                                    g.DrawEllipse(curvePen, points[n].X, points[n].Y, 2f, 2f);
                                 }
                             }
                             else
                             {
-                                g.DrawLines(pen4, array2);
+                                g.DrawLines(curvePen, points);
                             }
                         }
                         catch (Exception ex)
@@ -259,52 +259,52 @@ namespace JaldeDor
             // colour.
             if (!tmrDrawCurve.Enabled && PGetCurve_SelectIndex > 0 && data[PGetCurve_SelectIndex - 1].Count > 1)
             {
-                Pen pen5 = new Pen(array[PGetCurve_SelectIndex - 1]);
-                PointF[] array3 = new PointF[data[PGetCurve_SelectIndex - 1].Count];
-                for (int num12 = 0; num12 < data[PGetCurve_SelectIndex - 1].Count; num12++)
+                Pen selectedPen = new Pen(colors[PGetCurve_SelectIndex - 1]);
+                PointF[] selectedPoints = new PointF[data[PGetCurve_SelectIndex - 1].Count];
+                for (int m = 0; m < data[PGetCurve_SelectIndex - 1].Count; m++)
                 {
-                    array3[num12].X = rect.X + (float)(data[PGetCurve_SelectIndex - 1][num12].X * num8);
-                    array3[num12].Y = (float)rect.Y + (1f - (data[PGetCurve_SelectIndex - 1][num12].Y - min) / (max - min)) * (float)rect.Height;
+                    selectedPoints[m].X = rect.X + (float)(data[PGetCurve_SelectIndex - 1][m].X * scaleX);
+                    selectedPoints[m].Y = rect.Y + (1f - (data[PGetCurve_SelectIndex - 1][m].Y - min) / (max - min)) * rect.Height;
                 }
                 try
                 {
                     if (chkPCurveDot.Checked)
                     {
-                        for (int num13 = 0; num13 < data[PGetCurve_SelectIndex - 1].Count; num13++)
+                        for (int n = 0; n < data[PGetCurve_SelectIndex - 1].Count; n++)
                         {
-                            g.DrawEllipse(pen5, array3[num13].X, array3[num13].Y, 2f, 2f);
+                            g.DrawEllipse(selectedPen, selectedPoints[n].X, selectedPoints[n].Y, 2f, 2f);
                         }
                     }
                     else
                     {
-                        g.DrawLines(pen5, array3);
+                        g.DrawLines(selectedPen, selectedPoints);
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    ShowInfo(MsgType.Error, ex2.Message, "DrawGraphH");
+                    ShowInfo(MsgType.Error, ex.Message, "DrawGraphH");
                 }
             }
             // The legend sits in a 122-pixel strip right of the plot. The clip is widened there
             // because the plot clip above would hide it.
             g.Clip = new Region(new RectangleF(rect.X + rect.Width, rect.Y, 122f, rect.Height + 40));
             Font font3 = new Font("宋体", 9f);
-            for (int num14 = 0; num14 < data.Count; num14++)
+            for (int l = 0; l < data.Count; l++)
             {
-                if (num14 >= PGetCurve_Count)
+                if (l >= PGetCurve_Count)
                 {
                     break;
                 }
-                g.FillRectangle(new SolidBrush(array[num14]), new RectangleF(rect.X + rect.Width + 5, rect.Y + num14 * 15, 10f, 10f));
-                if (num14 == PGetCurve_SelectIndex - 1)
+                g.FillRectangle(new SolidBrush(colors[l]), new RectangleF(rect.X + rect.Width + 5, rect.Y + l * 15, 10f, 10f));
+                if (l == PGetCurve_SelectIndex - 1)
                 {
-                    Size size = TextRenderer.MeasureText(GetDeviceText(PGetCurve_DeviceInfo[num14], showStatus: false), font3);
-                    g.FillRectangle(new SolidBrush(Color.Blue), new RectangleF(rect.X + rect.Width + 18, rect.Y + num14 * 15, size.Width, 12f));
-                    g.DrawString(GetDeviceText(PGetCurve_DeviceInfo[num14], showStatus: false), font3, new SolidBrush(Color.White), rect.X + rect.Width + 18, rect.Y + num14 * 15);
+                    Size size = TextRenderer.MeasureText(GetDeviceText(PGetCurve_DeviceInfo[l], showStatus: false), font3);
+                    g.FillRectangle(new SolidBrush(Color.Blue), new RectangleF(rect.X + rect.Width + 18, rect.Y + l * 15, size.Width, 12f));
+                    g.DrawString(GetDeviceText(PGetCurve_DeviceInfo[l], showStatus: false), font3, new SolidBrush(Color.White), rect.X + rect.Width + 18, rect.Y + l * 15);
                 }
                 else
                 {
-                    g.DrawString(GetDeviceText(PGetCurve_DeviceInfo[num14], showStatus: false), font3, new SolidBrush(Color.Black), rect.X + rect.Width + 18, rect.Y + num14 * 15);
+                    g.DrawString(GetDeviceText(PGetCurve_DeviceInfo[l], showStatus: false), font3, new SolidBrush(Color.Black), rect.X + rect.Width + 18, rect.Y + l * 15);
                 }
             }
             // The caller's clip is restored before the crosshair, so the tooltip box can draw
@@ -320,12 +320,12 @@ namespace JaldeDor
                 stringFormat.Alignment = StringAlignment.Center;
                 // The cursor X is mapped back to a timestamp. With rect.X 80, width 800 and cursor
                 // at 480, the result is t1 plus half of t2-t1.
-                long v = (long)((float)t1 + (Curve_X - (float)rect.X) * (float)(t2 - t1) / (float)rect.Width);
+                long v = (long)(t1 + (Curve_X - rect.X) * (t2 - t1) / rect.Width);
                 g.DrawString(GetIotDateTime(v).ToString("yyyy-MM-dd HH:mm:ss"), font2, new SolidBrush(Color.Black), new RectangleF(Curve_X - 63f, 12f, 126f, 15f), stringFormat);
                 // The cursor Y is mapped back to a value on the rounded min..max axis, which is
                 // the inverse of the curve Y mapping.
-                float num15 = min + (float)(rect.Height - (Curve_Y - (float)rect.Y)) / (float)rect.Height * (max - min);
-                g.DrawString(num15.ToString("F2"), font2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60f, 25f, 120f, 15f), stringFormat);
+                float value = min + (rect.Height - (Curve_Y - rect.Y)) / rect.Height * (max - min);
+                g.DrawString(value.ToString("F2"), font2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60f, 25f, 120f, 15f), stringFormat);
                 // Unless it is frozen, the crosshair position is cleared after each draw. It
                 // reappears only when MouseMove sets it again before the next refresh.
                 if (!IsCurveBarMoveFlag) Curve_X = 0f;

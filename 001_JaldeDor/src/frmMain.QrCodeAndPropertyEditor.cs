@@ -13,7 +13,7 @@ namespace JaldeDor
 {
     public partial class frmMain : Form
     {
-        private void bntCreateProduct_Click(object sender, EventArgs e)
+        private void btnCreateProduct_Click(object sender, EventArgs e)
         {
             // Products are created only outside gateway-topology mode.
             if (chkTopo.Checked)

@@ -378,7 +378,7 @@ namespace JaldeDor
                         txtDeviceVersion.Text = device.deviceVersion;
                         // The status value is used directly as an index into both status tables,
                         // so it must fall within their range.
-                        txtStatus.Text = Device_status[(int)device.status];
+                        txtStatus.Text = Device_StatusText[(int)device.status];
                         if (device.createTime != null)
                             txtCreateTime.Text = WeldaVo.GetIotDateTime(device.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
                         if (device.updateTime != null)
@@ -560,11 +560,11 @@ namespace JaldeDor
                         nod1.Checked = true;
                     }
                     nod.Expand();
-                    ShowInfo(MsgType.Info, "扫描云平台信息成功", InfoSourcce);
+                    ShowInfo(MsgType.Info, "扫描云平台信息成功", InfoSource);
                 }
                 else
                 {
-                    ShowInfo(MsgType.Error, "扫描云平台信息失败", InfoSourcce);
+                    ShowInfo(MsgType.Error, "扫描云平台信息失败", InfoSource);
                     tvItem.Nodes.Clear();
                     this.Cursor = Cursors.Arrow;
                     return;
@@ -583,7 +583,7 @@ namespace JaldeDor
             }
             catch (Exception err)
             {
-                ShowInfo(MsgType.Error, err.Message, InfoSourcce);
+                ShowInfo(MsgType.Error, err.Message, InfoSource);
                 this.Cursor = Cursors.Arrow;
             }
 
@@ -694,7 +694,7 @@ namespace JaldeDor
                 Application.DoEvents();
                 tvItem.BeginUpdate();
                 btnIPRefresh_Click(null, null);
-                ShowInfo(MsgType.Info, "正在枚举云平台所有项目 ...", InfoSourcce);
+                ShowInfo(MsgType.Info, "正在枚举云平台所有项目 ...", InfoSource);
                 var response = iot.QueryProjectList();
                 ShowIoTError();
                 if (response != null)
@@ -716,7 +716,7 @@ namespace JaldeDor
                             project.projectId, project.projectName, "Project");
                         nod1.Checked = true;
                         ShowInfo(MsgType.Info, "正在枚举 " + project.projectName +
-                            " 项目下的产品 ...", InfoSourcce);
+                            " 项目下的产品 ...", InfoSource);
                         var response1 = iot.QueryProductList(project.projectId);
                         ShowIoTError();
                         if (response1 != null)
@@ -736,7 +736,7 @@ namespace JaldeDor
                                 nod2.Checked = true;
                                 ShowInfo(MsgType.Info, "正在枚举 " +
                                     project.projectName + "." + product.productName +
-                                    " 产品下的设备 ...", InfoSourcce);
+                                    " 产品下的设备 ...", InfoSource);
                                 var response2 = iot.QueryDeviceList(product.projectId, product.productId);
                                 ShowIoTError();
                                 if (response2 != null)
@@ -778,12 +778,12 @@ namespace JaldeDor
                         }
                     }
                     node.Expand();
-                    ShowInfo(MsgType.Info, "扫描云平台所有信息成功", InfoSourcce);
+                    ShowInfo(MsgType.Info, "扫描云平台所有信息成功", InfoSource);
 
                 }
                 else
                 {
-                    ShowInfo(MsgType.Error, "扫描云平台所有信息失败", InfoSourcce);
+                    ShowInfo(MsgType.Error, "扫描云平台所有信息失败", InfoSource);
                     tsProgress.Visible = false;
                     tvItem.Nodes.Clear();
                     tvItem.EndUpdate();
@@ -803,7 +803,7 @@ namespace JaldeDor
             }
             catch (Exception err)
             {
-                ShowInfo(MsgType.Error, err.Message, InfoSourcce);
+                ShowInfo(MsgType.Error, err.Message, InfoSource);
                 tsProgress.Visible = false;
                 tvItem.EndUpdate();
                 this.Cursor = Cursors.Arrow;
@@ -823,17 +823,17 @@ namespace JaldeDor
                 if (node.ImageKey != "device" && node.ImageKey != "gateway")
                 {
                     NodeClear(false);
-                    FristNode = null;
+                    FirstNode = null;
                 }
                 else if ((ModifierKeys & Keys.Shift) != 0)
                 {
                     // Shift-click selects a range only between siblings under the same product.
                     // Otherwise the clicked node becomes the new anchor.
-                    if (FristNode != null && node.Parent == FristNode.Parent)
+                    if (FirstNode != null && node.Parent == FirstNode.Parent)
                     {
                         NodeClear(true);
 
-                        int n1 = FristNode.Index;
+                        int n1 = FirstNode.Index;
                         int n2 = node.Index;
                         // The indexes are swapped so the loop runs from the lower to the higher
                         // one. Both ends are included, so anchor 2 and click 5 select 2, 3, 4 and
@@ -841,7 +841,7 @@ namespace JaldeDor
                         if (n1 > n2)
                         {
                             n1 = node.Index;
-                            n2 = FristNode.Index;
+                            n2 = FirstNode.Index;
                         }
 
                         for (int i = n1; i <= n2; i++)
@@ -857,19 +857,19 @@ namespace JaldeDor
                     else
                     {
                         NodeClear(false);
-                        FristNode = node;
+                        FirstNode = node;
                     }
                 }
                 else
                 {
                     NodeClear(false);
-                    FristNode = node;
+                    FirstNode = node;
                 }
             }
             else
             {
                 NodeClear(false);
-                FristNode = null;
+                FirstNode = null;
             }
         }
 

@@ -60,7 +60,7 @@ namespace JaldeDor
         /// takes a rebuild of this assembly.
         /// </summary>
         private const int PGetCurve_Count = 30;
-        private TreeNode FristNode;
+        private TreeNode FirstNode;
         private bool PCurveBar_MouseDown_Flag;
         private int PGetCurve_SelectIndex;
         private bool ObjectCloudChanged;

@@ -102,7 +102,7 @@ namespace JaldeDor.Tests
                 var models = Ui.Get<ComboBox>(form, "cmbThingModelId");
                 models.SelectedIndex = models.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith(tm + " "));
             });
-            Ui.Click(form, "bntCreateProduct_Click");
+            Ui.Click(form, "btnCreateProduct_Click");
             Assert.Contains("新产品", Children(form, Selected(form)));
             var product = platform.Client().QueryProduct(prj, "new" + prd).data;
             Assert.Equal(new[] { "新产品", tm }, new[] { product.productName, product.thingModelId });
@@ -148,7 +148,7 @@ namespace JaldeDor.Tests
                 Ui.Get<TextBox>(form, "txtProductName").Text = "重复产品";
                 Ui.Get<TextBox>(form, "txtProductId").Text = prd;
             });
-            Ui.Click(form, "bntCreateProduct_Click");
+            Ui.Click(form, "btnCreateProduct_Click");
             Assert.Single(Children(form, Selected(form)));
             Assert.NotEqual("重复产品", platform.Client().QueryProduct(prj, prd).data.productName);
         }

@@ -169,7 +169,7 @@ namespace JaldeDor.Tests
         {
             var iot = Serve(Page(1, 2, "{\"deviceId\":\"d1\"},{\"deviceId\":\"d2\"}"), Page(2, 2, "{\"deviceId\":\"d3\"}"));
             var pages = new List<int>();
-            iot.ProgramEvnet += (name, e) => { Assert.Equal("QueryDeviceList", name); pages.Add(e.currentPage); };
+            iot.ProgramEvent += (name, e) => { Assert.Equal("QueryDeviceList", name); pages.Add(e.currentPage); };
             var list = iot.QueryDeviceList("p1", "pr1");
             Assert.Equal(new[] { "d1", "d2", "d3" }, list.Select(d => d.deviceId));
             Assert.Equal(new[] { 1, 2 }, pages);

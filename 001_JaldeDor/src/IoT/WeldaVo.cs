@@ -9,7 +9,7 @@ namespace JaldeDor.IoT
     /// <summary>
     /// Wraps DefaultYcsClient with one method per platform call. Single calls return the raw
     /// response, or null when the client throws, with LastCode/LastErrorMessage set. List calls
-    /// page through results and raise ProgramEvnet once per page. Instances share mutable error
+    /// page through results and raise ProgramEvent once per page. Instances share mutable error
     /// fields, so concurrent calls on one instance overwrite each other's error state.
     /// </summary>
     public class WeldaVo
@@ -25,24 +25,24 @@ namespace JaldeDor.IoT
         /// "GetGatewayToSubDeviceList", so a handler cannot tell those loops apart by this name
         /// alone.
         /// </summary>
-        public delegate void ProgramEvnetHandler(string FunctionName, DataPage e);
+        public delegate void ProgramEventHandler(string FunctionName, DataPage e);
 
         /// <summary>
         /// 程序事件
         /// </summary>
-        public event ProgramEvnetHandler ProgramEvnet;
+        public event ProgramEventHandler ProgramEvent;
         /// <summary>
         /// Raised synchronously on the calling thread, once per page received with code "200". A
         /// handler that throws lands in the loop's catch block and ends paging early.
         /// </summary>
-        public void OnProgramEvnet(string FunctionName, DataPage e)
+        public void OnProgramEvent(string FunctionName, DataPage e)
         {
             // Copying the delegate into a local before the null check would avoid a race if
             // handlers are removed from another thread. As written, the check and the invocation
             // read the field separately.
-            if (this.ProgramEvnet != null)
+            if (this.ProgramEvent != null)
             {
-                this.ProgramEvnet(FunctionName, e);
+                this.ProgramEvent(FunctionName, e);
             }
         }
 
@@ -119,7 +119,7 @@ namespace JaldeDor.IoT
                         // currentPage, pageSize, pageCount and total are dereferenced with .Value.
                         // If the server leaves any of them null, InvalidOperationException is
                         // thrown and the catch below handles it.
-                        this.OnProgramEvnet("QueryProjectList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvent("QueryProjectList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         // The next page number is taken from the server's echoed page, not from
                         // the local counter, so a server that repeats a page number would make the
                         // loop request the same page again.
@@ -299,7 +299,7 @@ namespace JaldeDor.IoT
                     if (response != null && response.code == "200")
                     {
                         QueryProductListResponse.QueryProductList_Data data = response.data;
-                        this.OnProgramEvnet("QueryProductList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvent("QueryProductList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
@@ -500,7 +500,7 @@ namespace JaldeDor.IoT
                     if (response != null && response.code == "200")
                     {
                         QueryDeviceListResponse.QueryDeviceList_Data data = response.data;
-                        this.OnProgramEvnet("QueryDeviceList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvent("QueryDeviceList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
@@ -657,7 +657,7 @@ namespace JaldeDor.IoT
                     if (response != null && response.code == "200")
                     {
                         GetGatewayToSubDeviceListResponse.GetGatewayToSubDeviceList_Data data = response.data;
-                        this.OnProgramEvnet("GetGatewayToSubDeviceList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvent("GetGatewayToSubDeviceList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
@@ -1009,7 +1009,7 @@ namespace JaldeDor.IoT
                     if (res != null && res.code == "200")
                     {
                         BatchGetDeviceStateResponse.BatchGetDeviceState_Data data = res.data;
-                        this.OnProgramEvnet("BatchGetDeviceState", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvent("BatchGetDeviceState", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
@@ -1298,7 +1298,7 @@ namespace JaldeDor.IoT
                     if (res != null && res.code == "200")
                     {
                         GetGwSubDeviceStateResponse.GetGwSubDeviceState_Data data = res.data;
-                        this.OnProgramEvnet("GetGwSubDeviceState", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvent("GetGwSubDeviceState", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
@@ -1399,7 +1399,7 @@ namespace JaldeDor.IoT
                     if (response != null && response.code == "200")
                     {
                         QueryThingModelListResponse.QueryThingModelList_Data data = response.data;
-                        this.OnProgramEvnet("QueryThingModelList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
+                        this.OnProgramEvent("QueryThingModelList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
                         currentPage = data.currentPage.Value + 1;
                         if (data.list == null || data.list.Count == 0)
                         {
