@@ -16,62 +16,38 @@ namespace JaldeDor
         // type = 0 => 直接服务； type = 1 => 发送属性配置参数； type = 2 =>发送修改服务参数
         private void SendService(int serviceType, string inParameter, string explain = "")
         {
-            // Both result boxes are cleared first so a failed or unreachable call never leaves the
-            // previous command's reply on screen.
             txtServerInfo.Text = "";
             txtServerState.Text = "";
 
-            // An empty argument to GetDeviceData is passed by every handler in this file; a null
-            // result ends the handler with nothing sent.
             JaldeDor.IoT.Model.Device_Data dd = GetDeviceData("");
             if (dd == null) return;
 
-            // serviceType is 0, 1 or 2 as set by the caller, and inParameter must already be a
-            // complete JSON object.
             JaldeDor.IoT.Model.InvokeDeviceServiceResponse r = iot.InvokeDeviceService(dd.iotId, serviceType, inParameter);
             ShowIoTError();
             if (r != null)
             {
-                // Only code "200" counts as success. "1001" gets its own unreachable-device
-                // message, and every other code, or a null response, gets the generic failure.
                 if (r.code == "200")
                 {
                     ShowInfo(MsgType.Info, "发送" + explain + "成功", InfoSource);
-                    // The raw reply is shown first and is replaced below only when it parses into
-                    // at least two key/value pairs.
                     txtServerInfo.Text = r.data.outParameter;
                     string jo = "";
-                    // Strips the first and last character, meant to be the outer braces. For
-                    // example {"code":"200","sys":"0x1"} becomes "code":"200","sys":"0x1". A reply
-                    // shorter than two characters leaves jo empty.
+                    // Strip the outer braces.
                     if (r.data.outParameter.Length >= 2)
                     {
                         jo = r.data.outParameter.Substring(1, r.data.outParameter.Length - 2);
                     }
-                    // Splitting on both ':' and ',' turns the pairs into a flat list, so trs[1] is
-                    // the value of the first key, with its quotes kept, e.g. "200".
                     string[] trs = jo.Split(new char[] { ':', ',' });
-                    // Fewer than four pieces means fewer than two pairs, and then the raw reply
-                    // set above stays in the box.
                     if (trs.Length >= 4) // { "data" : { "code":"200", "sys":"0x000000" } }
                     {
                         txtServerState.Text = trs[1];
-                        // Both patterns are greedy. ":{.*}" runs from the first ":{" to the last
-                        // '}', so a nested object is captured whole. ":\".*\"" runs from the first
-                        // :" to the last quote in the text.
                         System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(jo, ":{.*}");
                         System.Text.RegularExpressions.Match match1 = System.Text.RegularExpressions.Regex.Match(jo, ":\".*\"");
                         if (match.Success)
                         {
-                            // Substring(2, Length - 3) drops the leading ":{" and the trailing
-                            // '}', leaving only the inner object's body.
                             txtServerInfo.Text = match.Value.Substring(2, match.Value.Length - 3);
                         }
                         else if (match1.Success)
                         {
-                            // Drops the leading :" and the trailing quote. Because of the greedy
-                            // match, with several string pairs this keeps everything from the
-                            // first value to the last one.
                             txtServerInfo.Text = match1.Value.Substring(2, match1.Value.Length - 3);
                         }
                         else
@@ -95,15 +71,9 @@ namespace JaldeDor
             }
         }
 
-        /// <summary>
-        /// Builds {"command":"&lt;cmd&gt;","parameter":&lt;p&gt;} and sends it with the service
-        /// type chosen by the radio buttons.
-        /// </summary>
         private void btnSendServer_Click(object sender, EventArgs e)
         {
             string parameter = txtParameter.Text.Trim();
-            // Text that starts with '{' is sent as a raw JSON object. Anything else, including
-            // empty text, is wrapped in quotes as a JSON string, so empty input becomes "".
             if (parameter.Length == 0 || parameter[0] != '{')
             {
                 parameter = "\"" + parameter + "\"";
@@ -116,16 +86,12 @@ namespace JaldeDor
         {
             if (MessageBox.Show("确认让远程设备重启么?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-                // Restarting goes through the same direct-service path with an empty string
-                // parameter, and only after the operator confirms.
                 SendService(0, "{\"command\":\"ResetSystem\",\"parameter\":\"" + "" + "\"}", "发送复位服务指令");
             }
         }
 
         private void btnGetDeviceTime_Click(object sender, EventArgs e)
         {
-            // The device time comes back in the reply's outParameter and is shown by SendService's
-            // parsing.
             SendService(0, "{\"command\":\"GetSystemTime\",\"parameter\":\"" + "" + "\"}", "获取时间服务指令");
         }
         #endregion == 功能服务 ==
@@ -133,8 +99,7 @@ namespace JaldeDor
         #region == 事件管理 ==
         private void btnEventRefresh_Click(object sender, EventArgs e)//刷新事件按钮点击事件
         {
-            // In this handler EndTime holds the earlier bound and StartTime the later one. They
-            // are swapped back into StartTime1 and EndTime1 below before the query.
+            // Here EndTime is the earlier bound and StartTime the later one.
             long EndTime = 0;
             long StartTime = JaldeDor.frmMain.GetIoTTick(DateTime.Now);
             if (rbEventDay.Checked)//单选框选择一天内事件，获取当前时间前一天为起始时间
@@ -151,13 +116,10 @@ namespace JaldeDor
             }
             else if (rbEventDT.Checked)//单选框选择指定时间段
             {
-                // For a custom range the whole days are covered: 00:00:00 of the first picker day
-                // through 23:59:59 of the last.
                 EndTime = JaldeDor.frmMain.GetIoTTick(new DateTime(dtpEventStart.Value.Year, dtpEventStart.Value.Month, dtpEventStart.Value.Day, 0, 0, 0));
                 StartTime = JaldeDor.frmMain.GetIoTTick(new DateTime(dtpEventEnd.Value.Year, dtpEventEnd.Value.Month, dtpEventEnd.Value.Day, 23, 59, 59));
             }
 
-            // The cursor is set before the device check, so a null device puts the arrow back.
             this.Cursor = Cursors.WaitCursor;//转圈忙状态
 
             DateTime StartTime1 = JaldeDor.frmMain.GetIotDateTime(EndTime);
@@ -176,7 +138,6 @@ namespace JaldeDor
             {
                 JaldeDor.IoT.Model.DeviceEvent_Data d = lds[i];
                 ListViewItem lvi = lvEvent.Items.Add(JaldeDor.frmMain.GetIotDateTime(d.time.Value).ToString("yyyy-MM-dd HH:mm:ss"), JaldeDor.frmMain.GetImageKey(d.eventType.Value));
-                // eventType indexes this three-entry table directly, so it must be 0, 1 or 2.
                 lvi.SubItems.Add(typeNames[d.eventType.Value]);//显示设备eventType类型
                 lvi.SubItems.Add(d.code.ToString());//显示设备code代码
                 lvi.SubItems.Add(d.content).Name = "OutputData";//显示content事件信息
@@ -185,10 +146,6 @@ namespace JaldeDor
             this.Cursor = Cursors.Arrow;//正常箭头状态
         }
 
-        /// <summary>
-        /// While auto-refresh is on, every query control is locked so the timer's fixed query is
-        /// not mixed with manual settings.
-        /// </summary>
         private void chkEventRefresh_CheckedChanged(object sender, EventArgs e)
         {
             tmrEvent.Enabled = chkEventRefresh.Checked;
@@ -203,16 +160,11 @@ namespace JaldeDor
             if (chkEventRefresh.Checked)
             {
                 cmbEventType.SelectedIndex = 0;
-                // Polling starts one second in the past so that an event arriving right as the box
-                // is ticked is still caught.
+                // Start one second back so an event arriving as the box is ticked is still caught.
                 Event_StartTime = JaldeDor.frmMain.GetIoTTick(DateTime.Now.AddSeconds(-1));
             }
         }
 
-        /// <summary>
-        /// Each tick appends only events that are newer than Event_StartTime. The list is not
-        /// cleared, so results build up.
-        /// </summary>
         private void tmrEvent_Tick(object sender, EventArgs e)
         {
             long EndTime = JaldeDor.frmMain.GetIoTTick(DateTime.Now);
@@ -221,8 +173,6 @@ namespace JaldeDor
             if (dd == null) return;
 
             List<JaldeDor.IoT.Model.DeviceEvent_Data> lds = new List<JaldeDor.IoT.Model.DeviceEvent_Data>();
-            // Asks for page 1 only, with 100 rows, so a burst of more than 100 events between
-            // ticks is cut to the first page.
             JaldeDor.IoT.Model.QueryDeviceEventListResponse r = iot.QueryDeviceEventList(dd.iotId, Event_StartTime, EndTime, 1, 100, 0, 3);
             ShowIoTError();
             if (r != null)
@@ -230,17 +180,12 @@ namespace JaldeDor
                 if (r.code == "200")
                 {
                     lds = r.data.list;
-                    // The window moves forward, past the end of this query, only when something
-                    // arrived. An empty poll keeps the old start, so the next tick covers the gap
-                    // again.
                     if (lds.Count > 0)
                     {
                         Event_StartTime = EndTime + 1;
                     }
                     // 设置类型名
                     string[] typeNames = new string[] { "信息", "告警", "错误" };
-                    // Rows are walked backwards before appending to the list view, which reverses
-                    // the order the server returned.
                     for (int i = lds.Count - 1; i >= 0; i--)
                     {
                         JaldeDor.IoT.Model.DeviceEvent_Data d = lds[i];
@@ -255,10 +200,6 @@ namespace JaldeDor
         #endregion == 事件管理 ==
 
         #region == 数据 ==
-        /// <summary>
-        /// Opens an in-place editor over the Value cell. Only a cell whose subitem is named "Value"
-        /// can be edited.
-        /// </summary>
         private void lvRtData_DoubleClick(object sender, EventArgs e)//双击属性数值后可进行修改操作
         {
             Point NewPoint = this.lvRtData.PointToClient(Control.MousePosition);//计算鼠标光标在列表中的坐标
@@ -266,8 +207,6 @@ namespace JaldeDor
             ListViewItem lvi = lvRtData.HitTest(NewPoint).Item;
             if (item != null && item.Name == "Value")
             {//确定为属性值，才能进行修改
-                // The flag is held true while the editor is filled and positioned in code, and it
-                // is cleared at the end of this block.
                 txtInput_Initializing = true;
                 txtInput.DropDownStyle = ComboBoxStyle.Simple;
                 if (txtInput.DropDownStyle == ComboBoxStyle.Simple)
@@ -275,14 +214,10 @@ namespace JaldeDor
                     txtInput.Items.Clear();
                     txtInput.Text = item.Text;
                 }
-                // Cell bounds are relative to the list, so the list's own position is added. The
-                // box is one pixel higher and three pixels taller than the cell so it covers the
-                // cell's borders.
+                // Cell bounds are list-relative; the box is enlarged slightly to cover the cell borders.
                 txtInput.Bounds = new Rectangle(item.Bounds.X + this.lvRtData.Bounds.X, item.Bounds.Y + this.lvRtData.Bounds.Y - 1, item.Bounds.Width, item.Bounds.Height + 3);
                 txtInput.Visible = true;//显示输入框
                 txtInput.Focus();//获取输入焦点
-                // The property identifier from the second column is kept in Tag and becomes the
-                // JSON key when the value is sent.
                 txtInput.Tag = lvi.SubItems[1].Text;//设置文本框参数，值为ListViewItem的第二列（属性标识值）
                 txtInput_Initializing = false;
             }
@@ -302,8 +237,7 @@ namespace JaldeDor
                 {
                     JaldeDor.IoT.Model.Device_Data dd = GetDeviceData("");
                     if (dd == null) return;
-                    // Only the text before the first '-' is sent, so an entry like "1 - On" writes
-                    // "1". The value is always sent as a JSON string.
+                    // Only the part before '-' is sent, e.g. "1 - On" sends "1".
                     string[] s = txtInput.Text.Split(new char[] { '-' });
                     JaldeDor.IoT.Model.SetDevicePropertyResponse r = iot.SetDeviceProperty(dd.iotId, "{\"" + txtInput.Tag?.ToString() + "\":\"" + s[0].Trim() + "\"}");
                     ShowIoTError();
@@ -322,8 +256,6 @@ namespace JaldeDor
                     {
                         ShowInfo(MsgType.Alarm, "设置属性失败（设备或不在线）", "CydeVo");
                     }
-                    // The editor is cleared only after a send attempt. Pressing Enter on empty
-                    // text just hides it.
                     txtInput.Text = "";
                 }
             }
@@ -365,8 +297,6 @@ namespace JaldeDor
             //循环记录历史记录列表条目数，把历史属性记录显示在列表上形成历史记录列表
             for (int i = 0; i < pds.Count; i++)
             {
-                // Each record is inserted at the top, so the last record returned ends up on the
-                // first row.
                 ListViewItem lvi = lvProperty.Items.Insert(0, JaldeDor.frmMain.GetIotDateTime(pds[i].tick).ToString("yyyy-MM-dd HH:mm:ss"));//在属性列表增加一个ListViewItem
                 lvi.SubItems.Add(pds[i].value);//在属性列表增加该ListViewItem的一个属性值（subitem）
             }
@@ -402,11 +332,9 @@ namespace JaldeDor
             }
             long t1 = JaldeDor.frmMain.GetIoTTick(StartTime);
             long t2 = JaldeDor.frmMain.GetIoTTick(EndTime);
-            // As in the history tab, only the name before '(' identifies the property.
             string sName = cmbCurve.Text.Split(new char[] { '(' })[0];
 
-            // The range is stored in fields because the Paint handler redraws later from these
-            // values rather than from this call.
+            // Kept in fields for the Paint handler to redraw from.
             Curve_T1 = t1;
             Curve_T2 = t2;
             this.Cursor = Cursors.WaitCursor;//转圈忙状态
@@ -418,8 +346,7 @@ namespace JaldeDor
             Curve_Data = new List<PointF>();
             for (int i = 0; i < pds.Count; i++)
             {
-                // X holds the offset from Curve_T1, which DrawGraph scales by width / (t2 - t1).
-                // Every value must parse as a number, or float.Parse throws here.
+                // X is the time offset from Curve_T1.
                 Curve_Data.Add(new PointF(pds[i].tick - Curve_T1, float.Parse(pds[i].value)));//将历史记录属性转换成属性值单精度浮点型(Single);
             }
             this.Cursor = Cursors.Arrow;
@@ -446,8 +373,7 @@ namespace JaldeDor
         {
             if (Curve_Data != null)
             {
-                // The margins leave 60 pixels on the left for value labels and about 45 pixels
-                // below for the tick marks and time labels.
+                // Margins: 60 px left for value labels, about 45 px below for ticks and time labels.
                 Curve_Rect = new Rectangle(60, 10, picCurveBar.Width - 70, picCurveBar.Height - 55);
                 DrawGraph(e.Graphics, Curve_Rect, Curve_Min, Curve_Max, Curve_T1, Curve_T2, Curve_Data);//调用画图函数在矩形区域显示波形图
             }
@@ -466,8 +392,6 @@ namespace JaldeDor
             sf1.LineAlignment = StringAlignment.Center;//定义文本对齐方式为居中对齐
             sf1.Alignment = StringAlignment.Near;//定义文本横向对齐方式
             int NN = 10;
-            // Both rect.Width and 10 are integers here, so the tick spacing is truncated to a
-            // whole pixel.
             float x1 = rect.Width / 10;
             float x3 = rect.X;
             for (int i = 0; i < NN; i++)
@@ -486,10 +410,7 @@ namespace JaldeDor
             int NV = 5;
             float dvv = (max - min) / NV;
 
-            // The label step is snapped to whole units, tenths or hundredths, depending on the
-            // range. NV is then recounted so that max lands on a whole step. Example: min 3.4 and
-            // max 17.8 give a floored min of 3 and a step of (int)(14.8/5) = 2. Counting 3, 5, …
-            // 19 gives NV = 8, and the axis runs 3 to 19.
+            // Snap the label step to units, tenths or hundredths; NV is recounted so max lands on a step.
             if ((max - min) > 1)
             {
                 NV = (int)(max - min);
@@ -511,8 +432,6 @@ namespace JaldeDor
                     NV++;
                     v += dvv;
                 }
-                // max is raised to the first step at or above the data maximum, so the top label
-                // is a round value and the curve stays inside the box.
                 max = v;
             }
             else if ((max - min) > 0.1)
@@ -523,8 +442,6 @@ namespace JaldeDor
                     NV = 5;
                 }
                 fmtString = "F1";
-                // min is truncated toward zero to one decimal, so a negative min moves up rather
-                // than down.
                 min = (float)(Math.Floor(min * 10) / 10.0);
                 dvv = (float)((max - min) / NV);
                 if (dvv < 0.1)
@@ -565,22 +482,16 @@ namespace JaldeDor
             }
             else
             {
-                // A range of 0.01 or less keeps five steps of range/5 with three decimals, and
-                // uses a smaller label font.
                 f1 = new Font("微软雅黑", 10);//定义竖型坐标字体
             }
 
             sf1.Alignment = StringAlignment.Far;//定义右侧属性值文本横向对齐方式
 
-            // x1 is reused as the row spacing. rect.Height and NV are both integers, so the
-            // spacing is truncated and the top row can sit a few pixels below rect.Y.
             x1 = (rect.Height) / NV;//计算每横线占的距离位置x1 = 采集窗口高度 / 竖向的点数
             float y1 = rect.Bottom, v1 = max;//y1 = 采集窗口的下边， v1 = 属性最大值
             //以下是把坐标值画在波形图上，同时画出横线
             for (int i = 0; i < NV + 1; i++)
             {
-                // Rows run from the top value (i = 0) down to the bottom, and the label v1 drops
-                // by dvv each row.
                 y1 = rect.Bottom - x1 * (NV - i);
                 g.DrawLine(pen1, rect.X - 9, y1, rect.X + 1, y1);//画横线
                 g.DrawString(v1.ToString(fmtString), f1, new SolidBrush(Color.FromArgb(135, 201, 241)),
@@ -593,8 +504,7 @@ namespace JaldeDor
 
             //以下为波形图绘制过程
             Region saveRegion;
-            // The clip is saved so that the curve is confined to the inner plot area while the
-            // later readout box can still draw anywhere.
+            // The curve is clipped to the plot area; the readout below draws outside it.
             saveRegion = g.Clip;
             g.Clip = new Region(new Rectangle(rect.X + 1, rect.Y + 1, rect.Width - 2, rect.Height - 2));//确定波形图的绘制区域
             //图层效果
@@ -602,8 +512,7 @@ namespace JaldeDor
             g.FillRectangle(brush1, rect);
 
             Pen pen2 = new Pen(Color.Blue);
-            // With no points or a flat series there is no vertical scale to divide by, so plotting
-            // stops here.
+            // A flat series has no vertical scale to divide by.
             if (data == null || data.Count <= 0 || max == min)
             {
                 return;
@@ -619,15 +528,12 @@ namespace JaldeDor
                 for (int i = 0; i < data.Count; i++)
                 {
                     pd[i].X = rect.X + (float)(data[i].X * n1);//曲线的X轴起点坐标X = 采集窗口的X轴起始坐标 + （历史数据第i个记录的时间 * n1）
-                    // Values map linearly, with min at the bottom edge and the adjusted max at the
-                    // top.
                     pd[i].Y = rect.Y + (1 - (data[i].Y - min) / (max - min)) * rect.Height;//曲线的Y轴起点坐标Y = 采集窗口的Y轴起始坐标 + （1 - （历史记录属性值 - 最小值）/（最大值 - 最小值））* 采集窗口高度;
                 }
                 if (chkCurveDot.Checked)
                 {
                     for (int i = 0; i < data.Count; i++)
                     {
-                        // Dot mode draws a 2×2 ellipse at each point instead of joining them.
                         g.DrawEllipse(pen2, pd[i].X, pd[i].Y, 2, 2);
                     }
                 }
@@ -656,8 +562,6 @@ namespace JaldeDor
                 //换算结果：对应时间 = 起始时间 + （当前摆放位置横坐标 - 采集窗口的左边界横坐标）*（ 历史记录结束时间 - 历史记录起始时间）/ 采集窗口的宽度
                 long tick = Curve_T1 + (long)((Curve_X - rect.X) * (t2 - t1) / (rect.Width));//计算标尺对应的时间
                 float v2 = 0.0f;
-                // Starts from index 1 and interpolates between the first pair of points that
-                // brackets the pointer. Before the second point or after the last one, v2 stays 0.
                 for (int i = 1; i < data.Count; i++)//循环遍历记录
                 {
                     if (Curve_X < pd[i].X)//如果摆放位置横坐标小于该记录的曲线横坐标
@@ -671,8 +575,7 @@ namespace JaldeDor
                 //画出时间
                 g.DrawString(JaldeDor.frmMain.GetIotDateTime(tick).ToString("yyyy-MM-dd HH:mm:ss"), f2,
                     new SolidBrush(Color.Black), new RectangleF(Curve_X - 63, 12, 126, 15), sf1);
-                // An Int property (combo text "identifier(name:Int)") shows the value without
-                // decimals.
+                // Int properties (combo text "identifier(name:Int)") show no decimals.
                 if (cmbCurve.Text.IndexOf(":Int)") > 0)
                 {
                     g.DrawString(v2.ToString("F0"), f2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60, 25, 120, 15), sf1);//在时间显示下面显示属性值
@@ -681,15 +584,12 @@ namespace JaldeDor
                 {
                     g.DrawString(v2.ToString("F3"), f2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60, 25, 120, 15), sf1);//在时间显示下面显示属性值
                 }
-                // Unless it is frozen, the readout is cleared after each paint, so it appears only
-                // for the refresh requested by a mouse move.
                 if (!IsCurveBarMoveFlag) Curve_X = 0;//重置横坐标参数为0
             }
         }
         private void picCurveBar_MouseMove(object sender, MouseEventArgs e)//在波形图上鼠标移动至相应位置时的功能实现
         {
-            // A double-click freezes the readout and a single click releases it. While it is
-            // frozen, moves are ignored.
+            // A double-click freezes the readout and a click releases it.
             if (IsCurveBarMoveFlag == false)
             {
                 if (Curve_Rect.Contains(e.X, e.Y))//如果鼠标当前坐标在采集窗口范围内
@@ -752,7 +652,6 @@ namespace JaldeDor
 
             JaldeDor.IoT.Model.Device_Data dd = GetDeviceData("");
             if (dd == null) { this.Cursor = Cursors.Arrow; return; }
-            // Combo index 0 sends -1 and later entries shift down by one, as GetLogsData expects.
             dds = GetLogsData(dd, StartTime, EndTime, cmbDeviceInfoType.SelectedIndex == 0 ? -1 : cmbDeviceInfoType.SelectedIndex - 1, cmbDeviceCommType.SelectedIndex == 0 ? -1 : cmbDeviceCommType.SelectedIndex - 1);
             lvLogs.Items.Clear();
             // 设置模式名
@@ -760,8 +659,6 @@ namespace JaldeDor
             for (int i = 0; i < dds.Count; i++)
             {
                 ListViewItem lvi = lvLogs.Items.Insert(0, JaldeDor.frmMain.GetIotDateTime(dds[i].time.Value).ToString("yyyy-MM-dd HH:mm:ss"));
-                // infoType indexes a four-entry table and must be 0 to 3. A commType of 1 reads as
-                // up, and anything else as down.
                 lvi.SubItems.Add(typeNames[dds[i].infoType.Value]);
                 lvi.SubItems.Add(dds[i].commType.Value == 1 ? "上行" : "下行");
                 lvi.SubItems.Add(dds[i].messageId);
@@ -773,8 +670,7 @@ namespace JaldeDor
         }
 
         /// <summary>
-        /// Fetches up to 10 pages of 100 rows. Each page's rows are inserted at the front, which
-        /// reverses them, and the caller reverses again by inserting at the top of the list.
+        /// Fetches up to 10 pages of 100 rows.
         /// </summary>
         List<JaldeDor.IoT.Model.DeviceLogs_Data> GetLogsData(JaldeDor.IoT.Model.Device_Data dd, DateTime StartTime, DateTime EndTime, int infoType, int commType)
         {
@@ -788,8 +684,6 @@ namespace JaldeDor
             do
             {
                 ShowInfo(MsgType.Info, "正在查询设备 " + dd.deviceName + "日志数据 当前页 = " + currentPage.ToString(), "CydeVo");
-                // currentPage is advanced in the call itself, so after this line it already names
-                // the next page. The failure message below subtracts one for that reason.
                 r = iot.QueryDeviceLogsList(dd.iotId, t1, t2, currentPage++, pageSize: 100, asc: 0, infoType: infoType, commType: commType);
                 ShowIoTError();
                 if (r != null && r.code == "200")
@@ -799,8 +693,6 @@ namespace JaldeDor
                         JaldeDor.IoT.Model.DeviceLogs_Data d = r.data.list[i];
                         dds.Insert(0, d);
                     }
-                    // Stops once the next page would be past pageCount. An empty result with
-                    // pageCount 0 also ends here.
                     if (currentPage > r.data.pageCount) return dds;
                 }
                 else
@@ -809,7 +701,6 @@ namespace JaldeDor
                     return dds;
                 }
             } while (++round < 10);
-            // This point is reached only after ten successful pages, so r is not null here.
             ShowInfo(MsgType.Alarm, "数据量太大，仅显示10页1000条数据(总" + r.data.pageCount.ToString() + "页)", "CydeVo");
 
             return dds;
@@ -823,8 +714,7 @@ namespace JaldeDor
 
         private void btnDeleteDevice_Click(object sender, EventArgs e)//删除设备操作功能
         {
-            // Device changes are refused in gateway topology view. Removing or reselecting a tree
-            // node below assumes the plain device tree.
+            // Tree edits below assume the plain device tree, not the gateway topology.
             if (chkTopo.Checked)
             {
                 MessageBox.Show("请在非网关拓扑模式下操作!", this.Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -843,8 +733,6 @@ namespace JaldeDor
                 if (r.code == "200")
                 {
                     ShowInfo(MsgType.Info, "删除设备" + this.txtDeviceId.Text + "成功", "CydeVo");
-                    // The node is removed from its parent. The tree then picks the next selection,
-                    // or none, which hides the detail panel.
                     this.tvItem.SelectedNode.Parent.Nodes.Remove(this.tvItem.SelectedNode);
                     if (this.tvItem.SelectedNode != null)
                     {
@@ -887,8 +775,7 @@ namespace JaldeDor
                 if (r.code == "200")
                 {
                     ShowInfo(MsgType.Info, "禁用设备" + this.txtDeviceId.Text + "成功", "CydeVo");
-                    // Reselecting the same node reloads the panel so it shows the new enabled
-                    // state.
+                    // Reselecting the node reloads the panel with the new state.
                     TreeNodeSelect(this.tvItem.SelectedNode);
                 }
                 else
