@@ -396,7 +396,7 @@ namespace JaldeDor
             float x3 = rect.X;
             for (int i = 0; i < NN; i++)
             {
-                g.DrawLine(pen1, x3, (float)(rect.Bottom - 1), x3, (float)(rect.Bottom + 9));//依次画出10竖线
+                g.DrawLine(pen1, x3, rect.Bottom - 1, x3, rect.Bottom + 9);//依次画出10竖线
                 x3 += x1;//X坐标起点
             }
             g.DrawString(JaldeDor.frmMain.GetIotDateTime(t1).ToString("yyyy-MM-dd HH:mm:ss"), f2, new SolidBrush(Color.FromArgb(135, 201, 241)),
@@ -443,7 +443,7 @@ namespace JaldeDor
                 }
                 fmtString = "F1";
                 min = (float)(Math.Floor(min * 10) / 10.0);
-                dvv = (float)((max - min) / NV);
+                dvv = (max - min) / NV;
                 if (dvv < 0.1)
                 {
                     dvv = 0.1f;
@@ -466,7 +466,7 @@ namespace JaldeDor
                 }
                 fmtString = "F2";
                 min = (float)(Math.Floor(min * 100) / 100.0);
-                dvv = (float)((max - min) / NV);
+                dvv = (max - min) / NV;
                 if (dvv < 0.01)
                 {
                     dvv = 0.01f;
