@@ -22,14 +22,11 @@ namespace JaldeDor
     {
         private void btnUpdateDevice_Click(object sender, EventArgs e)
         {
-            // Updating a device is refused while the gateway topology view is on.
             if (chkTopo.Checked)
             {
                 MessageBox.Show("请在非网关拓扑模式下操作!", this.Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // Names must be 3 to 30 characters of Chinese, letters, digits, parentheses, _, @ or
-            // -.
             if (!Regex.IsMatch(txtDeviceName.Text, @"^[\u4e00-\u9fa5a-zA-Z0-9\(\)_@-]{3,30}$"))
             {
                 MessageBox.Show("产品名称不合法(3-30 字母数字汉字_)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -40,8 +37,6 @@ namespace JaldeDor
             if (iResult != null && "200".Equals(iResult.code))
             {
                 ShowInfo(MsgType.Info, "更新 " + txtDeviceName.Text + " 设备备信息成功", "CydeVo");
-                // The node is renamed first, then reselected, so the detail panes reload with the
-                // new name.
                 tvItem.SelectedNode.Text = txtDeviceName.Text;
 
                 TreeNodeSelect(tvItem.SelectedNode);
@@ -56,17 +51,12 @@ namespace JaldeDor
         {
             Device_Data deviceData = GetDeviceData("");
             if (deviceData == null) return;
-            // This compares the displayed status text, so an exact match on "1 - 在线" is needed for
-            // the prompt.
             if (txtStatus.Text == "1 - 在线")
             {
                 if (MessageBox.Show("设备在线,确认要打开模拟器吗?", MsgTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
             }
-            // The selected node's Name is used as the iotId to find its thing model.
             ThingModel thingModel = GetThingModelDataByIotId(tvItem.SelectedNode.Name).thingModelJson;
             YFDeviceInfo yFDeviceInfo = new YFDeviceInfo();
-            // The simulator receives a one-element device array, the thing model and the MQTT TCP
-            // address, as JSON.
             yFDeviceInfo.Devices = new Device_Data[] { GetDeviceData("") };
             yFDeviceInfo.TLS = thingModel;
             GetIotPlatformInfoResponse iResponse = iot.GetIotPlatformInfo();
@@ -96,8 +86,6 @@ namespace JaldeDor
                 return;
             }
 
-            // The temp file path is put on the clipboard as well as passed as the simulator's only
-            // argument.
             Clipboard.SetDataObject(sTempPath);
             if (File.Exists(sSimulatorPath))
             {
@@ -114,8 +102,6 @@ namespace JaldeDor
             Point relativePos = lvEvent.PointToClient(Cursor.Position);
             ListViewItem.ListViewSubItem item = lvEvent.HitTest(relativePos).SubItem;
             ListViewItem listViewItem = lvEvent.HitTest(relativePos).Item;
-            // Double-clicking an output cell copies its full text to the clipboard and shows it in
-            // a box.
             if (item != null && item.Name == "OutputData")
             {
                 Clipboard.SetDataObject(item.Text);
@@ -131,12 +117,8 @@ namespace JaldeDor
             if (item != null && item.Name == "OutputData")
             {
                 Size size = TextRenderer.MeasureText(item.Text, lvEvent.Font);
-                // The tooltip is only rebuilt when the hovered text changes, not on every mouse
-                // move.
                 if (lvEvent_ToolTip_Info != item.Text)
                 {
-                    // A tooltip appears only when the text is wider than its cell, with the form
-                    // font size as slack.
                     if (size.Width + this.Font.Size > item.Bounds.Width)
                     {
                         lvEvent_ToolTip_Info = item.Text;
@@ -150,8 +132,6 @@ namespace JaldeDor
                         lvEvent_ToolTip.SetToolTip(lvEvent, lvEvent_ToolTip_Info);
                     }
                 }
-                // Text that fits clears the tooltip and the remembered text, so the next long cell
-                // shows again.
                 if (size.Width + this.Font.Size <= item.Bounds.Width)
                 {
                     if (lvEvent_ToolTip != null)
@@ -178,7 +158,6 @@ namespace JaldeDor
             Point relativePos = lvServer.PointToClient(Cursor.Position);
             ListViewItem.ListViewSubItem item = lvServer.HitTest(relativePos).SubItem;
             ListViewItem listViewItem = lvServer.HitTest(relativePos).Item;
-            // Both input and output columns may hold long parameter text.
             if (item != null && (item.Name == "OutputData" || item.Name == "InputData"))
             {
                 Size size = TextRenderer.MeasureText(item.Text, lvServer.Font);
@@ -238,8 +217,6 @@ namespace JaldeDor
             if (MessageBox.Show("确认要删除 " + txtPProductName.Text + " 产品吗?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
             if (chkForceDel.Checked)
             {
-                // Each pass handles Nodes[0]. A failed delete returns at once, so the loop cannot
-                // spin on the same node.
                 while (tvItem.SelectedNode.Nodes.Count > 0)
                 {
                     DeleteDeviceResponse iResult_Device = iot.DeleteDevice(tvItem.SelectedNode.Nodes[0].Name);
@@ -258,8 +235,7 @@ namespace JaldeDor
                 }
                 ShowInfo(MsgType.Info, "开始删除产品 ...", "CydeVo");
                 DateTime old = DateTime.Now;
-                // Waits 2 seconds while pumping messages, so the window stays responsive before
-                // the product itself is deleted.
+                // Pause 2 s, keeping the window responsive, before the product itself is deleted.
                 while (true)
                 {
                     if ((DateTime.Now - old).TotalSeconds >= 2) break;
@@ -294,17 +270,13 @@ namespace JaldeDor
                 MessageBox.Show("设备Id不合法(3-30 -_@.:)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // The prefix length + 1 + digit index (the padded digit count) must lie between 3 and
-            // PGetCurve_Count. For example, a 2-letter prefix with 1 digit gives 3, which passes.
-            // A single device needs a prefix of at least 3 characters on its own.
+            // The Id (prefix plus digits) must be 3 to PGetCurve_Count long; a single device needs a 3-character prefix.
             if ((cmbDeviceCount.SelectedIndex == 0 && txtDevicePrId.Text.Length < 3)
                 || (txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex < 3 || txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex > PGetCurve_Count))
             {
                 MessageBox.Show("设备Id不合法(3-30 -_@.:)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // "$" is removed before checking, so a template like "Dev$No$" is validated as
-            // "DevNo".
             if (!Regex.IsMatch(txtPDeviceName.Text.Replace("$", ""), @"^[\u4e00-\u9fa5a-zA-Z0-9\(\)_@-]{3,30}$"))
             {
                 MessageBox.Show("设备名称不合法(3-30 字母数字汉字_)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -323,25 +295,19 @@ namespace JaldeDor
             if (MessageBox.Show("确认要添加" + (cmbDeviceCount.SelectedIndex + 1) + "个设备吗?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
             ShowInfo("批量创建设备Id & 名称...");
             deviceIdNameList.Clear();
-            // SelectedIndex is zero-based, so the device count is SelectedIndex + 1.
             for (int i = 0; i <= cmbDeviceCount.SelectedIndex; i++)
             {
                 DeviceIdName deviceIdName = new DeviceIdName();
                 if (cmbDeviceCount.SelectedIndex == 0)
                 {
                     deviceIdName.DeviceId = txtDevicePrId.Text;
-                    // With a single device, the Id is the prefix as typed and "$No$" is dropped
-                    // from the name.
                     deviceIdName.DeviceName = txtPDeviceName.Text.Replace("$No$", "");
                 }
                 else
                 {
-                    // The number is zero-padded to SelectedIndex + 1 digits. For example, prefix
-                    // "dev", start 5, i 0 and digit index 2 give "D3" and "dev005".
                     deviceIdName.DeviceId = txtDevicePrId.Text + (iStartNO + i).ToString("D" + (cmbDeviceDigit.SelectedIndex + 1));
                     if (txtPDeviceName.Text.Length > 0)
                     {
-                        // "$No$" in the name template gets the same padded number as the Id.
                         deviceIdName.DeviceName = txtPDeviceName.Text.Replace("$No$", (iStartNO + i).ToString("D" + (cmbDeviceDigit.SelectedIndex + 1)));
                     }
                 }
@@ -352,13 +318,10 @@ namespace JaldeDor
                 ShowInfo(MsgType.Error, "没有选中的产品节点(TreeNode)", "CydeVo");
                 return;
             }
-            // Product nodes are named "projectId&productId". Parts 0 and 1 are the project and
-            // product used by the timer.
+            // Product nodes are named "projectId&productId".
             string[] thisItemName = tvItem.SelectedNode.Name.Split(new char[1] { '&' });
             DeviceIdNameList_ProjectId = thisItemName[0];
             DeviceIdNameList_ProductId = thisItemName[1];
-            // The button caption doubles as the run state. The same click starts the batch, or
-            // stops it if it is already running.
             if (btnBatchCreateDevice.Text == "批量创建")
             {
                 DeviceIdNameList_Index = 0;
@@ -377,8 +340,6 @@ namespace JaldeDor
         private void tmrCreateDevice_Tick(object sender, EventArgs e)
         {
             bool created = false;
-            // Each tick makes up to 3 attempts for the current entry. If all three fail, the index
-            // still advances below and that entry is skipped.
             for (int i = 0; i < 3; i++)
             {
                 CreateDeviceResponse iResult = iot.CreateDevice(DeviceIdNameList_ProjectId, DeviceIdNameList_ProductId, deviceIdNameList[DeviceIdNameList_Index].DeviceId, deviceIdNameList[DeviceIdNameList_Index].DeviceName);
@@ -406,8 +367,6 @@ namespace JaldeDor
 
                 ShowInfo(MsgType.Alarm, "创建设备失败(第" + (i + 1) + "次重试)", "主程序");
             }
-            // Creation stops after the last entry. created only reflects the final entry, so "结束"
-            // versus "终止" depends on that one device.
             if (++DeviceIdNameList_Index >= deviceIdNameList.Count)
             {
                 btnBatchCreateDevice.Text = "批量创建";
@@ -446,8 +405,6 @@ namespace JaldeDor
                 return;
             }
             if (MessageBox.Show("确认要删除" + (cmbDeviceCount.SelectedIndex + 1) + "个设备吗?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
-            // The Id list and project/product are built from the fields and the selected product
-            // node, as for a batch create.
             if (btnBatchDelDevice.Text == "批量删除")
             {
                 deviceIdNameList.Clear();
@@ -482,7 +439,6 @@ namespace JaldeDor
                     }
                 }
             }
-            // Deletion stops at the end of the list, or at the first failed or empty response.
             if (++DeviceIdNameList_Index >= deviceIdNameList.Count || iResult == null || iResult.code != "200")
             {
                 btnBatchDelDevice.Text = "批量删除";
@@ -529,13 +485,10 @@ namespace JaldeDor
                 }
 
                 tsProgress.Minimum = 0;
-                // Maximum is node count + 1 and Value is set to i + 2 per checked node. The last
-                // node reaches exactly Maximum.
                 tsProgress.Maximum = treeNode.Nodes.Count + 1;
                 tsProgress.Visible = true;
                 tsProgress.Value = 1;
 
-                // Status codes 0 to 3 index this table directly.
                 string[] sStatu = { "未激活", "在线", "离线", "禁用" };
                 for (int i = 0; i < treeNode.Nodes.Count; i++)
                 {
@@ -548,15 +501,11 @@ namespace JaldeDor
                         if (iResult != null && "200".Equals(iResult.code))
                         {
                             ListViewItem lviDevice = lvPRTData.Items.Add(treeNode.Nodes[i].Text);
-                            // Row columns are name, status, last online time, then one column per
-                            // thing-model property. That is why property j lands at SubItems[j +
-                            // 3].
+                            // Columns: name, status, last online time, then one per thing-model property.
                             for (int j = 0; j < thingModelJson.properties.Length + 1 + 1; j++)
                             {
                                 lviDevice.SubItems.Add("");
                             }
-                            // Only checked devices returned by the batch status query get a status
-                            // and time. The others stay blank.
                             for (int j = 0; j < devicestatus.Count; j++)
                             {
                                 if (devicestatus[j].iotId == treeNode.Nodes[i].Name)
@@ -572,8 +521,6 @@ namespace JaldeDor
                             {
                                 for(int k = 0; k < iResult.data.list.Count; k++)
                                 {
-                                    // Properties are matched by identifier. A property the device
-                                    // did not report leaves its cell empty.
                                     if (thingModelJson.properties[j].identifier == iResult.data.list[k].identifier)
                                     {
                                         lviDevice.SubItems[j + 1 + 2].Text = iResult.data.list[k].value;
@@ -582,8 +529,7 @@ namespace JaldeDor
                                 }
                                 
                             }
-                            // Pumps messages every 20 rows, so long device lists do not freeze the
-                            // window.
+                            // Keep the window responsive on long device lists.
                             if (i % 20 == 0) Application.DoEvents();
                         }
                         tsProgress.Value = i + 2;
@@ -617,8 +563,6 @@ namespace JaldeDor
                     if (tvItem.SelectedNode.Nodes[i].Checked)
                     {
                         PGetCurve_DeviceInfo.Add(GetDeviceData(tvItem.SelectedNode.Nodes[i].Name));
-                        // No more than PGetCurve_Count checked devices are plotted. Later checked
-                        // devices are ignored.
                         if (PGetCurve_DeviceInfo.Count >= PGetCurve_Count) break;
                     }
                 }
@@ -637,21 +581,14 @@ namespace JaldeDor
                 if (rbPCurveMonth.Checked) StartTime = DateTime.Now.AddDays(-30.0);
                 if (rbPCurveDT.Checked)
                 {
-                    // A custom range covers whole days, from 00:00:00 on the start date to
-                    // 23:59:59 on the end date.
                     StartTime = new DateTime(dtpPCurveStart.Value.Year, dtpPCurveStart.Value.Month, dtpPCurveStart.Value.Day, 0, 0, 0);
                     EndTime = new DateTime(dtpPCurveEnd.Value.Year, dtpPCurveEnd.Value.Month, dtpPCurveEnd.Value.Day, 23, 59, 59);
                 }
                 PGetCurve_StartTime = GetIoTTick(StartTime);
                 PGetCurve_EndTime = GetIoTTick(EndTime);
-                // The combo text carries the identifier before "(". For example, "temp(温度)" gives
-                // "temp".
                 PGetCurve_Identifier = cmbPCurve.Text.Split('(')[0];
-                // The range is seeded inverted, so the first real value sets both bounds.
                 PGetCurve_Curve_Min = float.MaxValue;
                 PGetCurve_Curve_Max = float.MinValue;
-                // Old curves are dropped before the timer adds one list per device, in
-                // PGetCurve_DeviceInfo order.
                 PGetCurve_Data.Clear();
 
                 //启动进度条
@@ -661,8 +598,7 @@ namespace JaldeDor
                 tsProgress.Visible = true;
                 Cursor = Cursors.WaitCursor;
                 PGetCurve_SelectIndex = 0;
-                // Fetching is spread over timer ticks, one device per tick, so the UI keeps
-                // painting between requests.
+                // One device is fetched per timer tick so the UI keeps painting between requests.
                 tmrDrawCurve.Enabled = true;
             }
             else
@@ -677,9 +613,6 @@ namespace JaldeDor
 
         private void tmrDrawCurve_Tick(object sender, EventArgs e)
         {
-            // The post-increment compares the old value, then advances it. Maximum is device count
-            // + 1 and Value starts at 0. With 3 devices (Maximum 4), ticks seeing 0, 1 and 2 fetch
-            // devices 0, 1 and 2 through Value - 1. The tick seeing 3 stops the timer.
             if (tsProgress.Value++ >= tsProgress.Maximum - 1)//如果百分之百,退出定时器
             {
                 tmrDrawCurve.Enabled = false;
@@ -704,14 +637,9 @@ namespace JaldeDor
 
             for (int i = 0; i < mProperty.Count; i++)
             {
-                // Each value must parse as a float. A non-numeric value throws FormatException and
-                // ends this tick.
-                // X is the offset from the query start tick, so every curve starts at 0 on a shared
-                // time axis.
+                // X is the offset from the query start, so all curves share one time axis.
                 mList.Add(new PointF(mProperty[i].tick - PGetCurve_StartTime, float.Parse(mProperty[i].value)));
             }
-            // When no points come back, max and min keep their seed values and leave the overall
-            // range unchanged.
             float max = float.MinValue, min = float.MaxValue;
             if (mList.Count > 0)
             {
@@ -734,8 +662,7 @@ namespace JaldeDor
         {
             if (PGetCurve_Data != null)
             {
-                // The plot area leaves 60 px on the left, 10 px on top and 55 px below. Another
-                // 130 px on the right (190 px of width in all) is left for the legend.
+                // 130 px on the right are left for the legend.
                 Curve_Rect = new Rectangle(60, 10, picPCurveBar.Width - 70 - 120, picPCurveBar.Height - 55);
                 DrawGraphH(e.Graphics, Curve_Rect, PGetCurve_Curve_Min, PGetCurve_Curve_Max, PGetCurve_StartTime, PGetCurve_EndTime, PGetCurve_Data);
             }
@@ -743,18 +670,15 @@ namespace JaldeDor
 
         private void picPCurveBar_MouseDown(object sender, MouseEventArgs e)
         {
-            // Legend clicks are ignored while curves are still being fetched.
             if (PGetCurve_Data != null && !tmrDrawCurve.Enabled)
             {
                 for (int i = 0; i < PGetCurve_Data.Count; i++)
                 {
-                    // Legend rows sit 18 px right of the plot, are 15 px apart and 12 px tall. Row
-                    // i belongs to curve i.
+                    // Legend row i belongs to curve i.
                     Rectangle rectangle = new Rectangle(Curve_Rect.X + Curve_Rect.Width + 18, Curve_Rect.Y + i * 15, 180, 12);
                     if (rectangle.Contains(e.X, e.Y))
                     {
-                        // The selection is stored one-based, matching how the fetch timer counts
-                        // finished curves.
+                        // One-based, as the fetch timer counts finished curves.
                         PGetCurve_SelectIndex = i + 1;
                         PCurveBar_MouseDown_Flag = true;
                         picPCurveBar.Refresh();
