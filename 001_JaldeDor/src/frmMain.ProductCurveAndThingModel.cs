@@ -23,8 +23,7 @@ namespace JaldeDor
     {
         private void DrawGraphH(Graphics g, Rectangle rect, float min, float max, long t1, long t2, List<List<PointF>> data)
         {
-            // These sentinels mean no sample updated the bounds, so a default 0..100 axis is
-            // drawn.
+            // No sample set the bounds: fall back to a 0..100 axis.
             if (min == float.MaxValue)
             {
                 min = 0;
@@ -33,8 +32,7 @@ namespace JaldeDor
             {
                 max = 100;
             }
-            // PGetCurve_SelectIndex is 1-based, with 0 meaning no curve is selected. It is clamped
-            // so that index-1 stays inside data.
+            // PGetCurve_SelectIndex is one-based; 0 means no curve is selected.
             if (PGetCurve_SelectIndex > data.Count)
             {
                 PGetCurve_SelectIndex = data.Count;
@@ -49,8 +47,6 @@ namespace JaldeDor
             StringFormat stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.Alignment = StringAlignment.Near;
-            // The integer division drops the remainder of the width. A 805-pixel plot gives
-            // 80-pixel tick spacing.
             float spacing = rect.Width / 10;
             float x = rect.X;
             for (int i = 0; i < 10; i++)
@@ -63,9 +59,7 @@ namespace JaldeDor
             stringFormat.Alignment = StringAlignment.Far;
             string format = "F3";
             int steps = 5;
-            // The axis range is widened to whole steps and at most 5 divisions. Example: min 3.7,
-            // max 27 gives min 3 and step (int)(24/5)=4. The counting loop stops at 27 after 6
-            // steps, so steps=6 and max=27.
+            // Widen the axis to whole steps, with at most 5 divisions.
             float step = (max - min) / steps;
             if (max - min > 1f)
             {
@@ -83,8 +77,6 @@ namespace JaldeDor
                 }
                 float top = min;
                 steps = 0;
-                // The step count is recounted so that the top label lands on a whole step at or
-                // above the real max.
                 while (top < max)
                 {
                     steps++;
@@ -139,15 +131,11 @@ namespace JaldeDor
                 max = top;
             }
             stringFormat.Alignment = StringAlignment.Far;
-            // Pixel height per division. steps is at least 1 here in every branch, so this never
-            // divides by zero.
             spacing = rect.Height / steps;
             float position = rect.Bottom;
             float label = max;
             for (int j = 0; j < steps + 1; j++)
             {
-                // Labels run from the rounded max downward by one step per tick, ending at the
-                // bottom line.
                 position = rect.Bottom - spacing * (steps - j);
                 g.DrawLine(axisPen, rect.X - 9, position, rect.X + 1, position);
                 g.DrawString(label.ToString(format), font, new SolidBrush(Color.FromArgb(135, 201, 241)), new RectangleF(rect.X - 70, position - 9f, 60f, 18f), stringFormat);
@@ -156,30 +144,22 @@ namespace JaldeDor
             g.DrawLine(axisPen, rect.X, rect.Y, rect.X, rect.Bottom);
             g.DrawLine(axisPen, rect.X, rect.Bottom, rect.Right, rect.Bottom);
             Region renderingClip = g.Clip;
-            // Curves are clipped one pixel inside the axes so they cannot paint over the axis
-            // lines.
+            // Clip one pixel inside the axes so curves cannot paint over them.
             g.Clip = new Region(new Rectangle(rect.X + 1, rect.Y + 1, rect.Width - 2, rect.Height - 2));
-            // Color.FromArgb throws unless PGetCurve_Count is between 0 and 255, because it is
-            // used here as the alpha of the fill gradient.
             LinearGradientBrush brush = new LinearGradientBrush(rect, Color.FromArgb(0, 0, 0, 0), Color.FromArgb(PGetCurve_Count, 163, 252, 70), LinearGradientMode.Vertical);
             g.FillRectangle(brush, rect);
-            // With max equal to min, the Y mapping below would divide by zero, so only the axes
-            // and background are drawn.
+            // max == min would divide by zero in the Y mapping below.
             if (max == min)
             {
                 return;
             }
-            // Horizontal scale in pixels per time unit. Point X values are multiplied by it with
-            // no t1 subtracted, so they must already be offsets from t1.
+            // Pixels per time unit; point X values are already offsets from t1.
             double scaleX = rect.Width * 1.0 / (t2 - t1);
             Color[] colors = new Color[PGetCurve_Count];
             int red = 255;
             int blue = 255;
             int green = 255;
-            // The palette is filled six colours per pass, so PGetCurve_Count must be a multiple of
-            // 6, or the writes at k+1..k+5 run past the array. Each pass lowers one channel by 80
-            // in turn, and a channel wraps to 245 once it goes below zero (255, 175, 95, 15, -65
-            // becomes 245).
+            // Six colours per pass, so PGetCurve_Count must be a multiple of 6.
             for (int k = 0; k < colors.Length; k += 6)
             {
                 if (k / 6 % 3 == 0)
@@ -213,8 +193,7 @@ namespace JaldeDor
                 colors[k + 4] = Color.FromArgb(red, 0, blue);
                 colors[k + 5] = Color.FromArgb(0, green, blue);
             }
-            // While the bar is being dragged and the timer is off, the full set of curves is
-            // skipped and only the selected curve below is drawn.
+            // While a legend row is held down, only the selected curve is drawn.
             if (!PCurveBar_MouseDown_Flag || tmrDrawCurve.Enabled)
             {
                 for (int l = 0; l < data.Count; l++)
@@ -229,8 +208,6 @@ namespace JaldeDor
                         PointF[] points = new PointF[data[l].Count];
                         for (int m = 0; m < data[l].Count; m++)
                         {
-                            // X is rect.X plus the point's offset from t1 times the scale. Y is
-                            // flipped, so that min sits at rect.Bottom and max at rect.Y.
                             points[m].X = rect.X + (float)(data[l][m].X * scaleX);
                             points[m].Y = rect.Y + (1f - (data[l][m].Y - min) / (max - min)) * rect.Height;
                         }
@@ -255,8 +232,7 @@ namespace JaldeDor
                     }
                 }
             }
-            // The selected curve is drawn again after the others, so it stays on top in its own
-            // colour.
+            // The selected curve is drawn last so it stays on top.
             if (!tmrDrawCurve.Enabled && PGetCurve_SelectIndex > 0 && data[PGetCurve_SelectIndex - 1].Count > 1)
             {
                 Pen selectedPen = new Pen(colors[PGetCurve_SelectIndex - 1]);
@@ -285,8 +261,7 @@ namespace JaldeDor
                     ShowInfo(MsgType.Error, ex.Message, "DrawGraphH");
                 }
             }
-            // The legend sits in a 122-pixel strip right of the plot. The clip is widened there
-            // because the plot clip above would hide it.
+            // The legend lies outside the plot clip, so the clip is moved to its strip.
             g.Clip = new Region(new RectangleF(rect.X + rect.Width, rect.Y, 122f, rect.Height + 40));
             Font font3 = new Font("宋体", 9f);
             for (int l = 0; l < data.Count; l++)
@@ -307,8 +282,6 @@ namespace JaldeDor
                     g.DrawString(GetDeviceText(PGetCurve_DeviceInfo[l], showStatus: false), font3, new SolidBrush(Color.Black), rect.X + rect.Width + 18, rect.Y + l * 15);
                 }
             }
-            // The caller's clip is restored before the crosshair, so the tooltip box can draw
-            // above the plot area.
             g.Clip = renderingClip;
             if (Curve_X > 0f)
             {
@@ -318,16 +291,10 @@ namespace JaldeDor
                 g.FillRectangle(new SolidBrush(Color.LightGoldenrodYellow), Curve_X - 65f, 10f, 130f, 30f);
                 g.DrawRectangle(new Pen(Color.Gray), Curve_X - 65f, 10f, 130f, 30f);
                 stringFormat.Alignment = StringAlignment.Center;
-                // The cursor X is mapped back to a timestamp. With rect.X 80, width 800 and cursor
-                // at 480, the result is t1 plus half of t2-t1.
                 long v = (long)(t1 + (Curve_X - rect.X) * (t2 - t1) / rect.Width);
                 g.DrawString(GetIotDateTime(v).ToString("yyyy-MM-dd HH:mm:ss"), font2, new SolidBrush(Color.Black), new RectangleF(Curve_X - 63f, 12f, 126f, 15f), stringFormat);
-                // The cursor Y is mapped back to a value on the rounded min..max axis, which is
-                // the inverse of the curve Y mapping.
                 float value = min + (rect.Height - (Curve_Y - rect.Y)) / rect.Height * (max - min);
                 g.DrawString(value.ToString("F2"), font2, new SolidBrush(Color.Blue), new RectangleF(Curve_X - 60f, 25f, 120f, 15f), stringFormat);
-                // Unless it is frozen, the crosshair position is cleared after each draw. It
-                // reappears only when MouseMove sets it again before the next refresh.
                 if (!IsCurveBarMoveFlag) Curve_X = 0f;
             }
         }
@@ -374,8 +341,7 @@ namespace JaldeDor
         }
         private void btnQueryThingModel_Click(object sender, EventArgs e)
         {
-            // The pink colour marks unpublished edits. Reloading replaces them, so the user is
-            // asked first.
+            // The pink colour marks unpublished edits, which a reload would overwrite.
             if (lblThingModelState.ForeColor == Color.FromArgb(255, 128, 128) && MessageBox.Show("刷新物模型，将覆盖当前已经修改的内容，继续操作吗？", Name, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
             {
                 return;
@@ -383,8 +349,7 @@ namespace JaldeDor
             if (cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
             {
                 ThingModel_Data thingModel_Data = lstThingModel[cmbThingModel.SelectedIndex];
-                // A null sender reloads from the cached list without asking the server. Any other
-                // sender fetches it again and replaces the cached entry.
+                // A null sender reloads from the cached list; any other fetches the model from the server.
                 if (sender != null)
                 {
                     QueryThingModelResponse queryThingModelResponse = iot.QueryThingModel(thingModel_Data.thingModelId, "");
@@ -399,8 +364,6 @@ namespace JaldeDor
                 txtThingModel.Text = JsonConvert.SerializeObject(thingModelJson);
                 txtThingModelName.Text = thingModel_Data.thingModelName;
                 txtThingModelId.Text = thingModel_Data.thingModelId;
-                // When the description itself has the x.y.z version form, the version box is reset
-                // to 1.0.0 and does not use the stored version.
                 if (Regex.IsMatch(thingModel_Data.thingModelDesc, "^\\d+\\.\\d+\\.\\d+$"))
                 {
                     txtThingModelVersion.Text = "1.0.0";
@@ -410,11 +373,9 @@ namespace JaldeDor
                     txtThingModelVersion.Text = thingModel_Data.thingModelVersion;
                 }
                 txtThingModelDesc.Text = thingModel_Data.thingModelDesc;
-                // createTime and updateTime must be present, because .Value throws on a null.
                 lblCreateTime.Text = "创建时间：" + WeldaVo.GetIotDateTime(thingModel_Data.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
                 lblUpdateTime.Text = "更新时间：" + WeldaVo.GetIotDateTime(thingModel_Data.updateTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
-                // Tag "1" marks the two checkbox changes as set by code while they are loaded. It
-                // is reset to "0" straight after.
+                // Tag "1" tells the checkbox handlers that the change comes from loading.
                 btnQueryThingModel.Tag = "1";
                 chkEvent.Checked = thingModelJson.eventEnabled.Value;
                 chkService.Checked = thingModelJson.serviceEnabled.Value;
@@ -423,8 +384,6 @@ namespace JaldeDor
                 lblThingModelState.Text = "物模型状态：正常";
                 lblThingModelState.ForeColor = lblCreateTime.ForeColor;
                 btnPublishThingModel.Enabled = false;
-                // currentThingModel is the object that delete and publish operate on, so it is
-                // only replaced after the form fields are filled.
                 currentThingModel = thingModel_Data;
             }
         }
@@ -466,8 +425,7 @@ namespace JaldeDor
             }
             if (tvTLS.SelectedNode != null && tvTLS.SelectedNode.Level == 2 && tvTLS.SelectedNode.Parent.Name == "Property" && MessageBox.Show("确定要删除 " + tvTLS.SelectedNode.Name + " 吗?", Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
             {
-                // The model JSON is rebuilt without the selected property (its node is named by
-                // its identifier). Event and service flags come from the checkboxes.
+                // Rebuild the model JSON without the selected property (nodes are named by identifier).
                 string text = "{\"properties\":[";
                 for (int i = 0; i < currentThingModel.thingModelJson.properties.Length; i++)
                 {
@@ -476,8 +434,6 @@ namespace JaldeDor
                         text = text + JsonConvert.SerializeObject(currentThingModel.thingModelJson.properties[i]) + ",";
                     }
                 }
-                // TrimEnd removes the trailing comma. With no properties left, the result is an
-                // empty array.
                 text = text.TrimEnd(',');
                 text += "]";
                 text = text + ",\"eventEnabled\":" + (chkEvent.Checked ? "true" : "false");
@@ -524,8 +480,7 @@ namespace JaldeDor
                 {
                     ShowInfo(MsgType.Info, "更新" + txtThingModelName.Text + "物模型成功", "CydeVo");
                     lblThingModelState.ForeColor = lblCreateTime.ForeColor;
-                    // A non-null sender makes the reload fetch the published model from the
-                    // server.
+                    // A non-null sender makes the reload fetch from the server.
                     btnQueryThingModel_Click(new object(), null);
                 }
             }
@@ -547,8 +502,6 @@ namespace JaldeDor
         private void btnProductStartSimulator_Click(object sender, EventArgs e)
         {
             List<Device_Data> list = new List<Device_Data>();
-            // Only checked children of the selected product node are taken. tvItem.SelectedNode
-            // must not be null.
             for (int i = 0; i < tvItem.SelectedNode.Nodes.Count; i++)
             {
                 TreeNode treeNode = tvItem.SelectedNode.Nodes[i];
@@ -566,8 +519,6 @@ namespace JaldeDor
             YFDeviceInfo yFDeviceInfo = new YFDeviceInfo();
             yFDeviceInfo.Devices = list.ToArray();
             yFDeviceInfo.TLS = thingModelJson;
-            // The simulator needs the platform's MQTT TCP address, so it is not started if this
-            // call fails.
             GetIotPlatformInfoResponse iotPlatformInfo = iot.GetIotPlatformInfo();
             ShowIoTError();
             if (iotPlatformInfo != null && iotPlatformInfo.code == "200")
@@ -581,8 +532,6 @@ namespace JaldeDor
             }
             string text = JsonConvert.SerializeObject(yFDeviceInfo);
             string text2 = Path.Combine(Application.StartupPath, "Simulator", "CydeVo-Terminal-Simulator.exe");
-            // The device list and model go to the simulator through a temp file. Its path is
-            // passed as the argument and also put on the clipboard.
             string text3 = Path.GetTempFileName();
             try
             {
@@ -649,8 +598,7 @@ namespace JaldeDor
                         continue;
                     }
                     txtThingModel.Text = JsonConvert.SerializeObject(thingModelJson.properties[i]);
-                    // dataType is used directly as the type combo index, so the combo order must
-                    // match the type codes.
+                    // dataType doubles as the type combo index, so the combo order must match the type codes.
                     int value = thingModelJson.properties[i].dataType.Value;
                     panPropertyBar.Tag = thingModelJson.properties[i];
                     txtPropertyName.Text = thingModelJson.properties[i].name;
@@ -662,8 +610,7 @@ namespace JaldeDor
                     rbPropertyReadonly.Checked = (thingModelJson.properties[i].rwFlag == 0);
                     rbPropertyReadwrite.Checked = !rbPropertyReadonly.Checked;
                     txtPropertyDescription.Text = thingModelJson.properties[i].desc;
-                    // Types 0 (Bool) and 4 (Enum) are two-state. enumDesc must hold at least two
-                    // entries, which fill the 0-value and 1-value boxes.
+                    // Types 0 (Bool) and 4 (Enum): enumDesc[0] and [1] describe the 0 and 1 values.
                     if (value == 0 || value == 4)
                     {
                         lblPropertyMin.Text = "0值";
@@ -731,8 +678,6 @@ namespace JaldeDor
                         MessageBox.Show("导出失败（" + ex.Message + "）!", Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
-                // The credentials are copied to the clipboard even if the save dialog is
-                // cancelled.
                 Clipboard.SetDataObject(quaternary);
             }
             else
@@ -746,7 +691,6 @@ namespace JaldeDor
             string quaternary = GetQuaternary(tvItem.SelectedNode);
             if (quaternary.Length > 0)
             {
-                // When GetDeviceTLS returns text, it is appended after the credential rows.
                 string deviceTLS = GetDeviceTLS(tvItem.SelectedNode);
                 if (deviceTLS.Length > 0)
                 {
