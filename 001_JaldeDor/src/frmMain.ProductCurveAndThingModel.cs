@@ -313,7 +313,7 @@ namespace JaldeDor
                     Curve_Y = e.Y;
                     picPCurveBar.Refresh();
                 }
-                else if ((float)e.Y < Curve_Rect.Y + Curve_Rect.Height)
+                else if (e.Y < Curve_Rect.Y + Curve_Rect.Height)
                 {
                     Curve_X = 0f;
                     Curve_Y = 0f;
