@@ -20,15 +20,14 @@ namespace JaldeDor
         }
 
         /// <summary>
-        /// Pairs a property value with its tick; value stays a string whatever the property's type,
-        /// so callers parse it themselves.
+        /// A property value with its tick; the value is kept as text whatever the property's type.
         /// </summary>
         public class PropertyData
         {
             public PropertyData(long tick, string value)
             {
                 this.tick = tick;
-                this.value = value; //property's value
+                this.value = value;
             }
 
             public long tick;

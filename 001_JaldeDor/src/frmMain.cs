@@ -13,74 +13,35 @@ namespace JaldeDor
 {
     public partial class frmMain : Form
     {
-        /// <summary>
-        /// An enum field defaults to the value zero until it is first assigned.
-        /// </summary>
         private PanelType oldPanelType;
         private AccessKeys ak;
-        /// <summary>
-        /// Event_StartTime and the other long fields below start at 0 until assigned.
-        /// </summary>
         private long Event_StartTime;
-        /// <summary>
-        /// Curve_Min and Curve_Max both start at 0f, so until they are set the range they describe
-        /// is zero wide.
-        /// </summary>
         private float Curve_Min;
         private float Curve_Max;
         private long Curve_T1;
         private long Curve_T2;
         private float Curve_X;
         private float Curve_Y;
-        /// <summary>
-        /// Curve_Data is null until a list is assigned, so adding to it or counting it before then
-        /// throws.
-        /// </summary>
         private List<PointF> Curve_Data;
         private long PGetCurve_StartTime;
         private long PGetCurve_EndTime;
         private int DeviceIdNameList_Index;
-        /// <summary>
-        /// iot and mqtt are null until assigned, so any call through either one before then throws.
-        /// </summary>
         private WeldaVo iot;
-        /// <summary>
-        /// currentThingModel is null until a thing model is assigned to it.
-        /// </summary>
         private ThingModel_Data currentThingModel;
         private WellaFen mqtt;
-        /// <summary>
-        /// Bool fields such as this one start out false.
-        /// </summary>
         private bool IsCurveBarMoveFlag;
         private ToolTip lvEvent_ToolTip;
         private ToolTip lvServer_ToolTip;
-        /// <summary>
-        /// A const is folded into every place that uses it at compile time, so changing the value
-        /// takes a rebuild of this assembly.
-        /// </summary>
         private const int PGetCurve_Count = 30;
         private TreeNode FirstNode;
         private bool PCurveBar_MouseDown_Flag;
         private int PGetCurve_SelectIndex;
         private bool ObjectCloudChanged;
-        /// <summary>
-        /// volatile makes every read and write of this flag go to memory rather than a cached copy,
-        /// so a change made on one thread is seen by the next read on another. Plain reads and
-        /// writes are all it covers; a check followed by a set is still two separate steps.
-        /// </summary>
         private volatile bool txtInput_Initializing;
-        /// <summary>
-        /// The OTA fields start as null and zero until code sets them. ota_buffer is null until
-        /// assigned, so any read before that throws.
-        /// </summary>
         private byte[] ota_buffer;
         private int ota_type;
         private int ota_size;
         private int ota_offset;
-        /// <summary>
-        /// Holds the form's components container; it is null until something assigns it.
-        /// </summary>
         private IContainer components;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem MenuFile;
@@ -123,25 +84,12 @@ namespace JaldeDor
         private Label label19;
         private Label label20;
         private TabPage tpBroadcast;
-        /// <summary>
-        /// With only System.Windows.Forms imported here, Timer means the Windows Forms timer, whose
-        /// Tick runs on the UI thread. Handlers can therefore touch controls directly, but a long
-        /// Tick handler stalls the whole window.
-        /// </summary>
         private Timer tmrRtUpdate;
         private Button btnFind;
         private TextBox txtFind;
-        /// <summary>
-        /// Same Windows Forms timer as tmrRtUpdate, so its Tick shares the UI thread with painting
-        /// and input.
-        /// </summary>
         private Timer tmrEvent;
         private ToolStripMenuItem tsmClearInfo;
         private TabPage tpTLS;
-        /// <summary>
-        /// Chart comes from System.Windows.Forms.DataVisualization.Charting, so that assembly has
-        /// to be referenced to build and must be present at run time.
-        /// </summary>
         private Chart ctProduct;
         private Button btnDelProduct;
         private Button btnUpdateProduct;
@@ -157,10 +105,6 @@ namespace JaldeDor
         private TextBox txtPDeviceName;
         private Label label41;
         private Label label42;
-        /// <summary>
-        /// tmrCreateDevice and tmrDelDevice are also UI-thread timers, so each Tick runs between UI
-        /// messages.
-        /// </summary>
         private Timer tmrCreateDevice;
         private Timer tmrDelDevice;
         private Button btnPUpdate;
@@ -265,10 +209,6 @@ namespace JaldeDor
         private ToolStripSeparator toolStripSeparator5;
         private ToolStripButton tsbPbQRCode;
         private ToolStripLabel toolStripLabel1;
-        /// <summary>
-        /// The project-wide state kept alongside this box, ObjectCloudChanged, is a plain bool
-        /// field. Nothing in its type ties it to this control's selection.
-        /// </summary>
         private ToolStripComboBox tsbObjectCloud;
         private ToolStripButton tsbScanCloud;
         private ToolStrip toolStrip1;
@@ -455,11 +395,6 @@ namespace JaldeDor
         private RadioButton rbPropertyMonth;
         private RadioButton rbPropertyWeek;
         private RadioButton rbPropertyDay;
-        /// <summary>
-        /// C# allows Unicode letters in identifiers, so this field name is legal as it stands.
-        /// Renaming it means updating every reference to it in the other parts of this partial
-        /// class.
-        /// </summary>
         private Label 属性名称;
         private ComboBox cmbProperty;
         private Button btnGetProperty;
@@ -546,9 +481,6 @@ namespace JaldeDor
         private Label label96;
         private Button btnBSDiff;
         private ListBox lstOtaInfo;
-        /// <summary>
-        /// A UI-thread timer as well. Work done in its Tick holds up the window until it returns.
-        /// </summary>
         private Timer tmrOTA;
         private Label label98;
         private ComboBox cmbBlockSize;
