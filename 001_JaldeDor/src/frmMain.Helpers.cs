@@ -30,9 +30,7 @@ namespace JaldeDor
         private void cmbPropertyType_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = cmbPropertyType.SelectedIndex;
-            // The index order is 0 and 4 for two-state types, 3 for a length-only type, and
-            // anything else for ranged numeric types. C# allows the default label before case 3;
-            // only the matching case runs.
+            // Indexes 0 and 4 are two-state types, 3 is a length-only type, the rest are ranged numeric types.
             switch (index)
             {
                 case 0:
@@ -61,8 +59,7 @@ namespace JaldeDor
                     lblPropertyMin.Text = "最小值";
                     lblPropertyMax.Text = "最大值";
                     break;
-                // For this type the min box holds the data length. Max, unit and step are all
-                // hidden.
+                // For this type the min box holds the data length.
                 case 3:
                     lblPropertyMin.Text = "数据长度";
                     txtPropertyMax.Visible = false;
@@ -85,8 +82,6 @@ namespace JaldeDor
             this.ShowIoTError();
             if (this.lstThingModel != null)
             {
-                // The cache is cleared only after a successful query, so a failed refresh keeps
-                // the old entries.
                 this.ClearThingModelData();
                 this.cmbThingModel.Items.Clear();
                 this.cmbThingModelId.Items.Clear();
@@ -98,8 +93,7 @@ namespace JaldeDor
                     this.SetThingModelData(thing.thingModelId, thing);
                     this.cmbThingModel.Items.Add(thing.thingModelName + " (" + thing.thingModelId + ")");
                     this.cmbThingModelId.Items.Add(thing.thingModelId + " - " + thing.thingModelName + " - " + thing.thingModelVersion);
-                    // Tag holds the thingModelId to reselect after a refresh. If it is missing or
-                    // not found, index 0 is selected.
+                    // Tag holds the thingModelId to reselect after a refresh.
                     if (this.cmbThingModel.Tag != null && this.cmbThingModel.Tag.ToString() == thing.thingModelId)
                     {
                         selected_index = i;
@@ -109,7 +103,6 @@ namespace JaldeDor
                         selId_index = i;
                     }
                 }
-                // An empty list leaves both indexes at 0, so this guard skips the selection.
                 if (this.cmbThingModel.Items.Count > selected_index)
                 {
                     this.cmbThingModel.SelectedIndex = selected_index;
@@ -129,29 +122,23 @@ namespace JaldeDor
 
         private void chkEvent_CheckedChanged(object sender, EventArgs e)
         {
-            // Tag "1" is set while btnNewThingModel sets both checkboxes. It stops this handler
-            // from rebuilding the model from a stale or empty currentThingModel.
+            // Tag "1" means the checkboxes are being set from code.
             if (btnQueryThingModel.Tag != null && btnQueryThingModel.Tag.ToString() == "1")
             {
                 return;
             }
-            // As in the other edit handlers, the list entry is taken only when there is no current
-            // model or it is a cached one, so a new or imported model keeps its own properties.
+            // A new or imported model keeps its own properties; otherwise the selected list entry is edited.
             if ((this.currentThingModel == null || this.dicThingModelData.ContainsKey(this.currentThingModel.thingModelId)) &&
                 this.cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
             {
                 this.currentThingModel = this.lstThingModel[this.cmbThingModel.SelectedIndex];
             }
 
-            // The JSON is rebuilt with only properties plus the two flags. Any other fields of the
-            // model are dropped by the deserialize below.
             string json = "{\"properties\":[";
             for (int j = 0; j < this.currentThingModel.thingModelJson.properties.Length; j++)
             {
                 json += Newtonsoft.Json.JsonConvert.SerializeObject(this.currentThingModel.thingModelJson.properties[j]) + ",";
             }
-            // Remove the trailing comma. If there are no properties, this leaves "[" and the
-            // result is "[]".
             json = json.TrimEnd(new char[]
             {
                 ','
@@ -202,8 +189,6 @@ namespace JaldeDor
             {
                 return;
             }
-            // The server call is skipped when nothing valid is selected. The confirmation above
-            // has already been shown by then.
             if (this.cmbThingModel.SelectedIndex < 0 || this.cmbThingModel.SelectedIndex >= this.lstThingModel.Count)
             {
                 return;
@@ -220,7 +205,7 @@ namespace JaldeDor
 
         private void btnNewThingModel_Click(object sender, EventArgs e)
         {
-            // The red state colour marks unsaved edits. Confirmation is asked only in that case.
+            // The red state colour marks unsaved edits.
             if (this.lblThingModelState.ForeColor == Color.FromArgb(255, 128, 128) && 
                 MessageBox.Show("新建物模型，将清空当前已经修改的内容，继续操作吗？", this.Name, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.Cancel)
             {
@@ -231,8 +216,7 @@ namespace JaldeDor
             this.txtThingModelVersion.Text = "1.0.0";
             this.txtThingModelDesc.Text = "";
             this.txtThingModel.Text = "";
-            // The guard is raised around setting the checkboxes so that their CheckedChanged
-            // handlers return early.
+            // Tag "1" makes the checkboxes' CheckedChanged handlers return early.
             this.btnQueryThingModel.Tag = "1";
             this.chkEvent.Checked = true;
             this.chkService.Checked = true;
@@ -250,8 +234,6 @@ namespace JaldeDor
             serverNode.Nodes.Add("Server_Control_Device", "控制(Control)", "Server", "Server");
             serverNode.Nodes.Add("Server_Parameter_Device", "参数(Parameter)", "Server_Parameter", "Server_Parameter");
             node.ExpandAll();
-            // The empty model has no properties and both flags on. The tree above shows the same
-            // state.
             this.currentThingModel = new ThingModel_Data();
             this.currentThingModel.thingModelId = "";
             this.currentThingModel.thingModelJson = new ThingModel();
@@ -266,7 +248,6 @@ namespace JaldeDor
             {
                 return;
             }
-            // Import needs a target model. If none exists, an empty new one is created first.
             if (this.currentThingModel == null)
             {
                 this.btnNewThingModel_Click(null, null);
@@ -278,8 +259,6 @@ namespace JaldeDor
                 StreamReader sr = new StreamReader(folder.FileName);
                 string json = sr.ReadToEnd();
                 sr.Close();
-                // The file replaces only thingModelJson. The id and name of the current model are
-                // kept. A file that is no thing model (not JSON, or without properties) is refused.
                 ThingModel thingModel = null;
                 try { thingModel = Newtonsoft.Json.JsonConvert.DeserializeObject(json, typeof(ThingModel)) as ThingModel; }
                 catch (Newtonsoft.Json.JsonException) { }
@@ -289,7 +268,6 @@ namespace JaldeDor
                     return;
                 }
                 this.currentThingModel.thingModelJson = thingModel;
-                // The checkboxes follow the file, set as the model selection sets them.
                 this.btnQueryThingModel.Tag = "1";
                 this.chkEvent.Checked = this.currentThingModel.thingModelJson.eventEnabled == true;
                 this.chkService.Checked = this.currentThingModel.thingModelJson.serviceEnabled == true;
@@ -302,8 +280,6 @@ namespace JaldeDor
         {
             if (this.cmbThingModel.SelectedIndex >= 0)
             {
-                // The export is taken from the list entry, not from the edited form. Unpublished
-                // edits are not written.
                 JaldeDor.IoT.Model.ThingModel_Data thingModel = this.lstThingModel[this.cmbThingModel.SelectedIndex];
                 SaveFileDialog folder = new SaveFileDialog();
                 folder.Filter = "CydeVo（*.json)| *.json";
@@ -328,8 +304,6 @@ namespace JaldeDor
         private void WaitTime(int ms)
         {
             DateTime time = DateTime.Now;
-            // This is a busy wait that keeps pumping messages. UI events, including re-entrant
-            // clicks, can run during the wait.
             while ((DateTime.Now - time).TotalMilliseconds < ms)
             {
                 Application.DoEvents();
@@ -346,11 +320,8 @@ namespace JaldeDor
         /// <param name="source"></param>
         public void ShowInfo(MsgType type, string info, string source)
         {
-            // BeginInvoke makes this callable from any thread. Messages are queued, and the newest
-            // is inserted at the top.
             this.lstInfo.BeginInvoke(new MethodInvoker(() =>
             {
-                // The image key is the MsgType name followed by "1".
                 ListViewItem item = this.lstInfo.Items.Insert(0, System.DateTime.Now.ToString(), type.ToString() + "1");
                 item.SubItems.Add(info);
                 item.SubItems.Add(source);
@@ -389,8 +360,6 @@ namespace JaldeDor
         /// <param name="type"></param>
         private void ShowPanel(PanelType type)
         {
-            // Showing the same panel again does nothing, so real-time update is not reset each
-            // time.
             if (oldPanelType == type)
             {
                 return;
@@ -409,7 +378,6 @@ namespace JaldeDor
             tcProject.Visible = false;
             tcProject.Parent = pnlBar;
             tcProject.Dock = DockStyle.Fill;
-            // Switching panels always turns real-time updating off.
             chkRtUpdate.Checked = false;
             switch (type)
             {
@@ -458,7 +426,6 @@ namespace JaldeDor
                 System.Windows.Forms.DataVisualization.Charting.DataPoint pv = cht.Series["Data"].Points[pvID];
                 pv.LegendText = dRow["columnname"].ToString() + " [ #VAL{D} ]";
                 pv.Label = "#PERCENT{P2}";
-                // bkc must hold one colour per row. More rows than colours throws.
                 pv.Color = bkc[Count++];
             }
             cht.Series["Data"].Font = new Font("Segoe UI", 8, System.Drawing.FontStyle.Bold);
@@ -482,7 +449,6 @@ namespace JaldeDor
         /// <param name="disableCount"></param>
         private void ShowDevicesInfo(System.Windows.Forms.DataVisualization.Charting.Chart cht, long onlineCount, long noActiveCount, long offLineCount, long disableCount)
         {
-            // The colour order matches the row order: online, offline, not active, disabled.
             Color[] bkc = new Color[4];
             DataTable dt = new DataTable();
             dt.Columns.Add("columndata");
@@ -511,7 +477,6 @@ namespace JaldeDor
             newRow["columndata"] = disableCount;
             dt.Rows.Add(newRow);
             bkc[3] = Color.FromArgb(0x50, 0x00, 0x00);
-            // The title total is the sum of all four counts. For example, 5+1+2+0 gives 8.
             ViewChart(cht, dt, "设备状态分布图【总设备数" + (onlineCount + noActiveCount + offLineCount + disableCount).ToString() + "】", bkc);
         }
 
@@ -547,7 +512,6 @@ namespace JaldeDor
             }
             else if (Status == "DISABLE")
             {
-                // The tree uses red for disabled nodes, while the chart uses a dark red.
                 node.ForeColor = Color.FromArgb(0xD9, 0x30, 0x26);
             }
             else if (Status == "UNACTIVE")
@@ -564,23 +528,21 @@ namespace JaldeDor
         {
             if (node.Tag != null)
             {
-                // Tag holds the time of the last successful state query. Nodes refreshed within
-                // the last 30 seconds are skipped to avoid repeated server calls.
+                // Tag holds the time of the last successful state query; nodes refreshed in the last 30 seconds are skipped.
                 DateTime dtime = (DateTime)node.Tag;
                 if ((DateTime.Now - dtime).TotalSeconds < 30)
                 {
                     return;
                 }
             }
-            // The node name must be "projectId&productId". A name without '&' makes id[1] throw.
+            // The node name is "projectId&productId".
             string[] id = node.Name.Split(new char[] { '&' });
             JaldeDor.IoT.Model.BatchGetDeviceStateResponse response = this.iot.BatchGetDeviceState(id[0], id[1]);
             this.ShowIoTError();
             if (response != null && response.code == "200")
             {
                 int Count = node.Nodes.Count;
-                // Each child node is matched to a response entry by iotId, which is its Name.
-                // Children with no entry keep their current colour.
+                // A device node's Name is its iotId.
                 for (int k = 0; k < Count; k++)
                 {
                     int iCount = response.data.list.Count;
@@ -593,8 +555,6 @@ namespace JaldeDor
                         }
                     }
                 }
-                // The time is recorded only after a successful response, so a failed query is
-                // retried on the next call.
                 node.Tag = DateTime.Now;
             }
         }
@@ -608,8 +568,6 @@ namespace JaldeDor
                 {
                     lstNode[i].Checked = false;
                 }
-                // Each tracked node gets the tree background back and its status colour reapplied.
-                // The list is then emptied.
                 lstNode[i].BackColor = tvItem.BackColor;
                 Device_Data deviceData = this.GetDeviceData(this.lstNode[i].Name);
                 if (deviceData != null)
@@ -627,20 +585,15 @@ namespace JaldeDor
             Size size = System.Windows.Forms.TextRenderer.MeasureText(str, font);
             if (size.Width > 110)
             {
-                // Start by keeping the last 6 characters. Widen the tail one character at a time
-                // while the text stays under 110 pixels and at least 10 characters remain outside
-                // the tail.
+                // Shorten to "ab...tail", keeping the longest tail that fits in 110 pixels.
                 int step = 6;
                 string temp = "";
                 do
                 {
-                    // The first 2 characters and a tail of 'step' characters, joined by "...". For
-                    // example, a 30 character name with step 8 gives "ab...XXXXXXXX".
                     temp = str.Substring(0, 2) + "..." + str.Substring(str.Length - step, step);
                     size = System.Windows.Forms.TextRenderer.MeasureText(temp, font);
                 } while (++step <= (str.Length - 10) && size.Width < 110);
-                // The last try overshot 110 pixels. The loop has already stepped one past it, so
-                // back off by 2 to return to the last tail that fit.
+                // The loop has stepped one past the last tail that fit.
                 if (size.Width > 110)
                 {
                     step -= 2;
@@ -653,8 +606,7 @@ namespace JaldeDor
 
         private static long GetIoTTick(DateTime dt)
         {
-            // Shift local time back 8 hours, then count milliseconds since 1970-01-01. 10000 ticks
-            // make one millisecond, so 1970-01-01 08:00 maps to 0.
+            // Milliseconds since 1970-01-01, taking local time as UTC+8.
             dt = dt.AddHours(-8);
             
             return (dt.Ticks - new DateTime(1970, 1, 1).Ticks) / 10000;
@@ -662,17 +614,13 @@ namespace JaldeDor
 
         private static DateTime GetIotDateTime(long tick)
         {
-            // This is the inverse of GetIoTTick. Milliseconds times 10000 gives ticks, counted
-            // from 1970-01-01, plus 8 hours. A tick of 0 gives 1970-01-01 08:00.
+            // Inverse of GetIoTTick.
             long nTick = tick * 10000;
             DateTime dt = new DateTime(1970, 1, 1);
             dt = new DateTime(nTick + dt.Ticks);
             return dt.AddHours(8);
         }
 
-        /// <summary>
-        /// Depth-first pre-order. Names are appended to lstKey, and duplicates are kept.
-        /// </summary>
         private void GetTreeNodeAllName(TreeNode node, ref List<string> lstKey)
         {
             lstKey.Add(node.Name);
@@ -686,9 +634,6 @@ namespace JaldeDor
             }
         }
 
-        /// <summary>
-        /// Checks every node in the subtree whose name is in lstKey. It never unchecks a node.
-        /// </summary>
         private void CheckTreeNode(TreeNode node, List<string> lstKey)
         {
             if (lstKey.Contains(node.Name))
@@ -822,8 +767,7 @@ namespace JaldeDor
         {
             if (iotId == null || iotId.Length == 0)
             {
-                // With an empty id, the device is taken from the selected tree node. Topology mode
-                // accepts level 2 or deeper; the item tree accepts only level 3.
+                // With an empty id, the device is taken from the selected tree node.
                 if (chkTopo.Checked)
                 {
                     if (tvTopo.SelectedNode != null && this.tvTopo.SelectedNode.Level >= 2)
@@ -844,8 +788,6 @@ namespace JaldeDor
             this.ShowIoTError();
             if (response != null && response.code == "200")
             {
-                // The result is cached under the iotId from the response, not the id that was
-                // requested.
                 this.dicDeviceData.Add(response.data.iotId, response.data);
                 return response.data;
             }
@@ -888,8 +830,6 @@ namespace JaldeDor
 
         private JaldeDor.IoT.Model.ThingModel_Data GetThingModelDataByIotId(string iotId)
         {
-            // The iotId argument is ignored. The device always comes from the current tree
-            // selection.
             JaldeDor.IoT.Model.Device_Data deviceData = this.GetDeviceData("");
             if (deviceData != null)
             {
@@ -909,8 +849,6 @@ namespace JaldeDor
                 JaldeDor.IoT.Model.Device_Data deviceData = this.GetDeviceData("");
                 if (deviceData != null)
                 {
-                    // The product must already be cached, or the indexer throws
-                    // KeyNotFoundException.
                     thingModelId = this.dicProductData[deviceData.projectId + "&" + deviceData.productId].thingModelId;
                 }
             }
@@ -953,10 +891,8 @@ namespace JaldeDor
             this.tsmSync.Enabled = this.tsbSync.Enabled;
             if (!chkTopo.Checked)
             {
-                // Leaving topology mode detaches the topology tab page.
                 this.tpTopo.Parent = null;
             }
-            // The device tab view is refreshed when a project node is selected in either tree.
             if ((this.tvTopo.SelectedNode != null && this.tvTopo.SelectedNode.ImageKey == "Project") ||
                  (this.tvItem.SelectedNode != null && this.tvItem.SelectedNode.ImageKey == "Project"))
             {
