@@ -24,18 +24,15 @@ namespace JaldeDor
         private string MsgTitle = "CydeVo・示例物联 - 云端管理工具";
         private Rectangle Curve_Rect = Rectangle.Empty;
         /// <summary>
-        /// The position of each entry is the numeric device state code, so index 0 is UNACTIVE and
-        /// index 3 is DISABLE.
+        /// Indexed by the numeric device state code.
         /// </summary>
         private string[] Device_Status = { "UNACTIVE", "ONLINE", "OFFLINE", "DISABLE" };
         /// <summary>
-        /// This is the display form of Device_Status; both arrays must keep the same order and
-        /// length.
+        /// Display text for Device_Status, in the same order.
         /// </summary>
         private string[] Device_StatusText = { "0 - 未激活", "1 - 在线", "2 - 离线", "3 - 禁用" };
         /// <summary>
-        /// A property's dataType value is used directly as an index here, so it must stay within 0
-        /// to 4, where 0 is Bool and 4 is Enum.
+        /// Indexed by a property's dataType, 0 (Bool) to 4 (Enum).
         /// </summary>
         private string[] Properties_Type = { "Bool", "Int", "Float", "Text", "Enum" };
         private string lvEvent_ToolTip_Info = "";
@@ -51,10 +48,6 @@ namespace JaldeDor
         #region  GetCurve相关
         private string PGetCurve_Identifier = "";
         private List<List<PointF>> PGetCurve_Data = new List<List<PointF>>();
-        /// <summary>
-        /// These start at the opposite extremes so the first sample read always replaces both the
-        /// minimum and the maximum.
-        /// </summary>
         private float PGetCurve_Curve_Min = float.MaxValue;
         private float PGetCurve_Curve_Max = float.MinValue;
         private List<Device_Data> PGetCurve_DeviceInfo = new List<Device_Data>();
@@ -74,9 +67,6 @@ namespace JaldeDor
         private string ota_md5 = "";
         private string ota_name = "";
         private string ota_ver = "";
-        /// <summary>
-        /// These are the block sizes the user can choose from; ota_blockSize starts at 1024.
-        /// </summary>
         private int[] BlockSizes = { 512, 1024, 2048, 4096, 8192 };
         private int ota_blockSize = 1024;
         #endregion
@@ -90,14 +80,10 @@ namespace JaldeDor
             ShowPanel(PanelType.Root);
 
             int iLoop = 0;
-            // The device number list holds "0" to "299". Index 1 selects "1", so numbering starts
-            // at one by default.
             for (iLoop = 0; iLoop < 300; iLoop++) { cmbDeviceNameNO.Items.Add(iLoop.ToString()); }
             cmbDeviceNameNO.SelectedIndex = 1;
             cmbDeviceDigit.SelectedIndex = 2;
 
-            // The count list holds "1" to "300". Index 0 selects a count of 1, so a count of zero
-            // can never be chosen.
             for (iLoop = 1; iLoop <= 300; iLoop++) { cmbDeviceCount.Items.Add(iLoop.ToString()); }
             cmbDeviceCount.SelectedIndex = 0;
 
@@ -108,17 +94,13 @@ namespace JaldeDor
             cmbNetType.SelectedIndex = 0;
             cmbEventType.SelectedIndex = 0;
             cmbServerType.SelectedIndex = 0;
-            // The QR code picture is moved onto the form itself so it can float above the tab
-            // pages. Its location is then in form coordinates.
+            // The QR code picture is moved onto the form itself so it can float above the tab pages.
             picQrCode.Parent = this;
             picQrCode.Location = new Point(139, 51);
             picQrCode.BringToFront();
 
             #region 内置模型
-            // Built-in property templates, keyed by identifier. Dictionary.Add throws on a
-            // duplicate key, so every identifier here must be unique. Each dataType must be a
-            // valid index into Properties_Type, and rwFlag follows the same mapping as the
-            // real-time list: 0 is r, 1 is rw, 2 is w.
+            // Built-in property templates, keyed by identifier. rwFlag: 0 is r, 1 is rw, 2 is w.
             tlsPropertyModels.Add("YFLinkCTL", @"{""identifier"":""YFLinkCTL"",""name"":""设备即时上传"",""desc"":""不受扫描周期限制，直接上传属性"",""dataType"":1,""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":1}");
             tlsPropertyModels.Add("HeapPercent", @"{""identifier"":""HeapPercent"",""name"":""网关设备内存占用率"",""desc"":""内存占用率"",""dataType"":2,""dataUnit"":""%"",""dataUnitName"":""百分比"",""rwFlag"":0}");
             tlsPropertyModels.Add("WrtmICCID", @"{""identifier"":""WrtmICCID"",""name"":""物联网卡号"",""desc"":""物联网卡号"",""dataType"":3,""dataUnit"":"""",""dataUnitName"":"""",""rwFlag"":0}");
@@ -146,8 +128,7 @@ namespace JaldeDor
             tlsPropertyModels.Add("Coordinate", @"{""identifier"":""Coordinate"",""name"":""坐标"",""desc"":""坐标"",""dataType"":3,""dataUnit"":""°"",""dataUnitName"":""度"",""rwFlag"":0}");
             tlsPropertyModels.Add("Csr", @"{""identifier"":""Csr"",""name"":""通信成功率"",""desc"":""通信成功率"",""dataType"":2,""dataUnit"":""%"",""dataUnitName"":""百分比"",""rwFlag"":0}");
 
-            // The number before each protocol name equals its position in the list. Adding or
-            // removing an entry anywhere but the end changes which protocol an index means.
+            // The number before each protocol name is its index.
             string[] strProtocol = new string[] { "0 - MQTT", "1 - TCP", "2 - UDP", "3 - HTTP", "4 - COAP", "5 - Modbus-RTU", "6 - Modbus-TCP", "7 - Modbus-ASCII", "8 - Other" };
 
             cmbPDataProtocol.Items.Clear();
@@ -158,7 +139,6 @@ namespace JaldeDor
             cmbDataProtocol.Items.AddRange(strProtocol);
             cmbDataProtocol.SelectedIndex = 0;
             #endregion
-            // The window size is set last, after all the controls have been filled in.
             this.Size = new Size(1024, 768);
         }
         #endregion
@@ -167,16 +147,13 @@ namespace JaldeDor
         #region 启动加载窗口
         private void frmMain_Load(object sender, EventArgs e)
         {
-            // If no access keys are configured, or the list is empty, the configuration dialog
-            // opens instead.
             ak = AccessKeys.Load("");
             if (ak != null && ak.lstKeys.Count > 0)
             {
                 tsbObjectCloud.Items.Clear();
                 for (int i = 0; i < ak.lstKeys.Count; i++)
                 { tsbObjectCloud.Items.Add(ak.lstKeys[i].CloudName); }
-                // The saved platform index may point past the current key list if keys were
-                // removed, so it falls back to the first entry.
+                // The saved index is stale if keys were removed since.
                 if (Settings.Default.iotPlatformIndex < tsbObjectCloud.Items.Count)
                 { tsbObjectCloud.SelectedIndex = Settings.Default.iotPlatformIndex; }
                 else
@@ -194,17 +171,13 @@ namespace JaldeDor
             cmbDeviceCommType.SelectedIndex = 0;
             
 
-            // Clearing Parent hides the topology tab without destroying it.
             tpTopo.Parent = null;
 
             iot.ProgramEvent += Iot_ProgramEvent;
-            // The ProgramEvent handler is attached after iot has been created by the platform
-            // selection above.
             cmbBlockSize.SelectedIndex = 4;
         }
         private void Iot_ProgramEvent(string FunctionName, WeldaVo.DataPage e)
         {
-            // Progress is shown only for multi-page requests, so single-page replies stay silent.
             if (e.pageCount > 1)
             {
                 ShowInfo(MsgType.Info, "正在请求数据...第 " + e.currentPage.ToString() + " 页 / 总 " + e.pageCount.ToString() + " 页", FunctionName);
@@ -215,8 +188,7 @@ namespace JaldeDor
         #region 退出窗口
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // tpProduct is put back into tcRoot before closing, so the page is owned by the tab
-            // control when the form is disposed.
+            // tpProduct goes back into tcRoot so the tab control owns it when the form is disposed.
             tpProduct.Parent = tcRoot;
         }
         #endregion
@@ -226,8 +198,7 @@ namespace JaldeDor
         #region 窗口大小改变事件
         private void frmMain_SizeChanged(object sender, EventArgs e)
         {
-            // The floating bars are hidden on resize because their positions no longer match the
-            // layout.
+            // The floating bars' positions no longer match the layout after a resize.
             panModelBar.Visible = false;
             panPropertyBar.Visible = false;
         }
@@ -247,9 +218,6 @@ namespace JaldeDor
                     tsbObjectCloud.Items.Clear();
                     for (int i = 0; i < ak.lstKeys.Count; i++)
                     { tsbObjectCloud.Items.Add(ak.lstKeys[i].CloudName); }
-                    // After the configuration changes, selection restarts at the first platform.
-                    // Assigning the index raises SelectedIndexChanged only when the value actually
-                    // differs.
                     tsbObjectCloud.SelectedIndex = 0;
                 }
                 else
@@ -257,8 +225,6 @@ namespace JaldeDor
                     tsbObjectCloud.Items.Clear();
                     tvItem.Nodes.Clear();
                     ShowPanel(PanelType.None);
-                    // iot is cleared before exiting, because the application cannot run without at
-                    // least one access key.
                     iot = null;
                     MessageBox.Show("云平台访问KEY配置不能为空，程序将退出", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Application.Exit();
@@ -270,13 +236,9 @@ namespace JaldeDor
         #region 选择服务器窗口
         private void tsbObjectCloud_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The chosen platform is saved so the next start opens on it. The index is checked
-            // against the key list again on load.
             Settings.Default.iotPlatformIndex = tsbObjectCloud.SelectedIndex;
             Settings.Default.Save();
             picQrCode.Visible = false;
-            // An index outside the key list (-1 while the list is cleared) leaves the previous iot
-            // client in place.
             if (tsbObjectCloud.SelectedIndex >= 0 && tsbObjectCloud.SelectedIndex < ak.lstKeys.Count)
             {
                 AccessKey accessKey = ak.lstKeys[tsbObjectCloud.SelectedIndex];
@@ -292,8 +254,6 @@ namespace JaldeDor
         #region 设备后台显示页切换
         private void tcDevice_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Switching tabs reloads the current selection, so each tab shows data for the same
-            // node.
             if (chkTopo.Checked)
             { tvTopo_AfterSelect(null, null); }
             else
@@ -311,21 +271,18 @@ namespace JaldeDor
             #region 实时数据
             if (tcDevice.SelectedTab.Name == "tpRtData" && tvItem.SelectedNode != null)
             {
-                // The rows are built in thingModel.properties order, and the value-matching loop
-                // below depends on that order.
+                // Row j is property j; the value loop below relies on this.
                 ThingModel thingModel = GetThingModelDataByIotId(tvItem.SelectedNode.Name).thingModelJson;
                 lvRtData.Items.Clear();
                 for (int i = 0; i < thingModel.properties.Length; i++)
                 {
                     ListViewItem lvi = lvRtData.Items.Add(thingModel.properties[i].name);
                     lvi.SubItems.Add(thingModel.properties[i].identifier);
-                    // Sub-item index 2 is the value column, and index 6, added last, is the time
-                    // column. Both are written by index below.
+                    // Sub-item 2 is the value column, sub-item 6 the time column.
                     lvi.SubItems.Add("").Name = "Value";
                     lvi.SubItems.Add(thingModel.properties[i].dataUnit + (thingModel.properties[i].dataUnitName.Length > 0 ? "(" + thingModel.properties[i].dataUnitName + ")" : ""));
                     lvi.SubItems.Add(Properties_Type[thingModel.properties[i].dataType.Value]);
-                    // rwFlag values: 0 is read-only, 1 is read-write, 2 is write-only. Any other
-                    // value leaves the cell empty.
+                    // rwFlag: 0 is read-only, 1 read-write, 2 write-only.
                     if (thingModel.properties[i].rwFlag == 0)
                     { lvi.SubItems.Add("r"); }
                     else if (thingModel.properties[i].rwFlag == 1)
@@ -340,17 +297,12 @@ namespace JaldeDor
                 Device_Data deviceData = GetDeviceData("");
                 GetDevicePropertyResponse result = iot.GetDeviceProperty(deviceData.iotId);
                 ShowIoTError();
-                // Values are filled in only when the request succeeds. On failure, the rows stay
-                // in place with empty value cells.
                 if (result != null && result.code == "200")
                 {
                     for (int i = 0; i < result.data.list.Count; i++)
                     {
                         for (int j = 0; j < thingModel.properties.Length; j++)
                         {
-                            // Row j corresponds to property j, and only the first matching
-                            // identifier is used. Identifiers that are not in the thing model are
-                            // ignored.
                             if (result.data.list[i].identifier == thingModel.properties[j].identifier)
                             {
                                 lvRtData.Items[j].SubItems[2].Text = result.data.list[i].value;
@@ -363,8 +315,7 @@ namespace JaldeDor
             }
             #endregion
 
-            // Leaving a tab turns off its auto-refresh, so the timer does not keep querying a page
-            // that is not shown.
+            // Auto-refresh stops while its tab is not shown.
             if (tcDevice.SelectedTab.Name != "tpRtData") { chkRtUpdate.Checked = false; }
             if (tcDevice.SelectedTab.Name != "tpEvent") { chkEventRefresh.Checked = false; }
         }
@@ -373,23 +324,18 @@ namespace JaldeDor
         #region 启动/停止 刷新
         private void chkRtUpdate_CheckedChanged(object sender, EventArgs e)
         {
-            // The upload-trigger option only makes sense while auto-refresh runs, so it is enabled
-            // together with it.
             tmrRtUpdate.Enabled = chkRtUpdate.Checked;
             chkRtUpdateCmd.Enabled = chkRtUpdate.Checked;
         }
 
         private void tmrRtUpdate_Tick(object sender, EventArgs e)
         {
-            // The values are read first, and only then is the device asked to upload. Any values
-            // triggered on this tick therefore appear on the next tick.
             btnRtUpdate_Click(null, null);
             if (chkRtUpdateCmd.Checked)
             {
                 Device_Data deviceData = GetDeviceData("");
                 if (deviceData == null) { return; }
-                // Setting YFLinkCTL to 1 asks the device to upload its properties immediately,
-                // without waiting for its scan period.
+                // YFLinkCTL = 1 asks the device to upload its properties now, without waiting for its scan period.
                 SetDevicePropertyResponse result = iot.SetDeviceProperty(deviceData.iotId, @"{""YFLinkCTL"":1}");
                 if (result == null || result.code != "200")
                 {
@@ -424,7 +370,6 @@ namespace JaldeDor
         {
             Cursor = Cursors.WaitCursor;
             YFProductInfo yfProductInfo = new YFProductInfo();
-            // The selected product and its checked devices are exported.
             Product_Data product = GetProductData(tvItem.SelectedNode.Name);
             yfProductInfo.CloudName = ak.lstKeys[tsbObjectCloud.SelectedIndex].CloudName;
             yfProductInfo.CloudIdentifier = ak.lstKeys[tsbObjectCloud.SelectedIndex].Identifier;
@@ -438,8 +383,6 @@ namespace JaldeDor
                 if (device != null) yfProductInfo.Devices.Add(new YFProductInfo.Device(device.deviceId, device.deviceName));
             }
 
-            // Export needs at least one device. The check runs before asking for confirmation or a
-            // file name.
             if (yfProductInfo.Devices.Count == 0)
             {
                 MessageBox.Show("导出失败，请勾选需要导出的设备，然后再执行导出操作", "产品导出", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -505,8 +448,6 @@ namespace JaldeDor
         #region 创建项目
         private void btnCreateProject_Click(object sender, EventArgs e)
         {
-            // An empty ID passes this check. A non-empty ID must be 3 to 30 characters made of
-            // letters, digits, ( ) _ @ or -.
             if (txtIProjectId.Text.Length > 0 && !Regex.IsMatch(txtIProjectId.Text, @"^[a-zA-Z0-9()_@-]{3,30}$"))
             { MessageBox.Show("项目ID名称不合法(3-30 字母数字_@-)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning); return; }
 
@@ -515,7 +456,6 @@ namespace JaldeDor
             if (result != null && result.code == "200")
             {
                 ShowInfo(MsgType.Info, "创建 " + txtIProjectName.Text + " 项目成功", "CydeVo");
-                // After a successful create, a rescan makes the tree show the new project.
                 tsbScanCloud_Click(null, null);
             }
         }
@@ -543,8 +483,6 @@ namespace JaldeDor
         #region 删除项目
         private void btnDeleteProject_Click(object sender, EventArgs e)
         {
-            // Projects can only be deleted from the normal tree, not from the gateway topology
-            // view.
             if (chkTopo.Checked)
             {
                 MessageBox.Show("请在非网关拓扑模式下操作!", this.Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -559,8 +497,6 @@ namespace JaldeDor
             {
                 ShowInfo(MsgType.Info, "删除 " + txtProjectName.Text + " 项目成功", "CydeVo");
                 tsbScanCloud_Click(null, null);
-                // The deleted project's node no longer exists after the rescan, so the root node
-                // is selected instead.
                 TreeNodeSelect(tvItem.Nodes[0]);
             }
         }
@@ -595,9 +531,7 @@ namespace JaldeDor
                     txtIPName.Text = iot_platform_response.data.name;
                     txtIPVersion.Text = iot_platform_response.data.version;
                     txtIPStartTime.Text = GetIotDateTime(iot_platform_response.data.startTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
-                    // runtime is in milliseconds, and one millisecond is 10,000 TimeSpan ticks of
-                    // 100 ns each. For example, 90,061,000 ms becomes 1 day, 1 hour, 1 minute and
-                    // 1 second.
+                    // runtime is in milliseconds.
                     TimeSpan ts = new TimeSpan(iot_platform_response.data.runtime.Value * 10000);
                     txtIPRuntime.Text = ts.Days.ToString() + " 天 " + ts.Hours.ToString() + " 小时 " + ts.Minutes.ToString() + " 分 " + ts.Seconds.ToString() + " 秒";
                     txtIPMqttInfo.Text = "名称: " + iot_platform_response.data.mqttBrokeName + " 版本: " + iot_platform_response.data.mqttBrokeVer;
@@ -612,8 +546,6 @@ namespace JaldeDor
                     lblMqttStatus.Text = "MQTT Broke状态: " + iot_platform_response.data.mqttBrokeStatus + " " + iot_platform_response.data.mqttBrokeUptime + " 在线数量: " + iot_platform_response.data.mqttBrokeConnections.ToString();
                 }
 
-                // The device state counts are requested even if the platform info call above
-                // failed.
                 BatchGetDeviceStateResponse device_status_response = iot.BatchGetDeviceState("", "");
                 ShowIoTError();
                 if (device_status_response != null && device_status_response.code == "200")
@@ -648,10 +580,6 @@ namespace JaldeDor
         #endregion
 
         #region 四元组复制
-        /// <summary>
-        /// The four values are joined in a fixed order: project ID, product ID, device ID, then
-        /// device key, separated by commas.
-        /// </summary>
         private void btnCopyDeviceQuaternary_Click(object sender, EventArgs e)
         { System.Windows.Forms.Clipboard.SetDataObject(txtDProjectId.Text + "," + txtDProductId.Text + "," + txtDeviceId.Text + "," + txtDeviceKey.Text); }
         #endregion
