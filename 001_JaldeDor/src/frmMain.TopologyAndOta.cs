@@ -18,7 +18,6 @@ namespace JaldeDor
 		{
 			try
 			{
-				// The handler loads a different panel and different data for each node image key.
 				if (tvTopo.SelectedNode == null)
 					return;
 
@@ -64,8 +63,7 @@ namespace JaldeDor
 						ShowDevicesInfo(ctProject, (long)bgds.data.onLineCount, (long)bgds.data.notActiveCount, (long)bgds.data.offLineCount, (long)bgds.data.disableCount);
 					}
 
-					// Project children are fetched only once. The node counts as loaded when it
-					// already has child nodes.
+					// Project children are fetched only once.
 					if (tn.Nodes.Count == 0)
 					{
 						List<Product_Data> lpd = iot.QueryProductList(tn.Name);
@@ -77,8 +75,6 @@ namespace JaldeDor
 								Product_Data pd = lpd[i];
 
 								SetProductData(pd.projectId + "&" + pd.productId, pd);
-								// Only gateway products (type 0) add their devices under the
-								// project; other products are stored but get no tree node.
 								if (pd.productType == 0)//网关产品
 								{
 									List<Device_Data> lds = iot.QueryDeviceList(pd.projectId, pd.productId);
@@ -91,7 +87,6 @@ namespace JaldeDor
 											SetDeviceData(dd.iotId, dd);
 
 											TreeNode gateway = AddSortNode(tn, dd.iotId, dd.deviceName, "gateway");
-											// Device_Status is indexed by the raw status value.
 											SetNodeStatusColor(gateway, Device_Status[(int)dd.status]);
 											gateway.Checked = true;
 										}
@@ -101,7 +96,6 @@ namespace JaldeDor
 						}
 						else
 						{
-							// A failed product list returns before the tree is expanded.
 							ShowInfo(MsgType.Alarm, "获取项目" + tn.Text + "的产品列表失败", "YFIOs");
 							this.Cursor = Cursors.Arrow;
 							return;
@@ -116,8 +110,7 @@ namespace JaldeDor
 					TreeNodeSelect(tn);
 					if (tn.ImageKey == "gateway")
 					{
-						// The topology tab exists only for gateways. It is inserted when missing
-						// here and removed for plain devices below.
+						// The topology tab exists only for gateways.
 						if (tpTopo.Parent == null)
 						{
 							tcDevice.TabPages.Insert(0, tpTopo);
@@ -184,8 +177,7 @@ namespace JaldeDor
 		}
 
 		/// <summary>
-		/// When Flag is true, the last line is overwritten instead of appended, so progress stays
-		/// on one line. An empty list still gets a line added.
+		/// With Flag set, the last line is overwritten, so progress stays on one line.
 		/// </summary>
 		private void ShowOtaInfo(string info, bool Flag = false)
 		{
@@ -234,8 +226,7 @@ namespace JaldeDor
 				try
 				{
 					FileStream fs = new FileStream(txtOtaFile.Text, FileMode.Open, FileAccess.Read);
-					// The header check reads indexes 0 to 5, so the file must be longer than 6
-					// bytes.
+					// The header check reads the first six bytes.
 					if (fs.Length > 6)
 					{
 						ota_buffer = new byte[fs.Length];
@@ -243,8 +234,7 @@ namespace JaldeDor
 						fs.Read(ota_buffer, 0, (int)fs.Length);
 						fs.Close();
 
-						// The header alone picks the type: 0 for a raw image, 1 for a patch. The
-						// radio buttons follow it, whatever the file name says.
+						// The header picks the type: "YFIOs" for a raw image (0), "BSDIFF" for a patch (1).
 						if ((ota_buffer[0] == 0x59) && (ota_buffer[1] == 0x46) && (ota_buffer[2] == 0x49)
 								&& (ota_buffer[3] == 0x4F) && (ota_buffer[4] == 0x73))
 						{
@@ -271,15 +261,14 @@ namespace JaldeDor
 						ota_name = pn[0];
 						if (rbDiffFile.Checked)
 						{
-							// A patch needs the patch name, whose third part is the device's version.
+							// A patch name's third part is the device's current version.
 							if (pn.Length < 3)
 							{
 								MessageBox.Show("升级文件名不符合规范，格式:YFIOs项目名_Vx.x.x_Vy.y.y_patch.bin", "WeldaVoTools", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								return;
 							}
 							info += " 当前设备版本:" + pn[2];
-							// ota_ver keeps its leading "V", which is why the device's version
-							// gets "V" prefixed before the two are compared.
+							// ota_ver keeps its leading "V"; the device replies without one.
 							ota_ver = pn[2];
 						}
 
@@ -291,8 +280,6 @@ namespace JaldeDor
 						{
 							md5str += hash[i].ToString("x2");
 						}
-						// Each byte becomes two lowercase hex digits, so the string is always 32
-						// characters long.
 						ota_md5 = md5str.ToLower();
 
 						info += " MD5:" + ota_md5;
@@ -320,15 +307,14 @@ namespace JaldeDor
 			if (dd == null)
 				return;
 
-			// A null status counts as 0, so only a device with status exactly 1 can be updated.
+			// Status 1 is ONLINE.
 			if (dd.status.GetValueOrDefault() != 1)
 			{
 				MessageBox.Show("设备不在线，无法远程升级!", this.Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 
-			// The button text holds the state: "开始升级" starts a session and any other text stops
-			// the running one.
+			// The button text holds the state: "开始升级" starts a session, any other text stops it.
 			if (btnOtaStart.Text == "开始升级")
 			{
 				lstOtaInfo.Items.Clear();
@@ -351,8 +337,7 @@ namespace JaldeDor
 				byte[] resp = null;
 				ShowOtaInfo("发送升级请求命令...");
 
-				// The first byte of the reply must echo 0xf1. The rest is read as "name,version",
-				// with no "V" on the version.
+				// The reply echoes 0xf1, then "name,version" with no "V" on the version.
 				if (mqtt.Send(0xf1, req, out resp) && (resp[0] == (byte)0xf1))
 				{
 					string[] dn = Encoding.UTF8.GetString(resp, 1, resp.Length - 1).Split(',');
@@ -360,8 +345,7 @@ namespace JaldeDor
 					string ver = "V" + dn[1];
 					ShowOtaInfo("设备返回:name=" + name + " ver=" + ver);
 
-					// A patch only fits one exact base image, so both the name and the version
-					// must match. A raw image only asks for confirmation when the name differs.
+					// A patch only fits one exact base image.
 					if (rbDiffFile.Checked)
 					{
 						if (name != ota_name)
@@ -394,8 +378,6 @@ namespace JaldeDor
 					}
 
 					btnOtaStart.Text = "停止升级";
-					// Every session restarts from offset 0 with the block size chosen now.
-					// Changing the combo box mid-transfer has no effect.
 					ota_offset = 0;
 
 					ota_blockSize = BlockSizes[cmbBlockSize.SelectedIndex];
@@ -404,8 +386,6 @@ namespace JaldeDor
 					tmrOTA.Enabled = true;
 					tmrOTA.Tag = "1";
 					tsProgress.Value = 0;
-					// The progress maximum is the file size, so a value of offset plus block size
-					// ends at exactly ota_size.
 					tsProgress.Maximum = ota_size;
 					tsProgress.Visible = true;
 				}
@@ -423,8 +403,6 @@ namespace JaldeDor
 				ShowOtaInfo("升级被终止!!!");
 				tsProgress.Visible = false;
 
-				// Stopping drops the MQTT session. A new start reconnects and sends the request
-				// again.
 				mqtt.DisMqttConnect();
 				mqtt = null;
 			}
@@ -437,9 +415,7 @@ namespace JaldeDor
 
 		private void tmrOTA_Tick(object sender, EventArgs e)
 		{
-			// Tag is set to "0" while a block is in flight and back to "1" after it, so any tick
-			// that fires before Send returns does nothing. Without it, a second block could be
-			// sent before the first one is answered.
+			// Tag is "0" while a block is in flight, so a tick that fires during Send does nothing.
 			if (tmrOTA.Tag.ToString() == "1")
 			{
 				ShowOtaInfo("循环下载:" + ota_offset.ToString());
@@ -449,10 +425,7 @@ namespace JaldeDor
 				byte[] block = new byte[size];
 				Array.Copy(ota_buffer, ota_offset, block, 0, size);
 
-				// Only a block shorter than ota_blockSize goes out as 0xf3, and 0xf3 ends the
-				// transfer. Example: with a size of 2500 and a block size of 1024, offsets 0 and
-				// 1024 send 1024 bytes each as 0xf2, then offset 2048 sends the last 452 bytes as
-				// 0xf3.
+				// 0xf2 sends a full block; 0xf3 sends the remainder, shorter than a block, and ends the transfer.
 				byte cmd = left < ota_blockSize ? (byte)0xf3 : (byte)0xf2;
 				byte[] resp = null;
 
@@ -479,8 +452,6 @@ namespace JaldeDor
 					{
 						ShowOtaInfo("正在升级，已发大小：" + (ota_offset + size).ToString() + " / 总大小" + ota_size.ToString(), true);
 					}
-					// The offset only moves on after an acknowledged send. A failed send stops the
-					// timer instead of retrying.
 					ota_offset += ota_blockSize;
 				}
 				else
@@ -493,8 +464,6 @@ namespace JaldeDor
 					mqtt = null;
 				}
 
-				// This line is reached on failure too, but by then the timer is disabled, so no
-				// further block is sent.
 				tmrOTA.Tag = "1";
 			}
 		}
