@@ -321,7 +321,7 @@ namespace JaldeDor
 
 				//连接MQTT的服务器
 				string[] address = ak.lstKeys[tsbObjectCloud.SelectedIndex].WebServer.Split(':');
-				mqtt = new WellaFen((string)address[0], 1883, dd.projectId, dd.productId, dd.deviceId, this);
+				mqtt = new WellaFen(address[0], 1883, dd.projectId, dd.productId, dd.deviceId, this);
 				if (mqtt.MqttConnect())
 				{
 					ShowOtaInfo("MQTT服务器连接成功!"); 
@@ -338,7 +338,7 @@ namespace JaldeDor
 				ShowOtaInfo("发送升级请求命令...");
 
 				// The reply echoes 0xf1, then "name,version" with no "V" on the version.
-				if (mqtt.Send(0xf1, req, out resp) && (resp[0] == (byte)0xf1))
+				if (mqtt.Send(0xf1, req, out resp) && (resp[0] == 0xf1))
 				{
 					string[] dn = Encoding.UTF8.GetString(resp, 1, resp.Length - 1).Split(',');
 					string name = dn[0];
