@@ -508,7 +508,7 @@ namespace JaldeDor
             saveRegion = g.Clip;
             g.Clip = new Region(new Rectangle(rect.X + 1, rect.Y + 1, rect.Width - 2, rect.Height - 2));//确定波形图的绘制区域
             //图层效果
-            System.Drawing.Drawing2D.LinearGradientBrush brush1 = new System.Drawing.Drawing2D.LinearGradientBrush(rect, Color.FromArgb(0, 0, 0, 0), Color.FromArgb(PGetCurve_Count, 163, 252, 70), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+            System.Drawing.Drawing2D.LinearGradientBrush brush1 = new System.Drawing.Drawing2D.LinearGradientBrush(rect, Color.FromArgb(0, 0, 0, 0), Color.FromArgb(30, 163, 252, 70), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             g.FillRectangle(brush1, rect);
 
             Pen pen2 = new Pen(Color.Blue);

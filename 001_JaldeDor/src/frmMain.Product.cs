@@ -270,9 +270,9 @@ namespace JaldeDor
                 MessageBox.Show("设备Id不合法(3-30 -_@.:)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // The Id (prefix plus digits) must be 3 to PGetCurve_Count long; a single device needs a 3-character prefix.
+            // The Id (prefix plus digits) must be 3 to 30 long; a single device needs a 3-character prefix.
             if ((cmbDeviceCount.SelectedIndex == 0 && txtDevicePrId.Text.Length < 3)
-                || (txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex < 3 || txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex > PGetCurve_Count))
+                || (txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex < 3 || txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex > 30))
             {
                 MessageBox.Show("设备Id不合法(3-30 -_@.:)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -384,7 +384,7 @@ namespace JaldeDor
                 return;
             }
             if ((cmbDeviceCount.SelectedIndex == 0 && txtDevicePrId.Text.Length < 3)
-                || (txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex < 3 || txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex > PGetCurve_Count))
+                || (txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex < 3 || txtDevicePrId.Text.Length + 1 + cmbDeviceDigit.SelectedIndex > 30))
             {
                 MessageBox.Show("设备Id不合法(3-30 -_@.:)", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

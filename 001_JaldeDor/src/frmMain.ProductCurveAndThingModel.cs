@@ -146,7 +146,7 @@ namespace JaldeDor
             Region renderingClip = g.Clip;
             // Clip one pixel inside the axes so curves cannot paint over them.
             g.Clip = new Region(new Rectangle(rect.X + 1, rect.Y + 1, rect.Width - 2, rect.Height - 2));
-            LinearGradientBrush brush = new LinearGradientBrush(rect, Color.FromArgb(0, 0, 0, 0), Color.FromArgb(PGetCurve_Count, 163, 252, 70), LinearGradientMode.Vertical);
+            LinearGradientBrush brush = new LinearGradientBrush(rect, Color.FromArgb(0, 0, 0, 0), Color.FromArgb(30, 163, 252, 70), LinearGradientMode.Vertical);
             g.FillRectangle(brush, rect);
             // max == min would divide by zero in the Y mapping below.
             if (max == min)
