@@ -15,8 +15,7 @@ namespace JaldeDor
                               int icon_border,
                               bool white_edge)
         {
-            // Uses error correction level Q and UTF-8 ECI at the given version, so the version
-            // should come from GetQCodeVer.
+            // The version should come from GetQCodeVer.
             QRCodeData qrCodeData = (new QRCodeGenerator()).CreateQrCode(msg, QRCodeGenerator.ECCLevel.Q, true, false, QRCodeGenerator.EciMode.Utf8, version);
             QRCode qrCode = new QRCode(qrCodeData);
             Bitmap bitmap = qrCode.GetGraphic(pixel, Color.Black, Color.White, icon, icon_size, icon_border, white_edge);
@@ -33,17 +32,11 @@ namespace JaldeDor
             int[] QCodeByte = { 7,14,24,34,44,58,86,108,130,151,177,203,242,261,308,
             335,380,427,468,520,568,630,682,742,812,876,948,1026,1086,1158,1224,1304,
             1370,1452,1528,1620,1702,1784,1868,1962};
-            // If nothing fits, the result stays 40, the largest version, and CreateQrCode may then
-            // reject the message.
             int bufType = 0, QCodeVer = 40;
             int msgByte = string.IsNullOrEmpty(msg) ? 0 : Encoding.UTF8.GetBytes(msg).Length;
-            // One byte is added on top of the UTF-8 byte count, so an empty or null message gives
-            // 1 and picks version 1.
             bufType = (msgByte + 1);
             for (int i = 0; i < QCodeByte.Length; i++)
             {
-                // Strict less-than keeps a margin: with 6 bytes, bufType is 7, which fails 7 < 7,
-                // so version 2 is chosen.
                 if (bufType < QCodeByte[i])
                 {
                     QCodeVer = i + 1;

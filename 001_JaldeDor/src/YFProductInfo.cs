@@ -34,9 +34,6 @@ namespace JaldeDor
             public string Name;
             public string Nickname;
 
-            /// <summary>
-            /// XmlSerializer needs this parameterless constructor to rebuild devices on load.
-            /// </summary>
             public Device() 
             {
             }            
@@ -46,10 +43,6 @@ namespace JaldeDor
                 this.Nickname = Nickname;
             }
         }
-        /// <summary>
-        /// Starts empty rather than null, so a saved product with no devices still serializes an
-        /// empty list.
-        /// </summary>
         public List <Device> Devices = new List<Device>();
         public YFProductInfo(){}
 
@@ -60,12 +53,9 @@ namespace JaldeDor
         /// <returns></returns>
         public bool XMLSerializer(string xmlFile)
         {                     
-            // Device is nested, so it is listed as an extra known type for the serializer.
             Type[] xmlClass = { typeof(YFProductInfo), typeof(Device) };
             try
             {
-                // FileMode.Create truncates an existing file, so a failed write can leave it
-                // partly written.
                 using Stream stream = new FileStream( xmlFile,FileMode.Create,FileAccess.Write,FileShare.None );
                 XmlSerializer serializer = new XmlSerializer(typeof(YFProductInfo), xmlClass);
                 serializer.Serialize(stream, this);
@@ -87,8 +77,6 @@ namespace JaldeDor
             Type[] xmlClass = { typeof(YFProductInfo),typeof(Device) };
             try
             {
-                // The file is opened with no sharing, so a read fails while another handle holds
-                // it, and that failure comes back as null like any bad XML.
                 using Stream stream = new FileStream( strXmlFile,FileMode.Open,FileAccess.Read,FileShare.None );
                 XmlSerializer serializer = new XmlSerializer(typeof(YFProductInfo),xmlClass);
                 YFProductInfo item = (YFProductInfo)serializer.Deserialize(stream);
