@@ -16,13 +16,7 @@ namespace JaldeDor
 {
     public partial class frmMain : Form
     {
-        /// <summary>
-        /// Builds a CSV text of the device quadruples under one product node: a header row, then
-        /// one row per matching child. A child matches if it is a checked "device" or any
-        /// "gateway", because &amp;&amp; binds tighter than ||. If nothing matches, the result is
-        /// an empty string with no header, so callers can test Length to see whether there is
-        /// anything to copy or export.
-        /// </summary>
+        // CSV of the quadruples of the checked devices and all gateways under a product node; "" if none.
         private string GetQuaternary(TreeNode node)
         {
             string strEDevice = "";
@@ -31,15 +25,12 @@ namespace JaldeDor
                 if ((node.Nodes[i].Checked && node.Nodes[i].ImageKey == "device") || node.Nodes[i].ImageKey == "gateway")
                 {
                     Device_Data device = GetDeviceData(node.Nodes[i].Name);
-                    // Children whose data GetDeviceData cannot fetch are skipped silently and add
-                    // no row.
                     if (device != null)
                     {
                         strEDevice += device.projectId + "," + device.productId + "," + device.deviceId + "," + device.deviceKey + "\r\n";
                     }
                 }
             }
-            // The header is added only when at least one row was written.
             if (strEDevice.Length > 0)
             {
                 return "projectId,productId,deviceId,deviceKey\r\n" + strEDevice;
@@ -58,11 +49,7 @@ namespace JaldeDor
 
         private void btnSendBroadcast_Click(object sender, EventArgs e)
         {
-            // The code text goes in unquoted as a JSON number, so it must hold numeric text for
-            // the payload to be valid JSON. The content text goes inside quotes as it stands.
             string PubValue = "{\"code\":" + txtBroadcastCode.Text + ",\"content\":\"" + txtBroadcast.Text + "\"}";
-            // The selected node's Name is used as the product cache key, "projectId&productId".
-            // This handler assumes a product node is selected.
             Product_Data product = GetProductData(tvItem.SelectedNode.Name);
             var response = iot.PubBroadcast(product.projectId,
                 chkProjectBroadcast.Checked ? "" : product.productId,
@@ -70,8 +57,6 @@ namespace JaldeDor
             ShowIoTError();
             if (response != null)
             {
-                // The online and device counts are shown only on a "200" reply. Other replies show
-                // nothing beyond what ShowIoTError reports.
                 if (response.code == "200")
                 {
                     ShowInfo(MsgType.Info, "{onlineCount:" + response.data.onlineCount +
@@ -85,9 +70,6 @@ namespace JaldeDor
             TreeNodeSelect(e.Node);
         }
 
-        /// <summary>
-        /// Builds the product portal link and renders it as a QR code with the app icon overlaid.
-        /// </summary>
         private void ShowProductCode(TreeNode node)
         {
             AccessKey ak0 = ak.lstKeys[this.tsbObjectCloud.SelectedIndex];
@@ -98,26 +80,19 @@ namespace JaldeDor
                         "&productId=" + node.Name.Split('&')[1] +
                         "&productName=" + node.Text;
 
-            // The QR version is chosen from the URL first, so a longer URL gets a larger code.
             int ver = MelraNo.GetQCodeVer(URL);
-            // The icon copy and the code shown before are released once the new code is shown.
             using Bitmap icon = new Bitmap(picICON.Image);
             Bitmap bitmap = MelraNo.code(URL, ver, 7,
             icon, 20, 5, true);
             Image old = picQrCodeProduct.Image;
             picQrCodeProduct.Image = bitmap;
             old?.Dispose();
-            // The product QR code and its label are hidden in gateway topology mode.
             picQrCodeProduct.Visible = !chkTopo.Checked;
             lblQrCodeProduct.Visible = !chkTopo.Checked;
         }
 
         /// <summary>
-        /// Fills the panel for the node's kind, chosen by ImageKey: Cloud, Project, product
-        /// (p-gateway or p-device), or device (gateway or device). Child lists load lazily, only
-        /// when a node has no children yet. Every early return resets the cursor first, so a wait
-        /// cursor is not left showing after a failed load.
-        /// </summary>
+        // Fills the panel for the selected node's kind; child lists load on first selection.
         private void TreeNodeSelect(TreeNode node)
         {
             tsmCloudExport.Enabled = false;
@@ -165,8 +140,6 @@ namespace JaldeDor
                         (long)response2.data.offLineCount,
                         (long)response2.data.disableCount);
                 }
-                // Products are fetched only the first time. After that, the existing child nodes
-                // are reused, and a reselect does not refresh them.
                 if (node.Nodes.Count == 0)
                 {
                     var response1 = iot.QueryProductList(node.Name);
@@ -181,8 +154,6 @@ namespace JaldeDor
                             // a plain device product.
                             string productType = product.productType == 0 ? "p-gateway" : "p-device";
                             TreeNode nod = AddSortNode(node, product.projectId + "&" + product.productId, product.productName, productType);
-                            // Newly added nodes start checked, so a later export or copy includes
-                            // them by default.
                             nod.Checked = true;
                         }
                     }
@@ -214,8 +185,6 @@ namespace JaldeDor
                         {
                             Device_Data device = response1[dv];
                             SetDeviceData(device.iotId, device);
-                            // A device's icon follows its parent product's kind, not a field on
-                            // the device itself.
                             string productType = node.ImageKey == "p-gateway" ? "gateway" : "device";
                             TreeNode nod = AddSortNode(node, device.iotId, device.deviceName, productType);
                             SetNodeStatusColor(nod, Device_Status[(int)device.status]);
@@ -233,8 +202,6 @@ namespace JaldeDor
                     node.ExpandAll();
                     Application.DoEvents();
                 }
-                // Only the visible product tab is filled, so switching tabs does not fetch data
-                // for hidden tabs.
                 if (tcProduct.SelectedTab.Name == "tpPBaseInfo")
                 {
                     string[] temp = node.Name.Split('&');
@@ -248,8 +215,6 @@ namespace JaldeDor
                         txtPProductId.Text = product.productId;
                         txtPProductName.Text = product.productName;
                         cmbPProductType.SelectedIndex = (int)product.productType;
-                        // Protocol values above 3 are clamped to 3 before indexing the combo, so
-                        // an out-of-range value shows as the last entry instead of throwing.
                         if (product.dataProtocol > 3)
                             product.dataProtocol = 3;
                         cmbPDataProtocol.SelectedIndex = (int)product.dataProtocol;
@@ -295,9 +260,6 @@ namespace JaldeDor
                     ThingModel_Data data = GetThingModelDataByProductId(node.Name);
                     if (data != null)
                     {
-                        // Rebuilds the real-time columns: three fixed columns, then one per
-                        // thing-model property, named "sbmc00", "sbmc01" and so on in property
-                        // order.
                         ThingModel thingModel = (ThingModel)data.thingModelJson;
                         lvPRTData.Items.Clear();
                         lvPRTData.Columns.Clear();
@@ -325,8 +287,6 @@ namespace JaldeDor
                 }
                 else if (tcProduct.SelectedTab.Name == "tpHCurveCP")
                 {
-                    // Old curve data and choices are cleared before the new product's model is
-                    // read. If the product has no model, the curve view stays empty.
                     PGetCurve_Data.Clear();
                     picPCurveBar.Refresh();
                     cmbPCurve.Items.Clear();
@@ -337,8 +297,6 @@ namespace JaldeDor
 
                         for (int i = 0; i < thingModel.properties.Length; i++)
                         {
-                            // Only data types 1 and 2 are offered as curves. Each entry reads
-                            // "identifier(name:type)".
                             if (thingModel.properties[i].dataType == 1 || thingModel.properties[i].dataType == 2)
                             {
                                 cmbPCurve.Items.Add(thingModel.properties[i].identifier + "(" +
@@ -376,8 +334,6 @@ namespace JaldeDor
                         txtDeviceName.Text = device.deviceName;
                         txtDeviceDesc.Text = device.deviceDesc;
                         txtDeviceVersion.Text = device.deviceVersion;
-                        // The status value is used directly as an index into both status tables,
-                        // so it must fall within their range.
                         txtStatus.Text = Device_StatusText[(int)device.status];
                         if (device.createTime != null)
                             txtCreateTime.Text = WeldaVo.GetIotDateTime(device.createTime.Value).ToString("yyyy-MM-dd HH:mm:ss");
@@ -389,8 +345,6 @@ namespace JaldeDor
                         txtParentIotId.Text = device.parentIotId;
                         SetNodeStatusColor(node, Device_Status[(int)device.status]);
 
-                        // The platform id comes from the access key chosen in the cloud selector,
-                        // so that selector's index must be valid.
                         AccessKey ak0 = ak.lstKeys[this.tsbObjectCloud.SelectedIndex];
                         string URL = "http://wx.iotportal.example/portal/dv?platformId=" + ak0.Identifier +
                         "&projectId=" + txtDProjectId.Text +
@@ -441,8 +395,6 @@ namespace JaldeDor
                     lvProperty.Items.Clear();
                     cmbProperty.Items.Clear();
                     cmbCurve.Items.Clear();
-                    // This assumes the device's product has a thing model. The property combo is
-                    // set to index 0, so the model must have at least one property.
                     ThingModel thingModel = GetThingModelDataByIotId(node.Name).thingModelJson;
                     for (int i = 0; i < thingModel.properties.Length; i++)
                     {
@@ -498,12 +450,6 @@ namespace JaldeDor
             }
         }
 
-        /// <summary>
-        /// Inserts before the first child whose text sorts after subText, keeping the children in
-        /// String.Compare order. Equal text goes after the existing entries. For example, with
-        /// children "A" and "C", adding "B" inserts at index 1, and adding "D" appends. subName is
-        /// the node key, and keyName is used for both the image and the selected image.
-        /// </summary>
         private TreeNode AddSortNode(TreeNode parentNode, string subName, string subText, string keyName)
         {
             TreeNode ret = null;
@@ -536,8 +482,6 @@ namespace JaldeDor
                 TreeNode nod = null;
                 if (response != null)
                 {
-                    // In topology mode the project list is built in tvTopo, and the main tree is
-                    // left as it is.
                     if (chkTopo.Checked)
                     {
                         tvTopo.Nodes.Clear();
@@ -575,7 +519,6 @@ namespace JaldeDor
                 // The tree is loaded, so controls locked by a cloud change are released.
                 checkObjectCloudChange();
                 btnIPRefresh_Click(null, null);
-                // Thing models are refreshed only for the main tree, not in topology mode.
                 if (!chkTopo.Checked)
                 {
                     btnThingModelRefresh_Click(null, null);
@@ -607,8 +550,6 @@ namespace JaldeDor
 
         private void tvItem_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            // Setting Checked raises AfterCheck again on each child, so the change spreads down
-            // the whole subtree.
             for (int i = 0; i < e.Node.Nodes.Count; i++)
                 e.Node.Nodes[i].Checked = e.Node.Checked;
         }
@@ -633,8 +574,6 @@ namespace JaldeDor
             {
                 if (tvItem.Nodes.Count > 0)
                 {
-                    // Depth-first search of up to four levels below the root, by substring and
-                    // case-sensitive. It stops at the first match found.
                     foreach (TreeNode node in tvItem.Nodes[0].Nodes)
                     {
                         if (node.Text.IndexOf(txtFind.Text) >= 0)
@@ -680,11 +619,7 @@ namespace JaldeDor
             else tsbScanCloud_Click(null, null);
         }
 
-        /// <summary>
-        /// Loads every project, product and device in one pass. Any failed list call clears the
-        /// whole tree, so a partial tree is never left behind. Each exit path must call EndUpdate
-        /// to match the BeginUpdate below.
-        /// </summary>
+        // Loads every project, product and device in one pass; a failed list call clears the tree.
         private void tsbSync_Click(object sender, EventArgs e)
         {
             try
@@ -703,8 +638,6 @@ namespace JaldeDor
                     node.Checked = true;
                     ///初始化进度条
                     tsProgress.Minimum = 0;
-                    // The maximum is Count+1, so the value i+1 stays in range even when Count is
-                    // 0.
                     tsProgress.Maximum = response.Count + 1;
                     tsProgress.Visible = true;
                     for (int i = 0; i < response.Count; i++)
@@ -727,8 +660,6 @@ namespace JaldeDor
                                 SetProductData(product.projectId + "&" +
                                 product.productId, product);
 
-                                // Unlike the lazy path in TreeNodeSelect, this path also queries
-                                // each product's devices right away.
                                 TreeNode nod2 = AddSortNode(nod1,
                                     product.projectId + "&" + product.productId,
                                     product.productName,
@@ -827,17 +758,12 @@ namespace JaldeDor
                 }
                 else if ((ModifierKeys & Keys.Shift) != 0)
                 {
-                    // Shift-click selects a range only between siblings under the same product.
-                    // Otherwise the clicked node becomes the new anchor.
                     if (FirstNode != null && node.Parent == FirstNode.Parent)
                     {
                         NodeClear(true);
 
                         int n1 = FirstNode.Index;
                         int n2 = node.Index;
-                        // The indexes are swapped so the loop runs from the lower to the higher
-                        // one. Both ends are included, so anchor 2 and click 5 select 2, 3, 4 and
-                        // 5.
                         if (n1 > n2)
                         {
                             n1 = node.Index;
@@ -879,9 +805,7 @@ namespace JaldeDor
             {
                 return;
             }
-            // The product id is the text before the first '-', trimmed of spaces. It is passed
-            // through Tag for the refresh and reset to empty afterwards, so later refreshes are
-            // not narrowed to this product.
+            // Tag narrows this one refresh to the product.
             string ProductId = cmbThingModelId.Text.Split('-')[0].Trim(' ');
             cmbThingModelId.Tag = ProductId;
             btnThingModelRefresh_Click(null, null);
