@@ -15,28 +15,21 @@ namespace JaldeDor
     {
         private void btnCreateProduct_Click(object sender, EventArgs e)
         {
-            // Products are created only outside gateway-topology mode.
             if (chkTopo.Checked)
             {
                 MessageBox.Show("请在非网关拓扑模式下操作!", Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // The name takes 3 to 30 characters: CJK ideographs, ASCII letters, digits and ( ) _ @
-            // -.
             if (!System.Text.RegularExpressions.Regex.IsMatch(txtProductName.Text, @"^[\u4e00-\u9fa5a-zA-Z0-9\(\)_@-]{3,30}$"))
             {
                 MessageBox.Show("产品名称不合法(3-30 字母数字汉字_)", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // An empty product id skips this check and goes to CreateProduct as it is; a non-empty
-            // id follows the name rule without CJK.
             if ((txtProductId.Text.Length > 0) && !System.Text.RegularExpressions.Regex.IsMatch(txtProductId.Text, @"^[a-zA-Z0-9\(\)_@-]{3,30}$"))
             {
                 MessageBox.Show("产品Id名称不合法(3-30 字母数字_@-)", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // Takes the text before the first '-' as the thing model id, so "abc - Demo" gives
-            // "abc". Split always returns at least one element, so the Length test never fails.
             string[] s = cmbThingModelId.Text.Split('-');
             string tsl_id = "";
             if (s.Length > 0) tsl_id = s[0].Trim(' ');
@@ -50,8 +43,6 @@ namespace JaldeDor
                 cmbNetType.SelectedIndex, 
                 cmbDataProtocol.SelectedIndex,
                 txtProductIcon.Text);
-            // Any IoT error is shown before the result is checked, so a failed create still
-            // reports its reason.
             ShowIoTError();
             if (cpr != null && cpr.code == "200")
             {
@@ -67,7 +58,6 @@ namespace JaldeDor
         }
         private void btnServerRefresh_Click(object sender, EventArgs e)
         {
-            // stime stays 0 when no range button is checked, so the query then starts at tick 0.
             long stime = 0;
             long etime = GetIoTTick(DateTime.Now);
 
@@ -85,8 +75,6 @@ namespace JaldeDor
             }
             else if (rbServerDT.Checked)
             {
-                // A custom range runs from 00:00:00 on the start date to 23:59:59 on the end date,
-                // so one chosen day covers the whole of that day.
                 stime = GetIoTTick(new DateTime(dtpServerStart.Value.Year, dtpServerStart.Value.Month, dtpServerStart.Value.Day, 0, 0, 0));
                 etime = GetIoTTick(new DateTime(dtpServerEnd.Value.Year, dtpServerEnd.Value.Month, dtpServerEnd.Value.Day, 23, 59, 59));
             }
@@ -96,13 +84,9 @@ namespace JaldeDor
             DateTime dte = GetIotDateTime(etime);
 
             
-            // GetDeviceData returns null when no device applies; the cursor is restored before
-            // returning so it does not stay busy.
             Device_Data dd = GetDeviceData("");
             if (dd == null) { Cursor = Cursors.Arrow; return; }
             
-            // Type choice 0 asks for flag 3; choices 1 and 2 become flags 0 and 1, the first two
-            // labels in serverType below.
             List<DeviceService_Data> lst = GetServerData(dd, dts, dte,cmbServerType.SelectedIndex == 0 ?3: cmbServerType.SelectedIndex - 1 );
             string[] serverType = new string[3] { "命令", "参数", "变更" };
             lvServer.Items.Clear();
@@ -110,8 +94,6 @@ namespace JaldeDor
             {
                 DeviceService_Data pd = lst[i];
                 ListViewItem li = lvServer.Items.Add(GetIotDateTime(pd.time.Value).ToString("yyyy-MM-dd HH:mm:ss"), pd.serviceType == 0 ? "Server" : "Server_Parameter");
-                // serviceType (0, 1 or 2, as btnSendServer_Click sends it) indexes serverType; the
-                // value must also be present, because .Value is read directly.
                 li.SubItems.Add(serverType[pd.serviceType.Value]);
                 li.SubItems.Add(pd.inParameter).Name = "InputData";
                 li.SubItems.Add(pd.outParameter).Name = "OutputData";
@@ -121,14 +103,10 @@ namespace JaldeDor
         private void lvServer_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             Point pt = lvServer.PointToClient(System.Windows.Forms.Cursor.Position);
-            // Both hits use the same client point, so the sub-item and its row come from one test
-            // of the current cursor position.
             ListViewItem.ListViewSubItem si = lvServer.HitTest(pt).SubItem;
             ListViewItem li = lvServer.HitTest(pt).Item;
             if (si != null)
             {
-                // Only the two parameter columns are copied and shown, matched by sub-item Name,
-                // so those column names must stay as they are.
                 if (si.Name == "OutputData" || si.Name == "InputData")
                 {
                     Clipboard.SetDataObject(si.Text);
@@ -152,9 +130,6 @@ namespace JaldeDor
             do
             {
                 ShowInfo(MsgType.Info, "正在查询 " + Identifier + " 属性历史数据 当前页 = " + currentPage.ToString(), "CydeVo");
-                // currentPage is sent and then advanced, so after this call it already names the
-                // next page; the pageCount test below and the failure message's currentPage - 1
-                // both depend on that order.
                 dlr = iot.QueryDevicePropertyList(dd.iotId, Identifier, sTime, eTime, currentPage++, 100, 0);
                 ShowIoTError();
                 if (dlr != null && dlr.code == "200")
@@ -162,15 +137,9 @@ namespace JaldeDor
                     for (int i = 0; i < dlr.data.list.Count; i++)
                     {
                         Property_Identifier_Data pid = dlr.data.list[i];
-                        // Pages arrive newest-first from the query, so each row is inserted at the
-                        // front to leave the list oldest-first; with 100 rows a page, a full
-                        // 50-page run moves up to 5000 rows through Insert(0), each shifting every
-                        // row already held.
+                        // Pages arrive newest-first; inserting at the front leaves the list oldest-first.
                         lst.Insert(0, new PropertyData(pid.time.Value, pid.value));
                     }
-                    // Stops once the page just read was the last: after reading page 3 of 3,
-                    // currentPage is 4 and 4 > 3 ends the loop. A pageCount of 0 also stops after
-                    // the first call.
                     if (currentPage > dlr.data.pageCount)
                         break;
                 }
@@ -180,8 +149,6 @@ namespace JaldeDor
                     break;
                 }
             } while (++marginPage < 50);
-            // This warning reads dlr.data, which is only reached when the last response succeeded,
-            // since a failed response breaks out before marginPage hits 50.
             if(marginPage >= 50)
                 ShowInfo(MsgType.Alarm, "数据量太大，仅显示50页5000条数据(总" + dlr.data.pageCount.ToString() + "页)", "CydeVo");
             return lst;
@@ -319,10 +286,8 @@ namespace JaldeDor
             { 
                 
                 string qrCode = "http://wx.iotportal.example/portal/pm?PlatformId=" + ak.lstKeys[cid].Identifier + "&PlatformName=" + ak.lstKeys[cid].CloudName + "&AccessKeyId=" + ak.lstKeys[cid].AccessKeyId + "&AccessKeySecret=" + ak.lstKeys[cid].AccessKeySecret + "&WebServer=" + ak.lstKeys[cid].WebServer;
-                  // Length is counted in bytes of the default code page, not in characters.
                   int cl = Encoding.Default.GetBytes(qrCode).Length;
                   int cc = PGetCurve_Count;
-                  // Payloads of 981 bytes or more force the value 40 in place of PGetCurve_Count.
                   if (cl >= 981) cc = 40;
                   using Bitmap icon = new Bitmap(picICON.Image);
                   Bitmap bmp = JaldeDor.MelraNo.code(qrCode, cc, 7, icon, 20, 5, true);
@@ -358,7 +323,6 @@ namespace JaldeDor
             {
                 SaveFileDialog saveFiles = new SaveFileDialog();
                 saveFiles.Filter = "二维码（*.png)| *.png";
-                // The suggested file name depends on the mode: gateway topology or product list.
                 if (chkTopo.Checked)
                     saveFiles.FileName = tvItem.SelectedNode.Text + "_网关拓扑二维码.png";
                 else saveFiles.FileName = tvItem.SelectedNode.Text + "_产品列表二维码.png";
@@ -379,8 +343,6 @@ namespace JaldeDor
         {
             SaveFileDialog saveFiles = new SaveFileDialog();
             saveFiles.Filter = "平台二维码（*.png)|*.png";
-            // The file name comes from the selected platform entry, so a platform must be selected
-            // before this runs.
             saveFiles.FileName = ak.lstKeys[tsbObjectCloud.SelectedIndex].CloudName + "_平台二维码.png";
             if (saveFiles.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
@@ -394,7 +356,6 @@ namespace JaldeDor
                     MessageBox.Show("二维码保存失败:" + ex.Message);
                 }
             }
-            // The platform QR code is hidden after the dialog whether or not a file was saved.
             picQrCode.Visible = false;
         }
         #region panProperty events  
@@ -406,8 +367,6 @@ namespace JaldeDor
         private void btnEditProperty_Click(object sender, EventArgs e)
         {
             panPropertyBar.Visible = false;
-            // Clicking again on the open property picker closes it. If the open panel is showing
-            // another list, it stays open and is refilled with the common properties below.
             if (lblModelTitle.Text == "常见物模型属性" || !panModelBar.Visible)
             {
                 panModelBar.Visible = !panModelBar.Visible;
@@ -466,9 +425,6 @@ namespace JaldeDor
         }
         private void btnModelOK_Click(object sender, EventArgs e)
         {
-            // Resolves currentThingModel from the combo selection when none is set yet, or when
-            // the current one is a key in dicThingModelData. An index outside lstThingModel leaves
-            // it unchanged.
             if (currentThingModel == null)
             {
                 if (cmbThingModel.SelectedIndex >= 0 && cmbThingModel.SelectedIndex < lstThingModel.Count)
@@ -482,13 +438,9 @@ namespace JaldeDor
             List<string> lstAdd = new List<string>();
             List<string> lstRemove = new List<string>();
             List<string> lstExit = new List<string>();
-            // Existing identifiers are read only from the first child of the first root node in
-            // tvTLS.
             GetTreeNodeAllName(tvTLS.Nodes[0].Nodes[0], ref lstExit);
             for (int i = 0; i < tvModelList.Nodes.Count; i++)
             {
-                // Only checked items that are missing are added, and only unchecked items that are
-                // present are removed; items whose state did not change are left alone.
                 if (!lstExit.Contains(tvModelList.Nodes[i].Name) && tvModelList.Nodes[i].Checked)
                 {
                     lstAdd.Add(tvModelList.Nodes[i].Name);
@@ -511,14 +463,10 @@ namespace JaldeDor
                 sAdd += "属性" + (i + 1).ToString() + " : " + lstRemove[i] + "\r\n";
             }
             string info2 = "-------- 将删除的属性列表 --------\r\n" + sAdd + "\r\n";
-            // Nothing is confirmed or rebuilt when the selection matches the current model.
             if (lstAdd.Count + lstRemove.Count > 0)
             {
                 if (MessageBox.Show(info1 + info2, "确定执行如下操作吗?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    // The model is rebuilt as JSON text and deserialized again. Kept properties
-                    // come first, new ones go at the end, and the event and service flags come
-                    // from the checkboxes.
                     string jsonTLS = "{\"properties\":[";
                     for (int i = 0; i < currentThingModel.thingModelJson.properties.Length; i++)
                     {
@@ -529,13 +477,9 @@ namespace JaldeDor
                     {
                         for (int i = 0; i < lstAdd.Count; i++)
                         {
-                            // Every identifier offered in the picker must be a key in
-                            // tlsPropertyModels, holding one property's JSON object text.
                             jsonTLS += tlsPropertyModels[lstAdd[i]] + ",";
                         }
                     }
-                    // Drops the trailing comma left by the loops; with no properties the list ends
-                    // up as "[]".
                     jsonTLS = jsonTLS.TrimEnd(',');
                     jsonTLS += "]";
                     jsonTLS += ",\"eventEnabled\":" + (chkEvent.Checked ? "true" : "false");
@@ -604,7 +548,6 @@ namespace JaldeDor
                     currentThingModel = lstThingModel[cmbThingModel.SelectedIndex];
             }
             bool isExt = false;
-            // An update needs an existing identifier; btnPropertyNew_Click requires the opposite.
             for (int i = 0; i < currentThingModel.thingModelJson.properties.Length; i++)
             {
                 if (currentThingModel.thingModelJson.properties[i].identifier == txtPropertyIdentifier.Text)
@@ -639,15 +582,9 @@ namespace JaldeDor
                     }
                     else // int32 或 float
                     {
-                        // For numeric types min, max and step are inserted as bare JSON text;
-                        // anything but a number is refused when the JSON is read below.
                         dd = "\"enumDesc\":[],\"minValue\":" + txtPropertyMin.Text + ",\"maxValue\":" + txtPropertyMax.Text + ",\"stepValue\":" + txtPropertyStep.Text + ",\"txtLength\":31,";
                     }
-                    // The edited property replaces the old one at the same index, so property
-                    // order is kept.
                     string ss = "{\"identifier\":" + JsonConvert.ToString(txtPropertyIdentifier.Text) + ",\"name\":" + JsonConvert.ToString(txtPropertyName.Text) + ",\"desc\":" + JsonConvert.ToString(txtPropertyDescription.Text) + ",\"dataType\":" + dt.ToString() + ",\"dataUnit\":" + JsonConvert.ToString(cmbPropertyUnit.Text) + ",\"dataUnitName\":" + JsonConvert.ToString(txtPropertyUnitName.Text) + "," + dd + "\"rwFlag\":" + (rbPropertyReadonly.Checked ? "0" : "1") + "},"; ;
-                    // The editor box shows only the changed property's JSON, including its
-                    // trailing comma.
                     txtThingModel.Text = ss;
                     jsonTLS += txtThingModel.Text;
                 }
@@ -715,7 +652,6 @@ namespace JaldeDor
             {
                 dd = "\"enumDesc\":[],\"minValue\":" + txtPropertyMin.Text + ",\"maxValue\":" + txtPropertyMax.Text + ",\"stepValue\":" + txtPropertyStep.Text + ",\"txtLength\":31,";
             }
-            // The new property is appended after all existing ones.
             string ss = "{\"identifier\":" + JsonConvert.ToString(txtPropertyIdentifier.Text) + ",\"name\":" + JsonConvert.ToString(txtPropertyName.Text) + ",\"desc\":" + JsonConvert.ToString(txtPropertyDescription.Text) + ",\"dataType\":" + dt.ToString() + ",\"dataUnit\":" + JsonConvert.ToString(cmbPropertyUnit.Text) + ",\"dataUnitName\":" + JsonConvert.ToString(txtPropertyUnitName.Text) + "," + dd + "\"rwFlag\":" + (rbPropertyReadonly.Checked ? "0" : "1") + "},";
             txtThingModel.Text = ss;
             jsonTLS += ss;
@@ -742,8 +678,6 @@ namespace JaldeDor
         #endregion
         private void cmbThingModel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // A change of selection reloads the model through the query button's handler, with
-            // null sender and arguments.
             btnQueryThingModel_Click(null, null);
         }
     }
