@@ -9,37 +9,20 @@ namespace JaldeDor.IoT
     /// <summary>
     /// Wraps DefaultYcsClient with one method per platform call. Single calls return the raw
     /// response, or null when the client throws, with LastCode/LastErrorMessage set. List calls
-    /// page through results and raise ProgramEvent once per page. Instances share mutable error
-    /// fields, so concurrent calls on one instance overwrite each other's error state.
+    /// page through results and raise ProgramEvent once per page.
     /// </summary>
     public class WeldaVo
     {
-        /// <summary>
-        /// Public and writable, so callers can replace or reuse the underlying client. All calls on
-        /// this instance go through it.
-        /// </summary>
         public DefaultYcsClient client;
 
-        /// <summary>
-        /// FunctionName is the string each paging loop passes. Several loops reuse
-        /// "GetGatewayToSubDeviceList", so a handler cannot tell those loops apart by this name
-        /// alone.
-        /// </summary>
         public delegate void ProgramEventHandler(string FunctionName, DataPage e);
 
         /// <summary>
         /// 程序事件
         /// </summary>
         public event ProgramEventHandler ProgramEvent;
-        /// <summary>
-        /// Raised synchronously on the calling thread, once per page received with code "200". A
-        /// handler that throws lands in the loop's catch block and ends paging early.
-        /// </summary>
         public void OnProgramEvent(string FunctionName, DataPage e)
         {
-            // Copying the delegate into a local before the null check would avoid a race if
-            // handlers are removed from another thread. As written, the check and the invocation
-            // read the field separately.
             if (this.ProgramEvent != null)
             {
                 this.ProgramEvent(FunctionName, e);
@@ -92,39 +75,23 @@ namespace JaldeDor.IoT
         /// </summary>
         public List<Project_Data> QueryProjectList()
         {
-            // The same request object is reused for every page; only currentPage changes between
-            // iterations.
             QueryProjectListRequest request = new QueryProjectListRequest();
             int currentPage = 1;
             List<Project_Data> list = new List<Model.Project_Data>();
-            // Paging ends on an empty page or once the next page number passes pageCount. A
-            // response whose code is not "200", or an exception, returns what was collected so
-            // far, or null if nothing was.
             while (true)
             {
                 request.currentPage = currentPage;  //当前页码,最大值两千
-                // 100 rows per page. Together with the 2000-page cap noted above, this bounds one
-                // listing at 200000 rows.
                 request.pageSize = 100;
 
                 try
                 {
                     QueryProjectListResponse response = this.client.GetYcsResponse<QueryProjectListResponse>(request);
                     this.SetLastInfo(response);
-                    // code is compared as a string. A non-"200" reply leaves the details in
-                    // LastCode/LastErrorMessage via SetLastInfo.
                     if (response != null && response.code == "200")
                     {
                         QueryProjectListResponse.QueryProjectList_Data data = response.data;
-                        // currentPage, pageSize, pageCount and total are dereferenced with .Value.
-                        // If the server leaves any of them null, InvalidOperationException is
-                        // thrown and the catch below handles it.
                         this.OnProgramEvent("QueryProjectList", new DataPage(data.currentPage.Value, data.pageSize.Value, data.pageCount.Value, data.total.Value));
-                        // The next page number is taken from the server's echoed page, not from
-                        // the local counter, so a server that repeats a page number would make the
-                        // loop request the same page again.
                         currentPage = data.currentPage.Value + 1;
-                        // An empty page ends paging even when pageCount says more pages remain.
                         if (data.list == null || data.list.Count == 0)
                         {
                             break;
@@ -132,8 +99,6 @@ namespace JaldeDor.IoT
 
                         list.AddRange(data.list);
 
-                        // This is a lifted comparison against a nullable. It cannot be null here,
-                        // because pageCount.Value was already read above.
                         if (currentPage > data.pageCount)
                         {
                             break;
@@ -141,8 +106,6 @@ namespace JaldeDor.IoT
                     }
                     else
                     {
-                        // A partial list is returned as if complete when a later page fails. Only
-                        // an empty list becomes null, so null means the first page failed.
                         if (list.Count > 0)
                         {
                             return list;
@@ -153,8 +116,6 @@ namespace JaldeDor.IoT
                 }
                 catch (Exception ex)
                 {
-                    // Exceptions here are shown in a modal message box rather than stored in
-                    // LastErrorMessage. This blocks the calling thread and needs a UI context.
                     System.Windows.Forms.MessageBox.Show("[ERR]QueryProjectList=" + ex.Message);
                     if (list.Count > 0)
                     {
@@ -185,9 +146,6 @@ namespace JaldeDor.IoT
             }
             catch (Exception ex)
             {
-                // The cast assumes every exception from the client is a ClientException. Any other
-                // type makes this cast throw InvalidCastException out of the method instead of
-                // returning null.
                 this.LastErrorMessage = ((ClientException)ex).ErrorMessage;
                 this.LastCode = ((ClientException)ex).ErrorCode;
                 return null;
@@ -282,7 +240,6 @@ namespace JaldeDor.IoT
         public List<Product_Data> QueryProductList(string projectId)
         {
             QueryProductListRequest request = new QueryProductListRequest();
-            // The project filter is fixed for all pages; only currentPage changes inside the loop.
             request.projectId = projectId;
 
             int currentPage = 1;
@@ -325,8 +282,6 @@ namespace JaldeDor.IoT
                 }
                 catch (Exception ex)
                 {
-                    // The message prefix is a fixed string shown to the user. It does not reuse
-                    // the method name.
                     System.Windows.Forms.MessageBox.Show("[ERR]QuerProductList=" + ex.Message);
                     if (list.Count > 0)
                     {
@@ -478,8 +433,6 @@ namespace JaldeDor.IoT
             int currentPage = 1;
 
             request.projectId = projectId;
-            // An empty productId leaves the request's productId unset, so the list covers all
-            // products in the project. A null productId throws NullReferenceException here.
             if (productId.Length > 0)
             {
                 request.productId = productId;
@@ -552,8 +505,6 @@ namespace JaldeDor.IoT
             request.projectId = projectId;
             request.productId = productId;
             request.deviceId = deviceId;
-            // iotId is only sent when non-empty, so the full-key overload and the iotId overload
-            // share this body. A null iotId throws NullReferenceException.
             if (iotId.Length > 0)
             {
                 request.iotId = iotId;
@@ -579,7 +530,6 @@ namespace JaldeDor.IoT
         /// <param name="iotId">设备ID</param>
         public QueryDeviceResponse QueryDevice(string iotId)
         {
-            // Passes empty project, product and device so the device is identified by iotId alone.
             return QueryDevice("", "", "", iotId);
         }
 
@@ -787,8 +737,6 @@ namespace JaldeDor.IoT
         /// <param name="deviceVersion">设备版本</param>
         public UpdateDeviceResponse UpdateDevice(string iotId, string deviceName, string deviceKey = "", string deviceDesc = "", string deviceVersion = "")
         {
-            // Argument order differs from the full overload: iotId is first here but goes last in
-            // the call.
             return UpdateDevice("", "", "", deviceName, deviceKey, deviceDesc, deviceVersion, iotId);
         }
 
@@ -1025,9 +973,6 @@ namespace JaldeDor.IoT
                     }
                     else
                     {
-                        // On a failed page, the partial rows are attached to the failing response
-                        // if it has data. A null response from the first call makes the method
-                        // return null.
                         if (res != null && res.data != null)
                         {
                             res.data.list = resList;
@@ -1046,8 +991,6 @@ namespace JaldeDor.IoT
                 }
             }
 
-            // res is non-null here because only a "200" response breaks the loop. Without this
-            // assignment, data.list would hold only the last page.
             if (res.data != null)
             {
                 res.data.list = resList;
@@ -1332,9 +1275,6 @@ namespace JaldeDor.IoT
                 }
             }
 
-            // Unlike BatchGetDeviceState, res.data is not null-checked here. A "200" page with
-            // null data has already failed on data.currentPage, so that case never reaches this
-            // line.
             res.data.list = resList;
             return res;
         }
@@ -1382,8 +1322,6 @@ namespace JaldeDor.IoT
             QueryThingModelListRequest request = new QueryThingModelListRequest();
             int currentPage = 1;
 
-            // An empty projectId is sent as-is rather than skipped, unlike productId in the device
-            // listings.
             request.projectId = projectId;
 
             List<ThingModel_Data> list = new List<Model.ThingModel_Data>();
@@ -1644,7 +1582,6 @@ namespace JaldeDor.IoT
         /// <param name="infoType">信息类型:0云端调用,1设备调用,2返回数据,3全部类型</param>
         public QueryDeviceServiceListResponse QueryDeviceServiceList(string iotId, long startTime, long endTime, int currentPage = 1, int pageSize = 100, int asc = 0, int infoType = 3)
         {
-            // The parameter is named infoType but is forwarded as serviceType.
             return QueryDeviceServiceList("", "", "", startTime, endTime, currentPage, pageSize, asc, infoType, iotId);
         }
 
@@ -1737,21 +1674,11 @@ namespace JaldeDor.IoT
             }
         }
 
-        /// <summary>
-        /// The response is taken as dynamic, so every response type only needs public code and
-        /// message members; a type without them fails at run time instead of at compile time. Every
-        /// call overwrites the last error state, so LastCode and LastErrorMessage describe only the
-        /// most recent request.
-        /// </summary>
+        // Records the reply's code and message as the last error, or clears them on success.
         private void SetLastInfo(dynamic res)
         {
-            // A null response clears the error fields instead of recording a failure. A caller
-            // that gets null back from a request with no exception thrown will find LastCode
-            // empty.
             if ((res != null) && (res.code != "200"))
             {
-                // Success is "200" compared as a string, matching the checks in the paging loops.
-                // Any other code, including other 2xx codes, is stored as an error.
                 this.LastErrorMessage = res.message;
                 this.LastCode = res.code;
             }
@@ -1768,31 +1695,20 @@ namespace JaldeDor.IoT
         /// <param name="dt"></param>
         public static long GetIoTTick(DateTime dt)
         {
-            // Shifts the input back 8 hours before measuring from 1970-01-01, so dt is treated as
-            // a UTC+8 wall-clock time and the result is Unix epoch milliseconds. The DateTime Kind
-            // is ignored, so a UTC or local-kind value is shifted the same way. Example:
-            // 1970-01-01 08:00:00 becomes 1970-01-01 00:00:00 and returns 0.
+            // dt is a UTC+8 wall-clock time; the result is Unix epoch milliseconds.
             dt = dt.AddHours(-8);
-            // One tick is 100 ns, so dividing the tick difference by 10000 gives milliseconds.
-            // Integer division drops any sub-millisecond part. A time earlier than the epoch gives
-            // a negative result.
             long lTime = (dt.Ticks - new System.DateTime(1970, 1, 1).Ticks) / 10000;
             return lTime;
         }
 
         /// <summary>
-        /// This is the inverse of GetIoTTick. It reads tick as epoch milliseconds and returns a
-        /// UTC+8 wall-clock DateTime of Kind Unspecified. Example: 0 gives 1970-01-01 08:00:00.
+        /// Inverse of GetIoTTick: epoch milliseconds back to UTC+8 wall-clock time.
         /// </summary>
         public static DateTime GetIotDateTime(long tick)
         {
-            // Milliseconds times 10000 gives DateTime ticks. A value beyond the DateTime range
-            // makes the constructor below throw.
             long utilTime = tick * 10000;
             System.DateTime d = new System.DateTime(1970, 1, 1);
             d = new System.DateTime(utilTime + d.Ticks);
-            // Adding 8 hours undoes the -8 in GetIoTTick, so a round trip returns the original
-            // time truncated to whole milliseconds.
             return d.AddHours(8);
         }
     }
