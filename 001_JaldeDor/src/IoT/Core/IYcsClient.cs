@@ -10,9 +10,6 @@ namespace JaldeDor.IoT.Core
     {
 
         T GetYcsResponse<T>(YcsRequest<T> request) where T : YcsResponse;
-        /// <summary>
-        /// The overload with autoRetry and maxRetryCounts lets the caller set the retry policy.
-        /// </summary>
         T GetYcsResponse<T>(YcsRequest<T> request, bool autoRetry, int maxRetryCounts) where T : YcsResponse;
 
         /// <summary>

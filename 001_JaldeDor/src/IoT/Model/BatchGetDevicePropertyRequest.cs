@@ -30,24 +30,16 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _iotId = value;
-                // Builds a JSON-style array literal by hand, so ids are wrapped in quotes without
-                // escaping; an id containing a quote or backslash would break the array text.
                 string iotIdStr = "[";
                 if (value != null)
                 {
-                    // Each id gets a trailing comma; the TrimEnd below removes the final one, so
-                    // {"a","b"} becomes ["a","b"].
                     for(int i = 0; i < value.Length; i++)
                     {
                         iotIdStr += "\"" + value[i] + "\",";
                     }
                     iotIdStr = iotIdStr.TrimEnd(',');
                 }
-                // A null or empty array still sends "[]", never a missing parameter.
                 iotIdStr += "]";
-                // The "@" prefix is kept on the value so the array text is passed as raw content
-                // rather than a plain string; the same prefix appears on the numeric fields of
-                // CreateProductRequest.
                 DictionaryUtil.Add<String>(BodyParameters, "iotId", "@" + iotIdStr);
             }
         }
@@ -60,7 +52,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _identifier = value;
-                // Written as given, including null; the setter does no check.
                 DictionaryUtil.Add<String>(BodyParameters, "identifier", value);
             }
         }

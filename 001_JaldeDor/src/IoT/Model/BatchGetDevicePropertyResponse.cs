@@ -26,9 +26,6 @@ namespace JaldeDor.IoT.Model
         {
             private System.Collections.Generic.List<DeviceProperty_Data> _list;
 
-            /// <summary>
-            /// Can be null or empty; callers should check before iterating.
-            /// </summary>
             public System.Collections.Generic.List<DeviceProperty_Data> list
             {
                 get

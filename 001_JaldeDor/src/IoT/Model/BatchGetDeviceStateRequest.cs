@@ -16,10 +16,6 @@ namespace JaldeDor.IoT.Model
 
         private String _productId;
 
-        /// <summary>
-        /// Nullable so that an unset field is never written; once set, the value goes into the body
-        /// as text.
-        /// </summary>
         private int? _pageSize;
 
         private int? _currentPage;
@@ -62,8 +58,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _pageSize = value;
-                // A null assigned here is sent as an empty string, because calling ToString on a
-                // null int? gives "".
                 DictionaryUtil.Add<String>(BodyParameters, "pageSize", value.ToString());
             }
         }
@@ -76,8 +70,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _currentPage = value;
-                // Same rule as pageSize: assigning null writes "" rather than removing the
-                // parameter.
                 DictionaryUtil.Add<String>(BodyParameters, "currentPage", value.ToString());
             }
         }

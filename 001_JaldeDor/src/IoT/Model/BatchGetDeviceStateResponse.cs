@@ -18,10 +18,6 @@ namespace JaldeDor.IoT.Model
         
         private BatchGetDeviceState_Data _data;
         
-        /// <summary>
-        /// Holds both the count summary and the current page of devices; every number is nullable,
-        /// so absent fields stay null instead of zero.
-        /// </summary>
         public class BatchGetDeviceState_Data
         {
             /// <summary>
@@ -44,10 +40,6 @@ namespace JaldeDor.IoT.Model
             /// </summary>
             private  int? _onLineCount;
 
-            /// <summary>
-            /// Paging echo: currentPage, pageSize, pageCount and total describe where list sits in
-            /// the full result.
-            /// </summary>
             private  int? _currentPage;
             
             private  int? _pageCount;
@@ -56,10 +48,6 @@ namespace JaldeDor.IoT.Model
 
             private  int? _total;
 
-            /// <summary>
-            /// Holds only the devices on this page; its length can be smaller than pageSize on the
-            /// last page.
-            /// </summary>
             private System.Collections.Generic.List<DeviceStatus_Data> _list;
 
             public  int? disableCount
@@ -220,9 +208,6 @@ namespace JaldeDor.IoT.Model
         }
 
 
-        /// <summary>
-        /// May be null on an error response; check code before reading counts.
-        /// </summary>
         public BatchGetDeviceState_Data data
         {
             get

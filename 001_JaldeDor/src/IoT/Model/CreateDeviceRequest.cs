@@ -14,10 +14,6 @@ namespace JaldeDor.IoT.Model
     {
         #region Parameters
 
-        /// <summary>
-        /// Setting a property again replaces or adds its body entry through DictionaryUtil.Add;
-        /// leaving a property unset omits that field.
-        /// </summary>
         private String _projectId;
         private String _productId;
         private String _deviceId;
@@ -105,10 +101,6 @@ namespace JaldeDor.IoT.Model
                 DictionaryUtil.Add<String>(BodyParameters, "deviceVersion", value);
             }
         }
-        /// <summary>
-        /// Turns the raw reply into a CreateDeviceResponse; any parse failure comes from the
-        /// unmarshaller.
-        /// </summary>
         public override CreateDeviceResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return CreateDeviceResponseUnmarshaller.Unmarshall(unmarshallerContext);

@@ -18,9 +18,6 @@ namespace JaldeDor.IoT.Model
         
         private CreateDevice_Data _data;
         
-        /// <summary>
-        /// Null when creation fails, so callers must check code before reading iotId or deviceKey.
-        /// </summary>
         public class CreateDevice_Data
         {
             /// <summary>

@@ -19,10 +19,6 @@ namespace JaldeDor.IoT.Model
         private String _productIcon;
         private String _thingModelId;
 
-        /// <summary>
-        /// Numeric fields default to 0 when never set; an unset field is left out of the body
-        /// rather than sent as 0.
-        /// </summary>
         private Int32 _productType;
         private Int32 _netType;
         private Int32 _dataProtocol;
@@ -113,8 +109,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _productType = value;
-                // The "@" prefix marks the number as a raw value, matching the iotId array in
-                // BatchGetDevicePropertyRequest; 3 is sent as "@3".
                 DictionaryUtil.Add<String>(BodyParameters, "productType", "@" + value.ToString());
             }
         }
@@ -127,7 +121,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _netType = value;
-                // Same "@" encoding as productType.
                 DictionaryUtil.Add<String>(BodyParameters, "netType", "@" + value.ToString());
             }
         }
@@ -140,7 +133,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _dataProtocol = value;
-                // Same "@" encoding as productType.
                 DictionaryUtil.Add<String>(BodyParameters, "dataProtocol", "@" + value.ToString());
             }
         }

@@ -14,9 +14,6 @@ namespace JaldeDor.IoT.Model
     {   
         #region Parameters
 
-        /// <summary>
-        /// Only the fields that are assigned appear in the body; unset ones are omitted.
-        /// </summary>
         private String _projectId;
         private String _projectName;
         private String _projectDesc;
@@ -73,14 +70,9 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _projectIcon = value;
-                // Passed through as-is; this class does not validate or transform the icon value.
                 DictionaryUtil.Add<String>(BodyParameters, "projectIcon", value);
             }
         }
-        /// <summary>
-        /// Parsing is done by CreateProjectResponseUnmarshaller; the response type is not defined
-        /// in these files.
-        /// </summary>
         public override CreateProjectResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return CreateProjectResponseUnmarshaller.Unmarshall(unmarshallerContext);

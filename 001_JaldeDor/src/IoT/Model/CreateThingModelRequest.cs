@@ -47,8 +47,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _thingModelJson = value;
-                // The JSON text is sent as an ordinary string parameter with no "@" prefix and is
-                // not checked here for valid JSON.
                 DictionaryUtil.Add<String>(BodyParameters, "thingModelJson", value);
             }
         }

@@ -69,7 +69,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _iotId = value;
-                // Query values are added as given; escaping is left to the request layer.
                 DictionaryUtil.Add<String>(QueryParameters, "iotId", value);
             }
         }

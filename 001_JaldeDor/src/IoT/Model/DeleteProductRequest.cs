@@ -12,9 +12,6 @@ namespace JaldeDor.IoT.Model
     public class DeleteProductRequest : RpcYcsRequest<DeleteProductResponse>
     {
         private String _projectId;
-        /// <summary>
-        /// Both ids are needed to pick out the product; the setters don't enforce this.
-        /// </summary>
         private String _productId;
 
         public DeleteProductRequest() : base("V1.0", "product/DeleteProduct")

@@ -8,9 +8,6 @@ namespace JaldeDor.IoT.Model
     public class DeviceProperty_Data
     {
         private string _iotId;
-        /// <summary>
-        /// Nullable so that a missing timestamp stays null instead of becoming zero.
-        /// </summary>
         private Int64? _time;
         /// <summary>
         /// Kept as a string whatever the property's data type.

@@ -8,13 +8,7 @@ namespace JaldeDor.IoT.Model
     public class DeviceStatus_Data
     {
         private  string _iotId;
-        /// <summary>
-        /// Nullable; stays null when the device has no recorded online time.
-        /// </summary>
         private  Int64? _lastOnlineTime;
-        /// <summary>
-        /// Kept as a raw int code; its meaning comes from the server.
-        /// </summary>
         private  int? _status;
 
         public  string iotId

@@ -6,9 +6,6 @@ using JaldeDor.IoT.Transform;
 
 namespace JaldeDor.IoT.Model
 {
-    /// <summary>
-    /// Uses GET with query parameters even though the call changes device state.
-    /// </summary>
     public class DisableDeviceRequest : RpcYcsRequest<DisableDeviceResponse>
     {
         private String _projectId;

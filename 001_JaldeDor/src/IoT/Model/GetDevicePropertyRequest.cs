@@ -63,9 +63,6 @@ namespace JaldeDor.IoT.Model
 			}
 		}
 
-        /// <summary>
-        /// The matching unmarshaller builds the typed response.
-        /// </summary>
         public override GetDevicePropertyResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return GetDevicePropertyResponseUnmarshaller.Unmarshall(unmarshallerContext);

@@ -49,9 +49,6 @@ namespace JaldeDor.IoT.Model
                 _message = value;
             }
         } 
-        /// <summary>
-        /// Null when the response carries no data, so callers must check it before reading list.
-        /// </summary>
         public GetDeviceProperty_Data data
         {
             get
@@ -70,9 +67,6 @@ namespace JaldeDor.IoT.Model
         }
 
 
-        /// <summary>
-        /// Wraps the readings; list may be null or empty when the device has no properties.
-        /// </summary>
         public class GetDeviceProperty_Data
         {
            private List<GetDeviceProperty_DeviceInfo> _list;
@@ -82,9 +76,6 @@ namespace JaldeDor.IoT.Model
                 set { _list = value; }
             }
 
-            /// <summary>
-            /// One reading. Every field is optional and may stay null if the service leaves it out.
-            /// </summary>
             public class GetDeviceProperty_DeviceInfo
             {
                 private long? _time;
@@ -94,9 +85,6 @@ namespace JaldeDor.IoT.Model
                 private string _name;
                 private string _dataType;
                 private string _identifier;
-                /// <summary>
-                /// Nullable so that a missing timestamp reads as null rather than zero.
-                /// </summary>
                 public long? time
                 {
                     get { return _time; }

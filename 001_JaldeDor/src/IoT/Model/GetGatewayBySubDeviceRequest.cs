@@ -19,7 +19,6 @@ namespace JaldeDor.IoT.Model
         private	string _iotId;
         public	GetGatewayBySubDeviceRequest()
             : base("V1.0", "device/GetGatewayBySubDevice") {
-            // GET, so the identifiers are sent as query parameters.
             Method = MethodType.GET;
         }
         	//项目编号

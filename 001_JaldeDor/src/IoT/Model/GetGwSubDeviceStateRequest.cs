@@ -57,7 +57,6 @@ namespace JaldeDor.IoT.Model
         public Int32? pageSize{
             get { return _pageSize;}
             set { _pageSize = value;
-                // A null value becomes an empty string through ToString, so the key is still sent.
                 DictionaryUtil.Add(QueryParameters,"pageSize", value.ToString());
             } 
         }

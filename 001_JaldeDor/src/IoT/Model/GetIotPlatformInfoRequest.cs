@@ -13,7 +13,6 @@ namespace JaldeDor.IoT.Model
 
         public	GetIotPlatformInfoRequest()
             : base("V1.0", "system/GetIotPlatformInfo") {
-            // GET with an empty query string, since this request defines no parameter setters.
             Method = MethodType.GET;
         }
         public override GetIotPlatformInfoResponse GetResponse(UnmarshallerContext unmarshallerContext) {

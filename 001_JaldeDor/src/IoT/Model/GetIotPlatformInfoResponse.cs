@@ -42,13 +42,11 @@ namespace JaldeDor.IoT.Model
         	private	string _name;
         	private	string _version;
         	/// <summary>
-        	/// Nullable so a missing start time stays distinct from zero; the value is milliseconds
-        	/// since 1970-01-01.
+        	/// Milliseconds since 1970-01-01.
         	/// </summary>
         	private	Int64? _startTime;
         	/// <summary>
-        	/// Runtime is in milliseconds, while mqttBrokeUptime is in seconds, so 90000 here is 90
-        	/// seconds.
+        	/// Milliseconds; mqttBrokeUptime is in seconds.
         	/// </summary>
         	private	Int64? _runtime;
         	private	string _hostInfo;

@@ -23,7 +23,6 @@ namespace JaldeDor.IoT.Model
         private	string _inParameter;
         public	InvokeDeviceServiceRequest()
             : base("V1.0", "property/InvokeDeviceService") {
-            // POST, so the setters write to BodyParameters and not to QueryParameters.
             Method = MethodType.POST;
         }
         	//项目编号
@@ -58,8 +57,6 @@ namespace JaldeDor.IoT.Model
         public Int32? serviceType{
             get { return _serviceType;}
             set { _serviceType = value;
-                // The nullable int is added as it is, without ToString, unlike the integer query
-                // parameters in the other requests.
                 DictionaryUtil.Add(BodyParameters,"serviceType", value);
             } 
         }
@@ -67,8 +64,6 @@ namespace JaldeDor.IoT.Model
         public string inParameter{
             get { return _inParameter;}
             set { _inParameter = value;
-                // The value is stored with a leading "@" while the property keeps the raw text, so
-                // "{}" is sent as "@{}".
                 DictionaryUtil.Add(BodyParameters,"inParameter", "@" + value);
             } 
         }

@@ -37,8 +37,6 @@ namespace JaldeDor.IoT.Model
         public string messageContent{
             get { return _messageContent;}
             set { _messageContent = value;
-                // The body value gets a leading "@" while messageContent keeps the text without
-                // it.
                 DictionaryUtil.Add(BodyParameters,"messageContent", "@" + value);
             } 
         }

@@ -33,10 +33,6 @@ namespace JaldeDor.IoT.Model
             get { return _data;}
             set { _data = value;} 
         }
-        /// <summary>
-        /// Public fields, not properties; onlineCount can be at most deviceCount when both are
-        /// present.
-        /// </summary>
         public class PubBroadcast_Data {
         	public Int32? onlineCount;
         	public Int32? deviceCount;

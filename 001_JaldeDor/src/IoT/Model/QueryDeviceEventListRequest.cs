@@ -32,9 +32,6 @@ namespace JaldeDor.IoT.Model
         private	Int32? _asc;
 
         private	Int32? _eventType;
-        /// <summary>
-        /// GET, so every parameter goes into QueryParameters and none into the body.
-        /// </summary>
         public	QueryDeviceEventListRequest()
             : base("V1.0", "property/QueryDeviceEventList") {
             Method = MethodType.GET;
@@ -43,8 +40,6 @@ namespace JaldeDor.IoT.Model
         public string projectId{
             get { return _projectId;}
             set { _projectId = value;
-                // Each setter adds a query parameter, so only the properties that are assigned are
-                // sent.
                 DictionaryUtil.Add(QueryParameters,"projectId", value);
             } 
         }
@@ -80,8 +75,6 @@ namespace JaldeDor.IoT.Model
         public Int64? startTime{
             get { return _startTime;}
             set { _startTime = value;
-                // A null value turns into an empty string through ToString, so assigning null
-                // still sends the key with no value.
                 DictionaryUtil.Add(QueryParameters,"startTime", value.ToString());
             } 
         }

@@ -35,17 +35,10 @@ namespace JaldeDor.IoT.Model
             get { return _data;}
             set { _data = value;} 
         }
-        /// <summary>
-        /// Paging header plus one page of events; list may be null or empty when nothing matches.
-        /// </summary>
         public class QueryDeviceEventList_Data {
         	private	Int32? _currentPage;
         	private	Int32? _pageCount;
         	private	Int32? _pageSize;
-        	/// <summary>
-        	/// Total counts every match across all pages; for example a total of 45 at a page size
-        	/// of 20 gives 3 pages.
-        	/// </summary>
         	private	Int32? _total;
         	private	List<DeviceEvent_Data> _list;
         		//当前页

@@ -11,10 +11,6 @@ namespace JaldeDor.IoT.Model
     public class QueryDeviceListRequest : RpcYcsRequest<QueryDeviceListResponse>
     {
         
-        /// <summary>
-        /// The version and action path are fixed here, and GET makes every setter below add a query
-        /// parameter.
-        /// </summary>
         public QueryDeviceListRequest()
             : base("V1.0","device/QueryDeviceList")
         {
@@ -31,8 +27,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _projectId = value;
-                // Each set writes the parameter at once, so a request sends only the fields that
-                // were assigned.
                 DictionaryUtil.Add(QueryParameters, "projectId", value);
             }
         }
@@ -61,8 +55,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _pageSize = value;
-                // ToString on a null int? gives an empty string, so setting null still adds the
-                // key.
                 DictionaryUtil.Add(QueryParameters, "pageSize", value.ToString());
             }
         }
@@ -77,15 +69,10 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _currentPage = value;
-                // Read together with pageSize; the response reports the page actually served.
                 DictionaryUtil.Add(QueryParameters, "currentPage", value.ToString());
             }
         }
 
-					        /// <summary>
-					        /// Maps the raw reply into the typed response through the matching
-					        /// unmarshaller.
-					        /// </summary>
 					        public override QueryDeviceListResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryDeviceListResponseUnmarshaller.Unmarshall(unmarshallerContext);

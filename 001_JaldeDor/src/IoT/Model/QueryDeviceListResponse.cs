@@ -66,10 +66,6 @@ namespace JaldeDor.IoT.Model
         }
 
 
-        /// <summary>
-        /// Paging details plus the devices on this page. Every count is nullable because the
-        /// service may leave it out.
-        /// </summary>
         public class QueryDeviceList_Data
         {
             private int? _currentPage;
@@ -118,9 +114,6 @@ namespace JaldeDor.IoT.Model
                 }
             }
 
-            /// <summary>
-            /// Counts matches on all pages, so it may exceed list.Count.
-            /// </summary>
             private int? _total;
 
             public int? total
@@ -135,9 +128,6 @@ namespace JaldeDor.IoT.Model
                 }
             }
 
-            /// <summary>
-            /// Holds only this page's devices; it is null or empty when nothing matches.
-            /// </summary>
             private List<Device_Data> _list;
 
             public List<Device_Data> list

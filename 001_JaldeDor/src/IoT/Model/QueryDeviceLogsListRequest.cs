@@ -32,9 +32,6 @@ namespace JaldeDor.IoT.Model
         private	Int32? _infoType;
 
         private	Int32? _commType;
-        /// <summary>
-        /// GET, so all filters are added to QueryParameters.
-        /// </summary>
         public	QueryDeviceLogsListRequest()
             : base("V1.0", "property/QueryDeviceLogsList") {
             Method = MethodType.GET;
@@ -71,7 +68,6 @@ namespace JaldeDor.IoT.Model
         public Int64? startTime{
             get { return _startTime;}
             set { _startTime = value;
-                // A null value goes through ToString as an empty string, so the key is still sent.
                 DictionaryUtil.Add(QueryParameters,"startTime", value.ToString());
             } 
         }

@@ -34,9 +34,6 @@ namespace JaldeDor.IoT.Model
             get { return _data;}
             set { _data = value;} 
         }
-        /// <summary>
-        /// Paging header plus one page of logs; list may be null when the reply has none.
-        /// </summary>
         public class QueryDeviceLogsList_Data {
         	private	Int32? _currentPage;
         	private	Int32? _pageCount;

@@ -14,10 +14,6 @@ namespace JaldeDor.IoT.Model
     /// </summary>
     public class QueryDevicePropertyListRequest : RpcYcsRequest <QueryDevicePropertyListResponse>
 	{
-		/// <summary>
-		/// The version and action path select the service endpoint. GET means every parameter
-		/// travels in the query string.
-		/// </summary>
 		public QueryDevicePropertyListRequest () : base("V1.0", "property/QueryDevicePropertyList")
 		{
             Method = MethodType.GET;
@@ -27,10 +23,6 @@ namespace JaldeDor.IoT.Model
 		private String _deviceId;
 		private String _iotId;
 		private String _identifier;
-		/// <summary>
-		/// The numeric filters stay null until set, so a parameter that is never assigned is never
-		/// added to the query.
-		/// </summary>
 		private long?_startTime;
 		private long?_endTime;
 		private int?_currentPage;
@@ -88,8 +80,6 @@ namespace JaldeDor.IoT.Model
 			}
 			set	{
 				_startTime	= value;
-				// On a nullable, ToString of null gives an empty string, so assigning null still
-				// sends startTime with no value.
 				DictionaryUtil.Add (QueryParameters, "startTime", value.ToString());
 			}
 		}
@@ -108,8 +98,6 @@ namespace JaldeDor.IoT.Model
 			}
 			set	{
 				_currentPage	= value;
-				// Each call fetches one page. Callers step currentPage forward, using pageCount or
-				// total from the response to know when to stop.
 				DictionaryUtil.Add (QueryParameters, "currentPage", value.ToString());
 			}
 		}
@@ -132,10 +120,6 @@ namespace JaldeDor.IoT.Model
 			}
 		}
 
-        /// <summary>
-        /// Parsing the reply is handed to the matching unmarshaller, which fills in the response
-        /// type below.
-        /// </summary>
         public override QueryDevicePropertyListResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryDevicePropertyListResponseUnmarshaller.Unmarshall(unmarshallerContext);

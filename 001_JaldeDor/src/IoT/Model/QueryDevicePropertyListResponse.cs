@@ -49,10 +49,6 @@ namespace JaldeDor.IoT.Model
 			}
 		}
 
-		/// <summary>
-		/// Paging details for the returned page. Every count is nullable, so a missing field reads
-		/// as null rather than zero.
-		/// </summary>
 		public class QueryDevicePropertyList_Data
 		{
 			private int? _currentPage;
@@ -97,10 +93,6 @@ namespace JaldeDor.IoT.Model
 				}
 			}
 
-			/// <summary>
-			/// Holds only the records of the current page, not the whole range. It may be null when
-			/// the reply has no list.
-			/// </summary>
 			public  List<Property_Identifier_Data> list {
 				get {
 					return _list;

@@ -11,9 +11,6 @@ namespace JaldeDor.IoT.Model
     public class QueryDeviceRequest : RpcYcsRequest<QueryDeviceResponse>
     {
         
-        /// <summary>
-        /// Only the parameters that are assigned are sent, so unused identifiers can be left unset.
-        /// </summary>
         public QueryDeviceRequest()
             : base("V1.0","device/QueryDevice")
         {
@@ -58,7 +55,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _deviceId = value;
-                // Sent as its own query key beside iotId; the request may set either one or both.
                 DictionaryUtil.Add(QueryParameters, "deviceId", value);
             }
         }
@@ -77,9 +73,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-					        /// <summary>
-					        /// Parses the reply into QueryDeviceResponse.
-					        /// </summary>
 					        public override QueryDeviceResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryDeviceResponseUnmarshaller.Unmarshall(unmarshallerContext);

@@ -2,15 +2,8 @@ using JaldeDor.IoT.Core;
 
 namespace JaldeDor.IoT.Model
 {
-    /// <summary>
-    /// One device record, shared by the single-device and device-list responses, so a change here
-    /// affects both.
-    /// </summary>
     public class Device_Data
     {
-        /// <summary>
-        /// The time fields are nullable longs, and a missing value reads as null, not zero.
-        /// </summary>
         private long? _updateTime;
 
         public long? updateTime
@@ -151,9 +144,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-        /// <summary>
-        /// A nullable int whose meaning is defined by the service; null means it was not sent.
-        /// </summary>
         private int? _status;
 
         public int? status
@@ -168,9 +158,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-        /// <summary>
-        /// Returned as sent, with nothing checked or hidden here.
-        /// </summary>
         private string _deviceKey;
 
         public string deviceKey
@@ -202,9 +189,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-        /// <summary>
-        /// Null or empty when the device has no parent.
-        /// </summary>
         private string _parentIotId;
 
         public string parentIotId

@@ -14,9 +14,6 @@ namespace JaldeDor.IoT.Model
     /// </summary>
     public class QueryDeviceServiceListRequest : RpcYcsRequest <QueryDeviceServiceListResponse>
 	{
-		/// <summary>
-		/// GET, so all filters are sent as query parameters.
-		/// </summary>
 		public QueryDeviceServiceListRequest () : base("V1.0", "property/QueryDeviceServiceList")
 		{
             Method = MethodType.GET;
@@ -31,10 +28,6 @@ namespace JaldeDor.IoT.Model
 		private int?_currentPage;
 		private int?_pageSize;
 		private int?_asc;
-		/// <summary>
-		/// This is the only filter this request has that the property history request lacks. It is
-		/// sent only once it has been assigned.
-		/// </summary>
 		private int?_serviceType;
  
 		public String projectId {
@@ -88,8 +81,6 @@ namespace JaldeDor.IoT.Model
 			}
 			set	{
 				_startTime	= value;
-				// Assigning null still adds the key, with an empty value, because a nullable's
-				// ToString returns an empty string.
 				DictionaryUtil.Add (QueryParameters, "startTime", value.ToString());
 			}
 		}
@@ -139,9 +130,6 @@ namespace JaldeDor.IoT.Model
 			}
 		}
 
-        /// <summary>
-        /// The matching unmarshaller builds the typed response from the reply.
-        /// </summary>
         public override QueryDeviceServiceListResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryDeviceServiceListResponseUnmarshaller.Unmarshall(unmarshallerContext);

@@ -50,9 +50,6 @@ namespace JaldeDor.IoT.Model
 			}
 		}
 
-		/// <summary>
-		/// All paging counts are nullable. The list covers the current page only and may be null.
-		/// </summary>
 		public class QueryDeviceServiceList_Data
 		{
 			private int? _currentPage;

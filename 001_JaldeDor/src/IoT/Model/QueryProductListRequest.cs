@@ -11,9 +11,6 @@ namespace JaldeDor.IoT.Model
     public class QueryProductListRequest : RpcYcsRequest<QueryProductListResponse>
     {
         
-        /// <summary>
-        /// Sends only the parameters that are set; paging values go out as text.
-        /// </summary>
         public QueryProductListRequest()
             : base("V1.0","product/QueryProductList")
         {
@@ -44,7 +41,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _pageSize = value;
-                // A null pageSize still adds the key with an empty value.
                 DictionaryUtil.Add(QueryParameters, "pageSize", value.ToString());
             }
         }
@@ -63,9 +59,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-					        /// <summary>
-					        /// Parses the reply into QueryProductListResponse.
-					        /// </summary>
 					        public override QueryProductListResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryProductListResponseUnmarshaller.Unmarshall(unmarshallerContext);

@@ -66,9 +66,6 @@ namespace JaldeDor.IoT.Model
         }
 
 
-        /// <summary>
-        /// Paging details plus the products on this page; every count is nullable.
-        /// </summary>
         public class QueryProductList_Data
         {
             private int? _currentPage;
@@ -130,9 +127,6 @@ namespace JaldeDor.IoT.Model
                 }
             }
 
-            /// <summary>
-            /// Holds only this page's products and may be null or empty.
-            /// </summary>
             private List<Product_Data> _list;
 
             public List<Product_Data> list

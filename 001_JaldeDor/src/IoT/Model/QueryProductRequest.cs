@@ -11,9 +11,6 @@ namespace JaldeDor.IoT.Model
     public class QueryProductRequest : RpcYcsRequest<QueryProductResponse>
     {
         
-        /// <summary>
-        /// Only the parameters that are set are added to the query.
-        /// </summary>
         public QueryProductRequest()
             : base("V1.0","product/QueryProduct")
         {
@@ -48,9 +45,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-					        /// <summary>
-					        /// Parses the reply into QueryProductResponse.
-					        /// </summary>
 					        public override QueryProductResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryProductResponseUnmarshaller.Unmarshall(unmarshallerContext);

@@ -7,9 +7,6 @@ namespace JaldeDor.IoT.Model
     /// </summary>
     public class Product_Data
     {
-        /// <summary>
-        /// The time fields are nullable and read as null when the service leaves them out.
-        /// </summary>
         private long? _updateTime;
 
         public long? updateTime
@@ -80,9 +77,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-        /// <summary>
-        /// Kept as the service returns it; nothing loads or checks it here.
-        /// </summary>
         private string _productIcon;
 
         public string productIcon
@@ -111,10 +105,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-        /// <summary>
-        /// productType, dataProtocol and netType are raw integer codes, with null when they are
-        /// absent.
-        /// </summary>
         private int? _productType;
 
         public int? productType

@@ -11,9 +11,6 @@ namespace JaldeDor.IoT.Model
     public class QueryProjectListRequest : RpcYcsRequest<QueryProjectListResponse>
     {
         
-        /// <summary>
-        /// Sends paging parameters only when they are set.
-        /// </summary>
         public QueryProjectListRequest()
             : base("V1.0","project/QueryProjectList")
         {
@@ -30,7 +27,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _pageSize = value;
-                // A null value still adds the key with an empty value.
                 DictionaryUtil.Add(QueryParameters, "pageSize", value.ToString());
             }
         }
@@ -49,9 +45,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-					        /// <summary>
-					        /// Parses the reply into QueryProjectListResponse.
-					        /// </summary>
 					        public override QueryProjectListResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryProjectListResponseUnmarshaller.Unmarshall(unmarshallerContext);

@@ -66,9 +66,6 @@ namespace JaldeDor.IoT.Model
         }
 
 
-        /// <summary>
-        /// Paging details plus the projects on this page; every count is nullable.
-        /// </summary>
         public class QueryProjectList_Data
         {
             private int? _currentPage;
@@ -130,9 +127,6 @@ namespace JaldeDor.IoT.Model
                 }
             }
 
-            /// <summary>
-            /// Holds only this page's projects and may be null or empty.
-            /// </summary>
             private List<Project_Data> _list;
 
             public List<Project_Data> list

@@ -25,7 +25,6 @@ namespace JaldeDor.IoT.Model
 			}
 			set	{
 				_projectId	= value;
-				// Setting a value adds or replaces the query entry; only this setter writes it.
 				DictionaryUtil.Add (QueryParameters, "projectId", value);
 			}
 		}

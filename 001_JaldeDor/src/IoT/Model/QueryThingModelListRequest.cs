@@ -11,9 +11,6 @@ namespace JaldeDor.IoT.Model
     public class QueryThingModelListRequest : RpcYcsRequest<QueryThingModelListResponse>
     {
         
-        /// <summary>
-        /// Only the parameters that are set go into the query string.
-        /// </summary>
         public QueryThingModelListRequest()
             : base("V1.0","thingModel/QueryThingModelList")
         {
@@ -44,7 +41,6 @@ namespace JaldeDor.IoT.Model
             set
             {
                 _pageSize = value;
-                // A null pageSize still adds the key with an empty value.
                 DictionaryUtil.Add(QueryParameters, "pageSize", value.ToString());
             }
         }
@@ -63,9 +59,6 @@ namespace JaldeDor.IoT.Model
             }
         }
 
-					        /// <summary>
-					        /// Parses the reply into QueryThingModelListResponse.
-					        /// </summary>
 					        public override QueryThingModelListResponse GetResponse(UnmarshallerContext unmarshallerContext)
         {
             return QueryThingModelListResponseUnmarshaller.Unmarshall(unmarshallerContext);

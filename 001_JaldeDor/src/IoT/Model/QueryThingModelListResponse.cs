@@ -66,9 +66,6 @@ namespace JaldeDor.IoT.Model
         }
 
 
-        /// <summary>
-        /// Paging details plus the thing models on this page; every count is nullable.
-        /// </summary>
         public class QueryThingModelList_Data
         {
             private int? _currentPage;
@@ -130,9 +127,6 @@ namespace JaldeDor.IoT.Model
                 }
             }
 
-            /// <summary>
-            /// Holds only this page's entries and may be null or empty.
-            /// </summary>
             private List<ThingModel_Data> _list;
 
             public List<ThingModel_Data> list

@@ -18,10 +18,6 @@ namespace JaldeDor.IoT.Model
         
         private SyncAllDeviceStatus_Data _data;
         
-        /// <summary>
-        /// All counts are nullable, so a field missing from the reply stays null rather than being
-        /// read as zero.
-        /// </summary>
         public class SyncAllDeviceStatus_Data
         {
             /// <summary>
@@ -118,9 +114,6 @@ namespace JaldeDor.IoT.Model
         }
 
 
-        /// <summary>
-        /// May be null when the sync fails; check code first.
-        /// </summary>
         public SyncAllDeviceStatus_Data data
         {
             get

@@ -99,8 +99,6 @@ namespace JaldeDor.IoT.Model
 			}
 			set	{
 				_iotId	= value;
-				// This is written in two places, so a change to how it is sent has to update both
-				// entries.
 				DictionaryUtil.Add (QueryParameters, "iotId", value);
 				DictionaryUtil.Add (BodyParameters, "iotId", value);
 			}

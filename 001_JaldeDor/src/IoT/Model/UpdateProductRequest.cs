@@ -23,10 +23,6 @@ namespace JaldeDor.IoT.Model
 		private String _productDesc;
 		private String _productIcon;
 		private String _thingModelId;
-		/// <summary>
-		/// These are non-nullable ints, so an unset field reads as 0 and cannot be told apart from
-		/// an explicit 0. Nothing is sent until the setter runs.
-		/// </summary>
 		private int _productType;
 		private int _netType;
 		private int _dataProtocol;
@@ -37,8 +33,6 @@ namespace JaldeDor.IoT.Model
 			}
 			set	{
 				_projectId	= value;
-				// The key ids go both in the query and in the body, and both entries are written
-				// together on every assignment.
 				DictionaryUtil.Add (QueryParameters, "projectId", value);
 				DictionaryUtil.Add (BodyParameters, "projectId", value);
 			}
@@ -95,8 +89,6 @@ namespace JaldeDor.IoT.Model
 			}
 			set	{
 				_productType	= value;
-				// The int is passed as it is rather than as a string, unlike the nullable numbers
-				// in the query requests.
 				DictionaryUtil.Add (BodyParameters, "productType", value);
 			}
 		}
