@@ -3,9 +3,6 @@ using JaldeDor.IoT.Core;
 
 namespace JaldeDor.IoT.Model
 {
-    /// <summary>
-    /// Reply to CreateProduct; only the common reply fields are returned.
-    /// </summary>
     public class CreateProductResponse : YcsResponse
     {
         #region Parameters

@@ -3,9 +3,6 @@ using JaldeDor.IoT.Core;
 
 namespace JaldeDor.IoT.Model
 {
-    /// <summary>
-    /// Reply to DeleteProduct; only the common reply fields are returned.
-    /// </summary>
     public class DeleteProductResponse : YcsResponse
     {
         #region Parameters

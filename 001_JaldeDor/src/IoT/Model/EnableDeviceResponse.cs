@@ -3,9 +3,6 @@ using JaldeDor.IoT.Core;
 
 namespace JaldeDor.IoT.Model
 {
-    /// <summary>
-    /// Reply to EnableDevice; only the common reply fields are returned.
-    /// </summary>
     public class EnableDeviceResponse : YcsResponse
     {
         #region Parameters

@@ -3,9 +3,6 @@ using JaldeDor.IoT.Core;
 
 namespace JaldeDor.IoT.Model
 {
-    /// <summary>
-    /// Reply to UpdateProduct; only the common reply fields are returned.
-    /// </summary>
     public class UpdateProductResponse : YcsResponse
     {
         #region Parameters
