@@ -18,8 +18,7 @@ namespace JaldeDor
             // The version should come from GetQCodeVer.
             QRCodeData qrCodeData = (new QRCodeGenerator()).CreateQrCode(msg, QRCodeGenerator.ECCLevel.Q, true, false, QRCodeGenerator.EciMode.Utf8, version);
             QRCode qrCode = new QRCode(qrCodeData);
-            Bitmap bitmap = qrCode.GetGraphic(pixel, Color.Black, Color.White, icon, icon_size, icon_border, white_edge);
-            return bitmap;
+            return qrCode.GetGraphic(pixel, Color.Black, Color.White, icon, icon_size, icon_border, white_edge);
         }
 
         /// <summary>

@@ -10,10 +10,9 @@ namespace JaldeDor {
         //加密
         public static string EncryptDES(string encryptString, string key){
             if (encryptString.Length == 0 || key.Length == 0) { return ""; }
-            string rest = Convert.ToBase64String(
+            return Convert.ToBase64String(
                 ProcessDES(encoding.GetBytes(encryptString), key, true)
                 ).Replace("/", "@");
-            return rest;
         }
         //解密
         public static string DecryptDES(string decryptString, string key){
@@ -41,8 +40,7 @@ namespace JaldeDor {
         }
         public static byte[] Md5(string str){
             using (var md5Provider = MD5.Create()){
-                byte[] buffer = md5Provider.ComputeHash(System.Text.Encoding.UTF8.GetBytes(str));
-                return buffer;
+                return md5Provider.ComputeHash(System.Text.Encoding.UTF8.GetBytes(str));
             }
         }
     }

@@ -155,9 +155,7 @@ namespace JaldeDor
         }
         private List<PropertyData> GetPropertyData(Device_Data dd, DateTime StartTime, DateTime EndTime, string Identifier)
         {
-            List<PropertyData> lst = new List<PropertyData>();
-            lst = GetCloudPropertyData(dd, StartTime, EndTime, Identifier);
-            return lst;
+            return GetCloudPropertyData(dd, StartTime, EndTime, Identifier);
         }
         /// <summary>
         /// Same paging as the property query, but rows are kept in the order they arrive and the
@@ -207,9 +205,7 @@ namespace JaldeDor
         /// <returns></returns>
         public List<DeviceEvent_Data> GetEventData(Device_Data dd, DateTime StartTime, DateTime EndTime, int EventFlag)
         {
-            List<DeviceEvent_Data> lst = new List<DeviceEvent_Data>();
-            lst = GetCloudEventData(dd, StartTime, EndTime, EventFlag);
-            return lst;
+            return GetCloudEventData(dd, StartTime, EndTime, EventFlag);
         }
         /// <summary>
         /// Same paging and 10-page cap as the event query, applied to service calls filtered by
@@ -259,9 +255,7 @@ namespace JaldeDor
         /// <returns></returns>
         public List<DeviceService_Data> GetServerData(Device_Data dd, DateTime StartTime, DateTime EndTime, int ServerFlag)
         {
-            List<DeviceService_Data> lst = new List<DeviceService_Data>();
-            lst = GetCloudServerData(dd, StartTime, EndTime, ServerFlag);
-            return lst;
+            return GetCloudServerData(dd, StartTime, EndTime, ServerFlag);
         }
         private void QrCode_Click(object sender, EventArgs e)
         {

@@ -260,7 +260,7 @@ namespace JaldeDor
                     ThingModel_Data data = GetThingModelDataByProductId(node.Name);
                     if (data != null)
                     {
-                        ThingModel thingModel = (ThingModel)data.thingModelJson;
+                        ThingModel thingModel = data.thingModelJson;
                         lvPRTData.Items.Clear();
                         lvPRTData.Columns.Clear();
                         ColumnHeader ch = new ColumnHeader();
@@ -293,7 +293,7 @@ namespace JaldeDor
                     ThingModel_Data data = GetThingModelDataByProductId(node.Name);
                     if (data != null)
                     {
-                        ThingModel thingModel = (ThingModel)data.thingModelJson;
+                        ThingModel thingModel = data.thingModelJson;
 
                         for (int i = 0; i < thingModel.properties.Length; i++)
                         {

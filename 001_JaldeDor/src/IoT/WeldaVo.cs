@@ -1697,8 +1697,7 @@ namespace JaldeDor.IoT
         {
             // dt is a UTC+8 wall-clock time; the result is Unix epoch milliseconds.
             dt = dt.AddHours(-8);
-            long lTime = (dt.Ticks - new System.DateTime(1970, 1, 1).Ticks) / 10000;
-            return lTime;
+            return (dt.Ticks - new System.DateTime(1970, 1, 1).Ticks) / 10000;
         }
 
         /// <summary>
