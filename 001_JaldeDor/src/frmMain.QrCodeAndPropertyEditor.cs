@@ -280,11 +280,11 @@ namespace JaldeDor
             { 
                 
                 string qrCode = "http://wx.iotportal.example/portal/pm?PlatformId=" + ak.lstKeys[cid].Identifier + "&PlatformName=" + ak.lstKeys[cid].CloudName + "&AccessKeyId=" + ak.lstKeys[cid].AccessKeyId + "&AccessKeySecret=" + ak.lstKeys[cid].AccessKeySecret + "&WebServer=" + ak.lstKeys[cid].WebServer;
-                  int cl = Encoding.Default.GetBytes(qrCode).Length;
-                  int cc = PGetCurve_Count;
-                  if (cl >= 981) cc = 40;
+                  int byteCount = Encoding.Default.GetBytes(qrCode).Length;
+                  int ver = 30;
+                  if (byteCount >= 981) ver = 40;
                   using Bitmap icon = new Bitmap(picICON.Image);
-                  Bitmap bmp = JaldeDor.MelraNo.code(qrCode, cc, 7, icon, 20, 5, true);
+                  Bitmap bmp = JaldeDor.MelraNo.code(qrCode, ver, 7, icon, 20, 5, true);
                   Image old = picQrCode.Image;
                   picQrCode.Image = bmp;
                   old?.Dispose();
