@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
-using System.Security.Cryptography;
-using System.Security.Principal;
 
 namespace JaldeDor {
     public class AccessKeys {

@@ -1,12 +1,7 @@
 using System;
-using System.Web;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Newtonsoft.Json.Linq;
-using uPLibrary.Networking.M2Mqtt;
-using uPLibrary.Networking.M2Mqtt.Messages;
 
 namespace JaldeDor
 {

@@ -1,27 +1,12 @@
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using System;
-using System.Linq;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
-using JaldeDor.IoT;
 using JaldeDor.IoT.Model;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using JaldeDor.IoT.Core;
-using uPLibrary.Networking.M2Mqtt;
-using uPLibrary.Networking.M2Mqtt.Messages;
-using System.Security.Cryptography;
-using System.Net;
-using static JaldeDor.IoT.Model.Device_Data;
 using ThingModel = JaldeDor.IoT.Core.ThingModel;
-using System.Drawing.Printing;
-using QRCoder;
-using static System.Net.WebRequestMethods;
-using System.Security.Policy;
 
 namespace JaldeDor
 {

@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-using System.Linq;
-using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using System.Xml.Serialization;
-using System.Web;
 using JaldeDor.IoT;
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;

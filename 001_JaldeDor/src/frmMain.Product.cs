@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 using System.Drawing;
-using System.Resources;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using System.Xml.Linq;
-using System.Security.Cryptography;
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;
 using Newtonsoft.Json;
-using System.Linq;
 
 namespace JaldeDor
 {

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using QRCoder;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -8,14 +6,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.IO;
-using System.Linq;
-using System.Security.Cryptography;
 using System.Text.RegularExpressions;
-using System.Web;
-using System.Web.SessionState;
-using System.Xml.Linq;
 using JaldeDor.IoT;
-using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;
 namespace JaldeDor
 {

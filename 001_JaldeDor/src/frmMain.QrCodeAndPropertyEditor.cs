@@ -1,11 +1,9 @@
 using Newtonsoft.Json;
-using QRCoder;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;
 

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Web.Script.Serialization;
-using System.Windows.Forms.DataVisualization.Charting;
 using JaldeDor.IoT;
 using JaldeDor.IoT.Model;
 

@@ -1,16 +1,9 @@
-using Microsoft.CSharp;
-using Newtonsoft.Json.Linq;
 using System;
 using System.Drawing;
-using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using JaldeDor.IoT;
 using JaldeDor.IoT.Model;
 using JaldeDor.IoT.Core;
-using System.Net.Security;
-using System.Web.Util;
-using System.Drawing.Printing;
-using System.Windows.Forms.DataVisualization.Charting;
 
 namespace JaldeDor
 {

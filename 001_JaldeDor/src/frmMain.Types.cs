@@ -1,13 +1,4 @@
-using System.Collections.Concurrent;
-using System.Web;
 using System.Windows.Forms;
-using System.Xml.Serialization;
-using Newtonsoft.Json.Linq;
-using Newtonsoft.Json;
-using Forms = System.Windows.Forms;
-using System.Linq.Expressions;
-using System.Resources;
-using QRCoder;
 
 namespace JaldeDor
 {

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Media;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Newtonsoft.Json;
-using QRCoder;
 using JaldeDor.IoT;
 using JaldeDor.IoT.Model;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;
 

@@ -1,5 +1,4 @@
 using JaldeDor.IoT.Core.Http;
-using JaldeDor.IoT.Core.Utils;
 
 namespace JaldeDor.IoT.Core
 {

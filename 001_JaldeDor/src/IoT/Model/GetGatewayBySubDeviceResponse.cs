@@ -1,5 +1,4 @@
 using JaldeDor.IoT.Core;
-using JaldeDor.IoT.Core.Utils;
 
 namespace JaldeDor.IoT.Model
 {

@@ -1,6 +1,5 @@
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Core.Http;
-using JaldeDor.IoT.Core.Utils;
 using JaldeDor.IoT.Transform;
 namespace JaldeDor.IoT.Model
 {

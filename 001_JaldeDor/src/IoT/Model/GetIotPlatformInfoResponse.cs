@@ -1,6 +1,5 @@
 using System;
 using JaldeDor.IoT.Core;
-using JaldeDor.IoT.Core.Utils;
 
 namespace JaldeDor.IoT.Model
 {

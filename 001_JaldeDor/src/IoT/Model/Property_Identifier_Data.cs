@@ -1,9 +1,5 @@
 using System;
 
-
-
-using JaldeDor.IoT.Core;
-
 namespace JaldeDor.IoT.Model
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using JaldeDor.IoT.Core;
-using JaldeDor.IoT.Core.Utils;
 
 namespace JaldeDor.IoT.Model
 {

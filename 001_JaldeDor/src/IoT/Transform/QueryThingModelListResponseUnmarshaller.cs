@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using JaldeDor.IoT.Core;
 using JaldeDor.IoT.Model;
-using static JaldeDor.IoT.Core.ThingModel;
 
 namespace JaldeDor.IoT.Transform
 {
