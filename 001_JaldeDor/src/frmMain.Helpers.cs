@@ -544,12 +544,12 @@ namespace JaldeDor
             }
         }
 
-        private void NodeClear(bool Flag = false)
+        private void NodeClear(bool uncheck = false)
         {
             int Count = lstNode.Count;
             for (int i = 0; i < Count; i++)
             {
-                if (Flag)
+                if (uncheck)
                 {
                     lstNode[i].Checked = false;
                 }

@@ -264,12 +264,12 @@ namespace JaldeDor
             ShowQrCode();
         }
         /// <summary>
-        /// IsFlag true toggles the platform QR code; false keeps its visibility and only redraws it
+        /// With toggle set, the platform QR code is shown or hidden; otherwise it keeps its visibility and is only redrawn
         /// when it is already shown.
         /// </summary>
-        private void ShowQrCode(bool IsFlag = true)
+        private void ShowQrCode(bool toggle = true)
         {
-            if (IsFlag)
+            if (toggle)
             {
                 picQrCode.Visible = !picQrCode.Visible;
             }

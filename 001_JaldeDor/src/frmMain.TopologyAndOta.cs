@@ -175,11 +175,11 @@ namespace JaldeDor
 		}
 
 		/// <summary>
-		/// With Flag set, the last line is overwritten, so progress stays on one line.
+		/// With overwriteLast set, the last line is overwritten, so progress stays on one line.
 		/// </summary>
-		private void ShowOtaInfo(string info, bool Flag = false)
+		private void ShowOtaInfo(string info, bool overwriteLast = false)
 		{
-			if (!Flag || (lstOtaInfo.Items.Count == 0))
+			if (!overwriteLast || (lstOtaInfo.Items.Count == 0))
 				lstOtaInfo.Items.Add("[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "] " + info);
 			else
 				lstOtaInfo.Items[lstOtaInfo.Items.Count - 1] = ("[" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "] " + info);

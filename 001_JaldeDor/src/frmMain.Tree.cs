@@ -410,13 +410,13 @@ namespace JaldeDor
         }
 
         /// <summary>
-        /// With Flag true, all navigation is locked and the tree is cleared until the next
-        /// successful scan or sync. With Flag false, the controls are unlocked only once after such
+        /// With changed true, all navigation is locked and the tree is cleared until the next
+        /// successful scan or sync. With changed false, the controls are unlocked only once after such
         /// a change. Later calls do nothing.
         /// </summary>
-        private void checkObjectCloudChange(bool Flag = false)
+        private void checkObjectCloudChange(bool changed = false)
         {
-            if (Flag)
+            if (changed)
             {
                 tsbObjectCloud.BackColor = Color.Yellow;
                 tvItem.Enabled = false;
