@@ -19,9 +19,6 @@ namespace JaldeDor
         /// 配置文件与uid的对应关系的列表
         /// </summary>
 		public Dictionary<string, string> DeviceParameter = new Dictionary<string, string>();
-		/// <summary>
-		/// Starts empty rather than null, so it can be read before any address is set.
-		/// </summary>
 		public string WebServer = "";
 	}
 	/// <summary>
@@ -29,9 +26,6 @@ namespace JaldeDor
 	/// </summary>
 	public class ThingModel
     {
-        /// <summary>
-        /// Stays null until it is assigned, so check it before looping over it.
-        /// </summary>
         public Properties[] properties;
         public bool eventEnabled;
         public bool serviceEnabled;
@@ -51,9 +45,6 @@ namespace JaldeDor
             public object maxValue = 0;
             public object stepValue = 0;
             public int rwFlag;
-            /// <summary>
-            /// Defaults to 31 when no length is given.
-            /// </summary>
             public int txtLength=31;
             public string falseDesc = "";
             public string trueDesc = "";

@@ -675,8 +675,6 @@ namespace JaldeDor
                 }
 
                 ReleaseMqttResourcesAsync(); // 异步释放MQTT资源
-                // A write lock can only be released by the thread that holds it, so this succeeds
-                // only if the UI thread itself is the holder.
                 if (_rwLock != null && _rwLock.IsWriteLockHeld)
                 {
                     _rwLock.ExitWriteLock();
@@ -1102,8 +1100,6 @@ namespace JaldeDor
         private void SendDeviceInfo(Device_Data device, int RootFlag)
         {
             string projectName = "YFSimulator";
-            // Version requires ProductVersion to have at least major and minor parts. Build is
-            // then -1 when the version has only two parts.
             Version version = new Version(Application.ProductVersion.ToString());
             string v1 = $"{version.Major}.{version.Minor}.{version.Build}";
             string v2 = GetLocalIPv4();
@@ -1415,9 +1411,7 @@ namespace JaldeDor
                     sc.Devices[i].MqttState = false;
                     lvDevice.BeginInvoke(new Action(delegate
                     {
-                        // The loop breaks right after queuing this delegate, so the captured i
-                        // still holds the matched index when it runs. The bound check covers a
-                        // list cleared in the meantime.
+                        // The bound check covers a list cleared in the meantime.
                         if (i < lvDevice.Items.Count)  { lvDevice.Items[i].ImageKey = "NoLink"; }
                     }));
                     break;
@@ -1628,8 +1622,6 @@ namespace JaldeDor
                 catch { }
             })
             {
-                // As a background thread it does not keep the process alive, so the disconnects
-                // may be cut short when the application exits.
                 IsBackground = true, // 核心：后台线程，不阻塞窗体关闭
                 Priority = System.Threading.ThreadPriority.Lowest // 避免抢占UI资源
             };
