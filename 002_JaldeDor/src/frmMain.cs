@@ -300,7 +300,7 @@ namespace JaldeDor
                             // The delay doubles after each failure and is capped at 30 s: 1000 →
                             // 2000 → 4000 → … → 16000 → 30000. Within this method it only appears
                             // in the log message above.
-                            device.ReConnDelay = Math.Min(device.ReConnDelay * 2, 30000);
+                            device.ReConnDelay = Math.Min(device.ReConnDelay * 2, Device_Data.MaxReConnDelay);
                             System.Threading.Thread.Sleep(PUBLISH_INTERVAL);
                         }
                         else
@@ -1061,7 +1061,7 @@ namespace JaldeDor
                     device.projectId + "/" + device.productId + "/broadcast"  //产品级广播
                 };
                 // One QoS entry is required per topic, and the order must match the topics array.
-                byte[] qosLevels = { 1, 1, 1, 1, 1, 1 };
+                byte[] qosLevels = { MQTT_QOS_LEVEL, MQTT_QOS_LEVEL, MQTT_QOS_LEVEL, MQTT_QOS_LEVEL, MQTT_QOS_LEVEL, MQTT_QOS_LEVEL };
                 try
                 {
                     ushort subResult = mqttClient.Subscribe(topics, qosLevels);
