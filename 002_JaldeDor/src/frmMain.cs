@@ -1053,10 +1053,10 @@ namespace JaldeDor
 
                 // 订阅主题
                 string[] topics = {
-                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/property/" + "post_reply",  //属性上报响应
-                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/property/" + "set",   //属性设置
-                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/event/" + "post_reply", //事件上报响应
-                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/service/" + "send",    //服务调用
+                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/property/post_reply",  //属性上报响应
+                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/property/set",   //属性设置
+                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/event/post_reply", //事件上报响应
+                    device.projectId + "/" + device.productId + "/" + device.deviceId + "/service/send",    //服务调用
                     device.projectId + "/broadcast",            //项目级广播
                     device.projectId + "/" + device.productId + "/broadcast"  //产品级广播
                 };
@@ -1469,7 +1469,7 @@ namespace JaldeDor
 
         private void EventPost(Device_Data device, string data)
         {
-            string topic = device.projectId + "/" + device.productId + "/" + device.deviceId + "/event/" + "post";
+            string topic = device.projectId + "/" + device.productId + "/" + device.deviceId + "/event/post";
             var sb = new System.Text.StringBuilder(128);
             sb.Append("{")
                 .AppendFormat("\"id\":{0},", GetNextMessageID())
@@ -1487,7 +1487,7 @@ namespace JaldeDor
             // A service reply reuses the request id when there is one, and falls back to a fresh
             // counter value otherwise.
             string mid = string.IsNullOrEmpty(id) ? GetNextMessageID().ToString() : id;
-            string topic = device.projectId + "/" + device.productId + "/" + device.deviceId + "/" + "service" + "/" + "send_reply";
+            string topic = device.projectId + "/" + device.productId + "/" + device.deviceId + "/service/send_reply";
             var sb = new StringBuilder(200);
             sb.Append("{")
               .AppendFormat("\"id\":{0},", mid)
