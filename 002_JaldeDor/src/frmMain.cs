@@ -457,7 +457,7 @@ namespace JaldeDor
             }
             catch (Exception ex)
             {
-                ShowInfo(MsgType.Error, ex.Message.ToString(), MqttName);
+                ShowInfo(MsgType.Error, ex.Message, MqttName);
             }
         }
         #endregion
@@ -706,7 +706,7 @@ namespace JaldeDor
         private void tsbAbout_Click(object sender, EventArgs e)
         {
             MessageBox.Show("程序名: CydeVo・示例物联 - 终端模拟器\r\n" +
-               "版本号: " + System.Windows.Forms.Application.ProductVersion.ToString() + "\r\n" +
+               "版本号: " + System.Windows.Forms.Application.ProductVersion + "\r\n" +
                "开发者: 示例开发者(反馈请加微信:example_dev)\r\n",
                     "关于...");
         }
@@ -825,7 +825,7 @@ namespace JaldeDor
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -1100,7 +1100,7 @@ namespace JaldeDor
         private void SendDeviceInfo(Device_Data device, int RootFlag)
         {
             string projectName = "YFSimulator";
-            Version version = new Version(Application.ProductVersion.ToString());
+            Version version = new Version(Application.ProductVersion);
             string v1 = $"{version.Major}.{version.Minor}.{version.Build}";
             string v2 = GetLocalIPv4();
             // A RootFlag outside 0..6 keeps code 100000 and an empty description.
@@ -1204,8 +1204,7 @@ namespace JaldeDor
                 // matches.
                 if (topics.Length < 4)
                     return;
-                Device_Data device = null;
-                device = GetDeviceInfo(topics[2]);
+                Device_Data device = GetDeviceInfo(topics[2]);
                 //此返回为服务下发指令
                 if (topics[3] == "service")
                 {
