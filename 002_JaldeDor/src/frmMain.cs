@@ -1097,48 +1097,48 @@ namespace JaldeDor
         }
 
         #region 设备启动信息与本机IP获取
-        private void SendDeviceInfo(Device_Data device, int RootFlag)
+        private void SendDeviceInfo(Device_Data device, int resetFlag)
         {
             string projectName = "YFSimulator";
             Version version = new Version(Application.ProductVersion);
-            string v1 = $"{version.Major}.{version.Minor}.{version.Build}";
-            string v2 = GetLocalIPv4();
-            // A RootFlag outside 0..6 keeps code 100000 and an empty description.
-            int v3 = 100000;
+            string versionText = $"{version.Major}.{version.Minor}.{version.Build}";
+            string localIp = GetLocalIPv4();
+            // A reset flag outside 0..6 keeps code 100000 and an empty description.
+            int resetCode = 100000;
             string resetDesc = "";
             // 匹配枚举值生成重启原因
-            if (RootFlag == 0 || RootFlag == 3)
+            if (resetFlag == 0 || resetFlag == 3)
             {
                 resetDesc = "Software reset state";
-                v3 = 10003;
+                resetCode = 10003;
             }
-            else if (RootFlag == 1)
+            else if (resetFlag == 1)
             {
                 resetDesc = "Pin reset state";
-                v3 = 10001;
+                resetCode = 10001;
             }
-            else if (RootFlag == 2)
+            else if (resetFlag == 2)
             {
                 resetDesc = "Power reset state";
-                v3 = 10002;
+                resetCode = 10002;
             }
-            else if (RootFlag == 4)
+            else if (resetFlag == 4)
             {
                 resetDesc = "IWatchdog reset state";
-                v3 = 10004;
+                resetCode = 10004;
             }
-            else if (RootFlag == 5)
+            else if (resetFlag == 5)
             {
                 resetDesc = "WWatchdog reset state";
-                v3 = 10005;
+                resetCode = 10005;
             }
-            else if (RootFlag == 6)
+            else if (resetFlag == 6)
             {
                 resetDesc = "Low-power reset state";
-                v3 = 10006;
+                resetCode = 10006;
             }
             // 发送系统启动通知
-            EventPost(device, "\"type\":" + ((int)MsgType.Info).ToString() + ",\"code\":" + v3.ToString() + ",\"content\":\"[" + projectName + "-V" + v1 + (v2.Length > 0 ? ":" + v2 : "") + "]" + resetDesc + "\"");
+            EventPost(device, "\"type\":" + ((int)MsgType.Info).ToString() + ",\"code\":" + resetCode.ToString() + ",\"content\":\"[" + projectName + "-V" + versionText + (localIp.Length > 0 ? ":" + localIp : "") + "]" + resetDesc + "\"");
         }
 
         public string GetLocalIPv4()
