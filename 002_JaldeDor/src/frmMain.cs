@@ -323,29 +323,29 @@ namespace JaldeDor
         private void DataPosts(Device_Data device, bool IsAutoUpdate = false)
         {
             var sb = new StringBuilder(256);
-            var lstKey = new HashSet<string>();
+            var checkedKeys = new HashSet<string>();
             lvRtData.Invoke(new Action(() =>
             {
                 for (int i = 0; i < lvRtData.Items.Count; i++)
                 {
                     if (lvRtData.Items[i].Checked)
-                        lstKey.Add(lvRtData.Items[i].SubItems[1].Text);
+                        checkedKeys.Add(lvRtData.Items[i].SubItems[1].Text);
                 }
             }));
-            var tempDic = new Dictionary<string, string>();
+            var copiedValues = new Dictionary<string, string>();
             _rwLock.EnterReadLock();
             try
             {
                 // The values are copied under the read lock so the loop below runs without holding
                 // the lock while it may take the write lock.
-                foreach (var kvp in device.dicValue) tempDic.Add(kvp.Key, kvp.Value);
+                foreach (var kvp in device.dicValue) copiedValues.Add(kvp.Key, kvp.Value);
             }
             finally { _rwLock.ExitReadLock(); }
-            foreach (var kvp in tempDic)
+            foreach (var kvp in copiedValues)
             {
                 var key = kvp.Key;
                 var value = kvp.Value;
-                if (!lstKey.Contains(key))
+                if (!checkedKeys.Contains(key))
                     continue;
                 // Data type 3 is "Text" (index into DataTypes) and is sent as a quoted JSON
                 // string. Every other type is written bare as a JSON number or literal.
@@ -415,7 +415,7 @@ namespace JaldeDor
                             }
                         }
                     }
-                    // The payload uses the value copied into tempDic before the step above, so the
+                    // The payload uses the value copied before the step above, so the
                     // newly stepped or random value only goes out on the next pass.
                     sb.AppendFormat("\"{0}\":{1},", key, value);
                 }
@@ -508,7 +508,7 @@ namespace JaldeDor
 
                 // 4. 初始化属性列表
                 lvRtData.Items.Clear();
-                var tpDic = new Dictionary<string, string>();
+                var defaultValues = new Dictionary<string, string>();
                 lvRtData.BeginUpdate();
                 foreach (var property in sc.TLS.properties)
                 {
@@ -517,7 +517,7 @@ namespace JaldeDor
                     // Text properties start empty; every other type starts at "0".
                     string defaultValue = property.dataType == 3 ? "" : "0";
                     item.SubItems.Add(defaultValue).Name = "Value";
-                    tpDic.Add(property.identifier, defaultValue);
+                    defaultValues.Add(property.identifier, defaultValue);
                     // dataType indexes DataTypes, so a value outside 0..3 throws and aborts the
                     // load.
                     item.SubItems.Add(DataTypes[property.dataType]);
@@ -542,7 +542,7 @@ namespace JaldeDor
                     {
                         // Each device gets its own copy of the defaults, so edits to one device do
                         // not show on the others.
-                        device.dicValue = new Dictionary<string, string>(tpDic);
+                        device.dicValue = new Dictionary<string, string>(defaultValues);
                     }
                     finally { _rwLock.ExitWriteLock(); }
                 }
