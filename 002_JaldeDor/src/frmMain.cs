@@ -165,7 +165,7 @@ namespace JaldeDor
         // 高性能ListView初始化（双缓冲 + 绝对参数）
         private void EnableListViewHighPerformance(ListView lv)
         {
-            // 1. 双缓冲（硬编码BindingFlags，.NET4.8 完美适配）
+            // 双缓冲（硬编码BindingFlags，.NET4.8 完美适配）
             typeof(Control).GetProperty("DoubleBuffered",
                     System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(lv, true);
@@ -174,10 +174,10 @@ namespace JaldeDor
             lv.FullRowSelect = true;
             lv.GridLines = true;
 
-            // 4. HideSelection=false：失去焦点也保持选中（无闪烁）
+            // HideSelection=false：失去焦点也保持选中（无闪烁）
             lv.HideSelection = false;
 
-            // 5. VirtualMode=false：关闭虚拟模式
+            // VirtualMode=false：关闭虚拟模式
             lv.VirtualMode = false;
         }
 
