@@ -77,7 +77,7 @@ namespace JaldeDor
 
         private Random g_random = new Random();
 
-        private Dictionary<string, int> deviceFristFlag = new Dictionary<string, int>();
+        private Dictionary<string, int> deviceFirstFlag = new Dictionary<string, int>();
         // 发布限流核心字段
         private readonly object _publishLock = new object(); // 发布锁（保证间隔有效性）
         /// <summary>
@@ -535,7 +535,7 @@ namespace JaldeDor
                     // 5.1 添加设备到ListView
                     lvDevice.Items.Add(device.deviceName, "Nolink");
                     // 5.2 初始化首次上传标记
-                    deviceFristFlag.Add(device.iotId, 1);
+                    deviceFirstFlag.Add(device.iotId, 1);
                     // 5.3 先初始化设备数据副本（关键：确保dicValue不为null）
                     _rwLock.EnterWriteLock();
                     try
@@ -1076,9 +1076,9 @@ namespace JaldeDor
                 }
                 // The boot event (flag 2, power reset) is sent only on the first successful
                 // connect of each device after a file is loaded. Later reconnects skip it.
-                if(deviceFristFlag[device.iotId] == 1)
+                if(deviceFirstFlag[device.iotId] == 1)
                 {
-                    deviceFristFlag[device.iotId] = 0;
+                    deviceFirstFlag[device.iotId] = 0;
                     SendDeviceInfo(device, 2);
                 }
                 device.MqttState = true;
