@@ -1276,15 +1276,14 @@ namespace JaldeDor
                     else if ("0" == serviceType && ("SetIO" == command || "GetIO" == command))
                     {
                         string ioState = "";
-                        string ioInfo = parameter;
                         if ("SetIO" == command)
                         {
                             // SetIO expects "identifier|value". Anything after a second '|' is
                             // ignored.
-                            string[] paras = ioInfo.Split('|');
+                            string[] paras = parameter.Split('|');
                             if (paras.Length < 2)
                             {
-                                ShowInfo(MsgType.Error, "[W]参数格式错误：" + ioInfo, MqttName);
+                                ShowInfo(MsgType.Error, "[W]参数格式错误：" + parameter, MqttName);
                             }
                             else
                             {
@@ -1322,11 +1321,11 @@ namespace JaldeDor
                             _rwLock.EnterReadLock();
                             try
                             {
-                                if (device != null && device.dicValue.TryGetValue(ioInfo, out string ioValue))
+                                if (device != null && device.dicValue.TryGetValue(parameter, out string ioValue))
                                     ioState = ioValue;
                             }
                             finally { _rwLock.ExitReadLock(); }
-                            ShowInfo(MsgType.Alarm, "[R]" + ioInfo + " = " + ioState, MqttName);
+                            ShowInfo(MsgType.Alarm, "[R]" + parameter + " = " + ioState, MqttName);
                         }
                         // The reply echoes the request id so the caller can pair it with the
                         // command. ioState is JSON-escaped because it may hold any text.
