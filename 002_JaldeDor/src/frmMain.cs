@@ -1342,8 +1342,9 @@ namespace JaldeDor
                     try
                     {
                         // "params" is cut from after its opening brace to the first closing brace,
-                        // so a nested object ends the section early. If "params" is absent,
-                        // IndexOf returns -1 and the substring call throws, which is caught below.
+                        // so a nested object ends the section early. If "params" is absent, the
+                        // cut runs from index 9 to the first closing brace from there on; a message
+                        // with no closing brace from index 9 on throws, which is caught below.
                         int keyIndex = mqttMsg.IndexOf("\"params\":{");
                         int keyEndIndex = mqttMsg.IndexOf("}", keyIndex + 10);
                         string dataState = mqttMsg.Substring(keyIndex + 10, keyEndIndex - keyIndex - 10);
