@@ -193,8 +193,7 @@ namespace IotPlatform
             {
                 var fixes = new int[3];
                 long now = Now();
-                JObject gw;
-                Func<JObject, bool> gatewayDown = d => devices.TryGetValue((string)d["parentIotId"], out gw) && (int)gw["status"] != Online;
+                Func<JObject, bool> gatewayDown = d => devices.TryGetValue((string)d["parentIotId"], out JObject gw) && (int)gw["status"] != Online;
                 foreach (JObject d in devices.Values)
                 {
                     int status = (int)d["status"];
